@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlServerCe; 
+using mainfrm = LorriNo.Mainfrm;
 namespace SelroTia
 {
  /// <summary>
@@ -42,6 +43,16 @@ namespace SelroTia
   private System.Windows.Forms.Timer brmpaneltimer;
 
   public int secimtip=0;
+
+  // LorriNo's documents: birimdegistirmemod lets the quantity prompt change the unit (and
+  // convert to the base unit); sonramiktarsec tells a price or discount prompt's caller to
+  // apply the value to only part of the line's quantity.
+  public bool birimdegistirmemod=false;
+  public bool sonramiktarsec=false;
+  private bool altiparametre=false;
+  private System.Windows.Forms.CheckBox sonramiktarcheck;
+  private System.Windows.Forms.Label bakiyelabel;
+
   public miktarsecfrm()
   {
    InitializeComponent();
@@ -81,6 +92,8 @@ namespace SelroTia
             brm2 = new System.Windows.Forms.RadioButton();
             brm1 = new System.Windows.Forms.RadioButton();
             brmpaneltimer = new System.Windows.Forms.Timer();
+            sonramiktarcheck = new System.Windows.Forms.CheckBox();
+            bakiyelabel = new System.Windows.Forms.Label();
             this.brmpaneldis.SuspendLayout();
             this.brmpanelic.SuspendLayout();
             this.SuspendLayout();
@@ -333,6 +346,24 @@ namespace SelroTia
             brm1.Click += new System.EventHandler(this.brm1_Click_1);
             brm1.CheckedChanged += new System.EventHandler(this.brm1_CheckedChanged_1);
             // 
+            // sonramiktarcheck
+            // 
+            sonramiktarcheck.Font = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Regular);
+            sonramiktarcheck.Location = new System.Drawing.Point(3, 148);
+            sonramiktarcheck.Name = "sonramiktarcheck";
+            sonramiktarcheck.Size = new System.Drawing.Size(105, 20);
+            sonramiktarcheck.TabIndex = 34;
+            sonramiktarcheck.Text = "Kısmi Miktar";
+            sonramiktarcheck.Visible = false;
+            // 
+            // bakiyelabel
+            // 
+            bakiyelabel.Font = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Regular);
+            bakiyelabel.Location = new System.Drawing.Point(3, 170);
+            bakiyelabel.Name = "bakiyelabel";
+            bakiyelabel.Size = new System.Drawing.Size(105, 16);
+            bakiyelabel.Text = "";
+            // 
             // brmpaneltimer
             // 
             this.brmpaneltimer.Interval = 300;
@@ -345,6 +376,8 @@ namespace SelroTia
             this.ClientSize = new System.Drawing.Size(640, 480);
             this.ControlBox = false;
             this.Controls.Add(this.brmpaneldis);
+            this.Controls.Add(this.sonramiktarcheck);
+            this.Controls.Add(this.bakiyelabel);
             this.Controls.Add(this.brmbuton);
             this.Controls.Add(this.stokisimlabel);
             this.Controls.Add(this.birimlabel);
@@ -379,6 +412,40 @@ namespace SelroTia
 
             
   }
+  /// <summary>
+  /// LorriNo's prompts: "Miktar", "KoliKasa" (package count, the package picker of
+  /// "AmbalajMiktar"), and the plain values "Fiyat", "KdvYuzde", "İskonto 1/2/3". A positive
+  /// baslangic replaces def as the value shown; a positive bakiye (stock balance or the line's
+  /// quantity) is shown under the value. Returns -1 on cancel.
+  /// </summary>
+  public double sec(string secilen,string stokisim,string birim,double def,double baslangic,double bakiye)
+  {
+   altiparametre=true;
+   sonramiktarsec=false;
+   sonramiktarcheck.Checked=false;
+   sonramiktarcheck.Visible=(secilen=="Fiyat" || secilen.StartsWith("İskonto"));
+   if (bakiye>0) (bakiyelabel).Text="Bakiye : "+bakiye.ToString(); else (bakiyelabel).Text="";
+   if (baslangic>0) def=baslangic;
+   // The shared instance is reused, so the unit list starts from the designer's rows each time.
+   (brmbuton).Visible=false;
+   (brmpaneldis).Visible=false;
+   (brmpaneldis).Height=90;
+   (brmpanelic).Height=87;
+   (brm2).Visible=true;
+   (brm3).Visible=true;
+   (brm4).Visible=true;
+   string mod=secilen;
+   if (secilen=="KoliKasa") mod="AmbalajMiktar";
+   if (mod!="Miktar" && mod!="AmbalajMiktar")
+   {
+    this.Text=secilen+" Seç";
+    this.BackColor=Color.Green;
+    secimtip=2;
+   }
+   double sonuc=sec(mod,stokisim,birim,def);
+   altiparametre=false;
+   return sonuc;
+  }
   public double sec(string secilen,string stokisim,string birim,double def)
   {
    
@@ -398,7 +465,7 @@ namespace SelroTia
    {
     // Without stock attributes the unit picker stays hidden and the typed amount is returned as
     // entered.
-    if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
+    if (mainfrm.STOKEKNITELIKLERKULLANILIYOR && (!altiparametre || birimdegistirmemod))
     {
      
      mainfrm.m.br_temelbirim=birim;
@@ -513,6 +580,22 @@ namespace SelroTia
   private void button1_Click(object sender, System.EventArgs e)
   {
    modalsonuc=System.Convert.ToDouble((ff).Text);
+   sonramiktarsec=(sonramiktarcheck).Visible && sonramiktarcheck.Checked;
+   // LorriNo's prompts leave the unit fields alone, except the quantity in unit-change mode
+   // and the package choice of "KoliKasa".
+   if (altiparametre)
+   {
+    if (secimtip==1 && mainfrm.m.bramb_secili>0)
+    {
+     if (brm1.Checked) { mainfrm.m.br_secilibirim=1; mainfrm.m.bramb_secili=1; }
+     if (brm2.Checked) { mainfrm.m.br_secilibirim=2; mainfrm.m.bramb_secili=2; }
+    }
+    if (!(secimtip==0 && birimdegistirmemod))
+    {
+     this.Close();
+     return;
+    }
+   }
    // These base-unit values apply unless a checked unit row below overrides them, which happens
    // only with stock attributes on and secimtip 0.
    mainfrm.m.br_bolen=1;
@@ -737,7 +820,7 @@ namespace SelroTia
    }
    else
    {
-    (ff).Text="0.";yenifiyat=false;
+    (ff).Text="0"+mainfrm.NOKTAAYRACSTR;yenifiyat=false;
    }
    
   }

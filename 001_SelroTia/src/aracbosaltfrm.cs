@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
+using mainfrm = LorriNo.Mainfrm;
+using stoksecfrm = LorriNo.stoksecfrm;
 using System.Data;
-using LEDMobilLib_SCM;
-using LEDMobilLib_DB;
-using LEDMobilLib_TCP;
-using LEDMobilLib_SI;
 using LEDMobilLib_SNK;
-using LEDMobilLib_BRK;
 using System.Collections.Generic;
 
 namespace SelroTia
@@ -465,7 +462,7 @@ namespace SelroTia
                 }
                 if (Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[i]["ID"]) > suankiid) suankiid = Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[i]["ID"]);
             }
-            if (suankiid == 0) enbuyukid = 1;
+            enbuyukid = suankiid + 1;
             return bir;
         }
 
@@ -806,13 +803,13 @@ namespace SelroTia
                 {
                     // "3*ABC" gives a count of 3 for the barcode ABC. A prefix that is not a whole
                     // number counts as 1.
-                    carpan = Convert.ToInt32(mainfrm.m.param(g, 1, "*"));
+                    carpan = Convert.ToInt32(mainfrm.param(g, 1, "*"));
                 }
                 catch
                 {
                     carpan = 1;
                 }
-                g = mainfrm.m.param(g, 2, "*");
+                g = mainfrm.param(g, 2, "*");
             }
             else
             {
@@ -1078,13 +1075,13 @@ namespace SelroTia
             {
                 try
                 {
-                    carpan = Convert.ToInt32(mainfrm.m.param(g, 1, "*"));
+                    carpan = Convert.ToInt32(mainfrm.param(g, 1, "*"));
                 }
                 catch
                 {
                     carpan = 1;
                 }
-                g = mainfrm.m.param(g, 2, "*");
+                g = mainfrm.param(g, 2, "*");
             }
             else
             {
@@ -1445,7 +1442,7 @@ namespace SelroTia
                     {
                         if (!mainfrm.IADEDUZELT)
                         {
-                            if (!mainfrm.yetkikontrol(10))
+                            if (!mainfrm.m.yetkikontrol(10))
                             {
                                 return;
                             }
@@ -1689,22 +1686,33 @@ namespace SelroTia
         /// <summary>
         /// Splits the input on "A" and handles each barcode in turn. Callers append an "A", so
         /// plain input forms a single item. With several barcodes, each one is processed whatever
-        /// the earlier results were.
+        /// the earlier results were. A code the stock list knows as written (one that starts with
+        /// or holds an "A") is handled whole, and empty parts are skipped.
         /// </summary>
         private string coklubarkod(string barkod)
         {
             int barkodsayisi = 0;
-            barkodsayisi = CYREVAN.lib.LTMParamCount(barkod, "A");
-            if (barkodsayisi == 1) return this.barkod(CYREVAN.lib.LTMParam(barkod, 1, "A"));
+            string tek = barkod.Substring(0, barkod.Length - 1);
+            double t1 = 0, t2 = 0; int tip = 0;
+            if (tek.IndexOf("A") >= 0) mainfrm.m.stoktanimkartgetir2(barkodcarpim(tek) ? mainfrm.param(tek, 2, "*") : tek, ref t1, ref tip, ref t2);
+            if (tip > 0) return this.barkod(tek);
+            string[] parcalar = barkod.Split(new char[] { 'A' }, StringSplitOptions.RemoveEmptyEntries);
+            barkodsayisi = parcalar.Length;
+            if (barkodsayisi == 1) return this.barkod(parcalar[0]);
             if (barkodsayisi > 1)
             {
                 bool birtanebulunamadi = false;
                 for (int i = 0; i < barkodsayisi; i++)
                 {
-                    string result = this.barkod(CYREVAN.lib.LTMParam(barkod, i + 1, "A"));
-                    if (result != "") birtanebulunamadi = true;
+                    string result = this.barkod(parcalar[i]);
+                    if (result == "Gecersiz" || result == "Barkod bulunamadı") birtanebulunamadi = true;
                 }
-                if (birtanebulunamadi == true) return ("Bazı Barkodlar Bulunamadı");
+                if (birtanebulunamadi == true)
+                {
+                    // The lines added above emptied the box; the message shows what was read.
+                    btext.Text = tek;
+                    return ("Bazı Barkod Bulunamadı");
+                }
             }
             if (barkodsayisi == 0)
             {

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
+using mainfrm = LorriNo.Mainfrm;
+using stoksecfrm = LorriNo.stoksecfrm;
 
 namespace SelroTia
 {
@@ -433,10 +435,8 @@ namespace SelroTia
 					if (Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[cnt]["ID"])>enbuyuk)
 						enbuyuk=Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[cnt]["ID"]);
 				}
-				// enbuyukid is written only when no line has an ID above 0; otherwise it keeps its
-				// previous value.
-				if (enbuyuk==0)
-					enbuyukid=1;
+				// A new line takes the next ID after the highest one in the list.
+				enbuyukid=enbuyuk+1;
 				return r;
 			}
 
@@ -948,10 +948,10 @@ namespace SelroTia
 		DataRow r;
 		if (barkodcarpim(b))
 		{
-			kod=mainfrm.m.param(b,2,"*");
+			kod=mainfrm.param(b,2,"*");
 			try
 			{
-				miktar=Convert.ToInt32(mainfrm.m.param(b,1,"*"));
+				miktar=Convert.ToInt32(mainfrm.param(b,1,"*"));
 			}
 			catch
 			{
@@ -1281,10 +1281,10 @@ namespace SelroTia
 			DataRow r;
 			if (barkodcarpim(b))
 			{
-				kod=mainfrm.m.param(b,2,"*");
+				kod=mainfrm.param(b,2,"*");
 				try
 				{
-					miktar=Convert.ToInt32(mainfrm.m.param(b,1,"*"));
+					miktar=Convert.ToInt32(mainfrm.param(b,1,"*"));
 				}
 				catch
 				{
@@ -1752,7 +1752,7 @@ namespace SelroTia
 					// In multi-load mode, editing a saved load needs YUKLEMEDUZELT or permission
 					// 10.
 					if (mainfrm.YUKLEMEDUZELT==false)
-						if (mainfrm.yetkikontrol(10)==false)
+						if (mainfrm.m.yetkikontrol(10)==false)
 						return;
 
 				}
@@ -2114,14 +2114,22 @@ namespace SelroTia
 
 		/// <summary>
 		/// Splits the input on "A" and scans each part. Callers append an "A", so a single code
-		/// counts as one part.
+		/// counts as one part. A code the stock list knows as written (one that starts with or
+		/// holds an "A") is scanned whole, and empty parts are skipped.
 		/// </summary>
 		private string coklubarkod(string barkod)
 		{
 			int cnt=0;
-			cnt=CYREVAN.lib.LTMParamCount(barkod,"A");
+			string tek=barkod.Substring(0,barkod.Length-1);
+			double t1=0,t2=0; int his=0;
+			if (tek.IndexOf("A")>=0)
+				mainfrm.m.stoktanimkartgetir2(barkodcarpim(tek)?mainfrm.param(tek,2,"*"):tek,ref t1,ref his,ref t2);
+			if (his>0)
+				return this.barkod(tek);
+			string[] parcalar=barkod.Split(new char[]{'A'},StringSplitOptions.RemoveEmptyEntries);
+			cnt=parcalar.Length;
 			if (cnt==1)
-				return this.barkod(CYREVAN.lib.LTMParam(barkod,1,"A"));
+				return this.barkod(parcalar[0]);
 
 			if (cnt>1)
 			{
@@ -2129,13 +2137,17 @@ namespace SelroTia
 				string srt;
 				for (int c=0;c<cnt;c++)
 				{
-					srt=this.barkod(CYREVAN.lib.LTMParam(barkod,c+1,"A"));
-					if (srt!="")
+					srt=this.barkod(parcalar[c]);
+					if ((srt=="Gecersiz") || (srt=="Barkod bulunamadı"))
 						hatavar=true;
 				}
 
 				if (hatavar==true)
-					return "Bazı Barkodlar Bulunamadı";
+				{
+					// The lines added above emptied the box; the message shows what was read.
+					btext.Text=tek;
+					return "Bazı Barkod Bulunamadı";
+				}
 			}
 
 			if (cnt==0)

@@ -7,6 +7,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Threading;
 using CFPrinting;
+using mainfrm = LorriNo.Mainfrm;
 
 namespace SelroTia
 {
@@ -211,9 +212,9 @@ namespace SelroTia
             CHKOD = mainfrm.CHKOD;
             CHKOD_X = mainfrm.CHKOD_X;
             CHKOD_Y = mainfrm.CHKOD_Y;
-            EKBILGI = mainfrm.EKBILGI;
-            EKBILGIX = mainfrm.EKBILGIX;
-            EKBILGIY = mainfrm.EKBILGIY;
+            EKBILGI = mainfrm.EKMETIN;
+            EKBILGIX = mainfrm.EKMETINX;
+            EKBILGIY = mainfrm.EKMETINY;
             KALEMBASLANGIC = mainfrm.KALEMBASLANGIC;
             STOKKOD = mainfrm.STOKKOD;
             STOKKODX = mainfrm.STOKKODX;
@@ -227,12 +228,12 @@ namespace SelroTia
             BIRIM = mainfrm.BIRIM;
             BIRIMX = mainfrm.BIRIMX;
             BIRIMY = mainfrm.BIRIMY;
-            MIKTARAMBALAJ = mainfrm.MIKTARAMBALAJ;
-            MIKTARAMBALAJX = mainfrm.MIKTARAMBALAJX;
-            MIKTARAMBALAJY = mainfrm.MIKTARAMBALAJY;
-            BIRIMAMBALAJ = mainfrm.BIRIMAMBALAJ;
-            BIRIMAMBALAJX = mainfrm.BIRIMAMBALAJX;
-            BIRIMAMBALAJY = mainfrm.BIRIMAMBALAJY;
+            MIKTARAMBALAJ = mainfrm.MAMBALAJ;
+            MIKTARAMBALAJX = mainfrm.MAMBALAJX;
+            MIKTARAMBALAJY = mainfrm.MAMBALAJY;
+            BIRIMAMBALAJ = mainfrm.BAMBALAJ;
+            BIRIMAMBALAJX = mainfrm.BAMBALAJX;
+            BIRIMAMBALAJY = mainfrm.BAMBALAJY;
             FIYAT = mainfrm.FIYAT;
             FIYATX = mainfrm.FIYATX;
             FIYATY = mainfrm.FIYATY;
@@ -288,8 +289,8 @@ namespace SelroTia
             BIRIMSIVIHACIMY = mainfrm.BIRIMSIVIHACIMY;
             BIRIMEKNITELIKY = mainfrm.BIRIMEKNITELIKY;
             ALTTOPLAMBASLANGIC = mainfrm.ALTTOPLAMBASLANGIC;
-            ALTTOPLAM_MIKTAR = mainfrm.ALTTOPLAM_MIKTAR;
-            ALTTOPLAM_MIKTARAMBALAJ = mainfrm.ALTTOPLAM_MIKTARAMBALAJ;
+            ALTTOPLAM_MIKTAR = mainfrm.BIRIMALTTOPLAM;
+            ALTTOPLAM_MIKTARAMBALAJ = mainfrm.BIRIMAMBALAJALTTOPLAM;
             ALTTOPLAM_MIKTARGRAMAJ = mainfrm.ALTTOPLAM_MIKTARGRAMAJ;
             ALTTOPLAM_MIKTARBRUTGRAMAJ = mainfrm.ALTTOPLAM_MIKTARBRUTGRAMAJ;
             ALTTOPLAM_MIKTARUZUNLUK = mainfrm.ALTTOPLAM_MIKTARUZUNLUK;
@@ -360,7 +361,7 @@ namespace SelroTia
             {
                 // A text longer than the field is cut to boy characters before placing. Shorter
                 // text is padded on the left, so numbers line up on their right edge.
-                metin2 = metin.Substring(metin.Length - boy - 1, boy);
+                metin2 = metin.Substring(metin.Length - boy, boy);
             }
             else
             {
@@ -433,7 +434,7 @@ namespace SelroTia
             }
             if (EKBILGI)
             {
-                sayfayayerlestir(EKBILGIX, EKBILGIY, mainfrm.EKBILGI_METIN);
+                sayfayayerlestir(EKBILGIX, EKBILGIY, mainfrm.EKMETINS);
             }
             if (TARIH)
             {
@@ -937,6 +938,11 @@ namespace SelroTia
                 // reaches column SAYFABOYUX - 1 loses its final character, so the usable width is
                 // SAYFABOYUX - 1.
                 prndat[SAYFABOYUX - 1] = 10;
+                if (!mainfrm.BLUETOOTH)
+                {
+                    SDPE.commDevice.Init();
+                    SDPE.commDevice.Send(prntop, 4);
+                }
                 if (mainfrm.YAZICIOZELAYAR == "BTCOMBTU280")
                 {
                     SDPE.commDevice.Send(prntop, 4);

@@ -4,7 +4,7 @@ namespace BELVIVAN
     using System.Runtime.InteropServices;
     using Calib.OBReadLibNet;
 
-    public class BarcodeLib
+    public class lib
     {
         public bool ExactSpelling;
         private static IntPtr DepoHWND = new IntPtr();
@@ -110,6 +110,20 @@ namespace BELVIVAN
 
             return flag;
             
+        }
+
+        public static string Ver_BarkodStr()
+        {
+            // The scan waiting in the reader, or "" when nothing was scanned (never null: callers
+            // test for "" and then read Length).
+            if (deviceModel == "CASIOIT600")
+            {
+                byte[] buf = new byte[256];
+                int len = 0;
+                if (Calib.OBReadLibNet.Api.OBRGets(buf, ref len) == 0 && len > 0)
+                    return System.Text.Encoding.ASCII.GetString(buf, 0, len);
+            }
+            return "";
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Data.SqlServerCe;
 
 namespace CYREVAN
 {
-    public class DatabaseHelper
+    public class lib
     {
         private SqlCeConnection gbc;
 

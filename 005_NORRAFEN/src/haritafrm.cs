@@ -16,6 +16,10 @@ namespace NORRAFEN
     /// </summary>
     public class haritafrm : Form
     {
+        /// <summary>
+        /// Base address of the geocoding and map image service (Mainfrm.HARITASUNUCU).
+        /// </summary>
+        public static string sunucu = "http://maps.google.com";
         private Timer timer1;
         private Button btn_kapat;
         private Panel panel3;
@@ -272,7 +276,7 @@ namespace NORRAFEN
             frm.durum = 0;
             try
             {
-                string adres_url = "http://maps.google.com/maps/geo?q=" + adres + " &output=csv&key=";
+                string adres_url = sunucu + "/maps/geo?q=" + adres + " &output=csv&key=";
                 string konumlar = frm.Ver_Url(adres_url);
                 // The lookup reply is read as comma-separated text, with the third and fourth
                 // fields taken as the point. A null reply or fewer than four fields throws here,
@@ -290,7 +294,7 @@ namespace NORRAFEN
             try
             {
                  //HARİTA LİNKİNİ OLUŞTUR
-                frm.new_url = "http://maps.google.com/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap"+
+                frm.new_url = sunucu + "/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap"+
                                 "&sensor=true&center=" + frm.adres_marker_enlem + "," + frm.adres_marker_boylam
                                 +"&markers=color:red|label:A|"+frm.adres_marker_enlem+","+frm.adres_marker_boylam;
              }
@@ -323,7 +327,7 @@ namespace NORRAFEN
                 try
                 {
                     //HARİTA LİNKİNİ OLUŞTUR
-                    frm.new_url = "http://maps.google.com/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap" +
+                    frm.new_url = sunucu + "/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap" +
                                     "&sensor=true&center=" + X + "," + Y
                                     + "&markers=color:green|label:A|" + X + "," + Y;
                 }
@@ -348,7 +352,7 @@ namespace NORRAFEN
             frm.durum=2;
             try
             {
-                string adres_url = "http://maps.google.com/maps/geo?q=" + adres + " &output=csv&key=";
+                string adres_url = sunucu + "/maps/geo?q=" + adres + " &output=csv&key=";
                 string konumlar = frm.Ver_Url(adres_url);
                 frm.adres_marker_enlem = konumlar.Split(',')[2];
                 frm.adres_marker_boylam = konumlar.Split(',')[3];
@@ -365,7 +369,7 @@ namespace NORRAFEN
             try
             {
                 //HARİTA LİNKİNİ OLUŞTUR
-                frm.new_url = "http://maps.google.com/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap" +
+                frm.new_url = sunucu + "/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap" +
                                 "&sensor=true&center=" + frm.adres_marker_enlem +"," + frm.adres_marker_boylam
                                 + "&markers=color:red|label:A|" + frm.adres_marker_enlem + "," + frm.adres_marker_boylam
                                 + "&markers=color:green|label:K|" + X + "," + Y;
@@ -398,7 +402,7 @@ namespace NORRAFEN
             try
             {
                 //HARİTA LİNKİNİ OLUŞTUR
-                frm.new_url = "http://maps.google.com/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap" +
+                frm.new_url = sunucu + "/maps/api/staticmap?zoom=12&size=512x512&maptype=roadmap" +
                                 "&sensor=true&center=" + X1 + ","+ Y1
                                 + "&markers=color:red|label:A|" + X1 + "," + Y1
                                 + "&markers=color:green|label:K|" +X2 + "," + Y2;
@@ -447,7 +451,7 @@ namespace NORRAFEN
         {
             string url;
             
-                url = "http://maps.google.com/maps/api/staticmap?zoom="+cmb_zoom.Text+"&size=512x512&maptype=roadmap" +
+                url = sunucu + "/maps/api/staticmap?zoom="+cmb_zoom.Text+"&size=512x512&maptype=roadmap" +
                                 "&sensor=true&center=" + center_lat + "," + center_lon
                                 +"&markers=color:red|label:A|"+adres_lat+","+adres_lon;
                 // Only modes 2 and 3 carry a second point, so modes 0 and 1 draw just the A marker
@@ -468,6 +472,7 @@ namespace NORRAFEN
 
         private void frm_nvgs_Load(object sender, EventArgs e)
         {
+            arkaplan.Image = MapLibrary.background;
             // Matches size=512x512 in every map link, so the whole image fits with no scaling.
             webBrowser1.Size = new Size(512,512);
             // Index 11 is the item "12", matching zoom=12 in the first link. Setting it raises

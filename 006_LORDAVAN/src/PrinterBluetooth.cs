@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace LORDAVAN
 {
-    public class PrinterBluetooth
+    public class lib
     {
         static String[] liste;
         static int DeviceNumber;

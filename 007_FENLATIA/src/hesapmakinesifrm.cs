@@ -456,7 +456,7 @@ namespace FENLATIA
 					// the pending division still applies to the next number entered.
 					if (Convert.ToDouble(f1.Text)==0)
 					{
-						DialogLibrary.LTM_mesaj("Sıfıra bölme hatası");
+						lib.LTM_mesaj("Sıfıra bölme hatası");
 						yenisayi=true;
 						nokta=false;
 						f1.Text="0";
@@ -508,11 +508,11 @@ namespace FENLATIA
 			{
 				if (nokta)
 				{
-					f1.Text=f1.Text+",0";
+					f1.Text=f1.Text+System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator+"0";
 					nokta=false;
 					noktavar=true;
 				}
-				else if (Convert.ToDouble(f1.Text)!=0) f1.Text=f1.Text+'0';
+				else if (f1.Text!="0") f1.Text=f1.Text+'0';
 			}
 		}
 
@@ -545,11 +545,11 @@ namespace FENLATIA
 			{
 				if (nokta)
 				{
-					f1.Text=f1.Text+"."+c;
+					f1.Text=f1.Text+System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator+c;
 					nokta=false;
 					noktavar=true;
 				}
-				else if (Convert.ToDouble(f1.Text)==0 ) f1.Text=c;
+				else if (f1.Text=="0") f1.Text=c;
 				else f1.Text=f1.Text+(c);
 			}
 		}
@@ -574,7 +574,7 @@ namespace FENLATIA
 				{
 					if (Convert.ToDouble(f1.Text)==0)
 					{
-						DialogLibrary.LTM_mesaj("Sıfıra bölme hatası");
+						lib.LTM_mesaj("Sıfıra bölme hatası");
 						yenisayi=true;
 						nokta=false;
 						f1.Text="0";
@@ -604,7 +604,7 @@ namespace FENLATIA
 				{
 					if (Convert.ToDouble(f1.Text)==0)
 					{
-						DialogLibrary.LTM_mesaj("Sıfıra bölme hatası");
+						lib.LTM_mesaj("Sıfıra bölme hatası");
 						yenisayi=true;
 						nokta=false;
 						f1.Text="0";
@@ -634,7 +634,7 @@ namespace FENLATIA
 				{
 					if (Convert.ToDouble(f1.Text)==0)
 					{
-						DialogLibrary.LTM_mesaj("Sıfıra bölme hatası");
+						lib.LTM_mesaj("Sıfıra bölme hatası");
 						yenisayi=true;
 						nokta=false;
 						f1.Text="0";
@@ -667,7 +667,7 @@ namespace FENLATIA
 				else
 				{
 					f1.Text=f1.Text.Substring(0,f1.Text.Length-1);
-					if (f1.Text.Substring(0,1)==".")
+					if (f1.Text.EndsWith(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator))
 					{
 						f1.Text=f1.Text.Substring(0,f1.Text.Length-1);
 					}
@@ -742,7 +742,7 @@ namespace FENLATIA
 				{
 					if (Convert.ToDouble(f1.Text)==0)
 					{
-						DialogLibrary.LTM_mesaj("Sıfıra bölme hatası");
+						lib.LTM_mesaj("Sıfıra bölme hatası");
 						yenisayi=true;
 						nokta=false;
 						f1.Text="0";

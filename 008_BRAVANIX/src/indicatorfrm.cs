@@ -491,7 +491,7 @@ namespace BRAVANIX
                      // 
                      // indicatorfrm
                      // 
-                     this.AutoScaleDimensions = DeviceHelper.AUTOSCALEDIMENTIONS;
+                     this.AutoScaleDimensions = lib.AUTOSCALEDIMENTIONS;
                      this.AutoScaleMode = AutoScaleMode.Dpi;
                      this.ClientSize = new System.Drawing.Size(480, 640);
                      this.ControlBox = false;
@@ -553,7 +553,7 @@ namespace BRAVANIX
             this.ShowDialog();
         }
         /// <summary>
-        /// Sets each row from its DeviceHelper status code. The colours follow one scheme: grey
+        /// Sets each row from its lib status code. The colours follow one scheme: grey
         /// (200,200,200) means the state cannot be read, red (255,128,128) means off, yellow
         /// (255,255,128) means available but not connected, and green (128,255,128) means on or
         /// connected. A code with no matching case leaves that row's designer colour, placeholder
@@ -561,7 +561,7 @@ namespace BRAVANIX
         /// </summary>
         private void durum_ayarla()
         {
-            switch (DeviceHelper.LTM_ver_bluetoothdurum())
+            switch (lib.LTM_ver_bluetoothdurum())
             {
                 case -1:
                     {
@@ -595,7 +595,7 @@ namespace BRAVANIX
             label_bluetooth.BackColor = panel_bluetooth.BackColor;
             label_bluetooth_detay.BackColor = panel_bluetooth.BackColor;
              
-            switch (DeviceHelper.LTM_ver_wifidurum())
+            switch (lib.LTM_ver_wifidurum())
             {
                 case -1:
                     {
@@ -635,7 +635,7 @@ namespace BRAVANIX
             label_wifi_detay.BackColor = panel_wifi.BackColor;
             // Codes -1 and 0 give the same grey row and icon and differ only in the detail text.
             // Codes 2 (GPRS) and 3 (EDGE) share the green colour and the connected icon.
-            switch (DeviceHelper.GetGprsStatus())
+            switch (lib.GetGprsStatus())
             {
                 case -1:
                     {
@@ -686,7 +686,7 @@ namespace BRAVANIX
             label_gprs_detay.BackColor = panel_gprs.BackColor;
             // The battery row never changes panel_pil.BackColor, so it stays white for every
             // level. Labels with no matching case keep their designer text.
-            switch (DeviceHelper.LTM_ver_pildurum())
+            switch (lib.LTM_ver_pildurum())
             {
                 case 0:
                     {
@@ -736,7 +736,7 @@ namespace BRAVANIX
             }
             // This always overwrites the designer text with "S/N:" plus the device id, whatever
             // the status codes were.
-            label_cihazid.Text = "S/N:" + DeviceHelper.GetDeviceId();
+            label_cihazid.Text = "S/N:" + lib.LTM_ver_cihazID();
         }
      private void indicatorfrm_Load(object sender, System.EventArgs e)
         {
@@ -745,7 +745,7 @@ namespace BRAVANIX
                 // Any failure while loading the background is swallowed, so the form still opens,
                 // just without a background image. arkaplan is added to Controls last, which puts
                 // it behind the rows and the button.
-                arkaplan.Image = DeviceHelper.background;
+                arkaplan.Image = lib.background;
             }
             catch { } 
         }

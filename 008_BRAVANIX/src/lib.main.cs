@@ -10,7 +10,7 @@ using System.Threading;
 using Microsoft.WindowsMobile.Status;
 namespace BRAVANIX
 {
-    public class DeviceHelper
+    public class lib
     {
         #region ---------------------- C Structures, Constants ----------------------
 
@@ -151,7 +151,7 @@ namespace BRAVANIX
         /// Runs whenever any instance is collected. It releases every connection in the shared
         /// static table, subject to the Platform checks in LTM_GPRSReleaseAll.
         /// </summary>
-        ~DeviceHelper()
+        ~lib()
         {
             LTM_GPRSReleaseAll();
         }
@@ -183,7 +183,7 @@ namespace BRAVANIX
         /// </summary>
         /// <param name="dosyaisim">çalınmak istenen dosyanın adı! örn: "test.wav" </param>
         /// <returns></returns>
-        public static bool PlaySound(string dosyaisim)
+        public static bool LTM_SesCal(string dosyaisim)
         {
             // Any exception from constructing or playing returns false. True only means Play
             // returned without throwing.
@@ -373,7 +373,7 @@ namespace BRAVANIX
         /// <returns>cihaz serialnumarası</returns>
         #region cihaz serialno
 
-        public static string GetDeviceId()
+        public static string LTM_ver_cihazID()
         {
             // The 20 bytes hold five 4-byte ints: total size, vendor id offset, vendor id size,
             // serial offset and serial size. The id bytes are placed after these fields once the

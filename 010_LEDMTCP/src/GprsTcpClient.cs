@@ -473,7 +473,8 @@ namespace LEDM_TCP
                     // the record list.
                     if (mainSocket.Receive(byteData) == 0) break;
                     value = stringcevir(byteData);
-                    if (value == "//") break;
+                    // stringcevir stops after the first '/', so the "//" end marker reads as "/".
+                    if ((value == "/") && (byteData[1] == '/')) break;
                     ret.Add(value);
                 };
                 if (mainSocket.Connected) mainSocket.Close();

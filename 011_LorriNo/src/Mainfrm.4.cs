@@ -3,15 +3,9 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Net.Sockets;
-using LEDMobilLib_TCP;
-using LEDMobilLib_BRK;
 using LEDMobilLib_SNK;
-using LEDMobilLib_SCM;
-using LEDMobilLib_DB;
-using LEDMobilLib_GPS;
-using LEDMobilLib_PRN;
+using SelroTia;
 
-using BBPDALAPI;
 
 namespace LorriNo
 {

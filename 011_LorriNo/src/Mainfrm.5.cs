@@ -8,7 +8,6 @@ using System.Data.SqlServerCe;
 using System.IO;
 using CYREVAN;
 using FENLATIA;
-using LEDM_SNK;
 using NORRAFEN;
 using LEDM_TCP;
 
@@ -22,7 +21,7 @@ namespace LorriNo
 		/// matched: 1 or 2 for the unit codes, 3 or 4 for detail barcodes 1 or 2, and 0 when
 		/// nothing matched and null is returned.
 		/// </summary>
-		public DataRow stoktanimkartgetir2(string barkod, ref double miktar, ref int bulunan, ref double ambalajmiktar, bool sadeceyukluler)
+		public DataRow stoktanimkartgetir2(string barkod, ref double miktar, ref int bulunan, ref double ambalajmiktar, bool sadeceyukluler = false)
 		{
 			bulunan = 0;
 			DataRow result = null;
@@ -554,7 +553,7 @@ namespace LorriNo
 			StreamWriter sw;
 			try
 			{
-				if (!File.Exists("FaturaNo.led"))
+				if (!File.Exists("Faturano.led"))
 				{
 					sw = File.CreateText("Faturano.led");
 					sw.WriteLine("1");
@@ -607,7 +606,7 @@ namespace LorriNo
 		{
 			try
 			{
-				if (!File.Exists("TahsilatNo.led")) 
+				if (!File.Exists("Tahsilatno.led")) 
 				{
 					StreamWriter sw = File.CreateText("Tahsilatno.led");
 

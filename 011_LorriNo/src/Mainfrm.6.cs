@@ -5,6 +5,7 @@ using FENLATIA;
 using BELVIVAN;
 using LORDAVAN;
 using CYREVAN;
+using lib = FENLATIA.lib;
 
 namespace LorriNo
 {
@@ -157,7 +158,7 @@ namespace LorriNo
 
 			// In work modes 2 and 3, back and forward buttons flank the title label. The label is
 			// shifted right and narrowed by 56 px to make room for them.
-			if(this.ROOTCALISMASEKLI==2 || this.ROOTCALISMASEKLI==3)
+			if(ROOTCALISMASEKLI==2 || ROOTCALISMASEKLI==3)
 			{
 				this.geributon.Visible=true;
 				this.ileributon.Visible=true;
@@ -167,7 +168,7 @@ namespace LorriNo
 
 
 			// In mode 3, button1 is hidden and button3 is widened to take its place.
-			if(this.ROOTCALISMASEKLI==3)
+			if(ROOTCALISMASEKLI==3)
 			{
 				this.button1.Visible=false;
 				this.button3.Width=196;
@@ -178,9 +179,9 @@ namespace LorriNo
 			int moduladetsayisi=0;
 			// Offline work forces Online_CalismaSekli to 3. Only online work starts the background
 			// work area and shows the GPRS panel.
-			if(this.ONLINE==true)
+			if(ONLINE==true)
 			{
-				m.Online_CalismaSekli=this.GPRSMETOD;
+				m.Online_CalismaSekli=GPRSMETOD;
 				this.gprspanel.Visible=true;
 				//ANA THREAD CALISMASINI BASLATMAK ICIN
 				islemalan_olustur();
@@ -195,20 +196,20 @@ namespace LorriNo
 
 			// The invoice button is enabled only if at least one invoice, waybill, return or
 			// retail module is enabled. button4 follows the same rule for the two order modules.
-			if(this.MODULSATISFATURA==true){moduladetsayisi+=1;}
-			if(this.MODULSATISIRSALIYE==true){moduladetsayisi+=1;}
-			if(this.MODULALISFATURA==true){moduladetsayisi+=1;}
-			if(this.MODULALISIRSALIYE==true){moduladetsayisi+=1;}
-			if(this.MODULSATISIADEFATURA==true){moduladetsayisi+=1;}
-			if(this.MODULSATISIADEIRSALIYE==true){moduladetsayisi+=1;}
-			if(this.MODULALISIADEFATURA==true){moduladetsayisi+=1;}
-			if(this.MODULALISIADEIRSALIYE==true){moduladetsayisi+=1;}
-			if(this.MODULPERAKENDESATIS==true){moduladetsayisi+=1;}
+			if(MODULSATISFATURA==true){moduladetsayisi+=1;}
+			if(MODULSATISIRSALIYE==true){moduladetsayisi+=1;}
+			if(MODULALISFATURA==true){moduladetsayisi+=1;}
+			if(MODULALISIRSALIYE==true){moduladetsayisi+=1;}
+			if(MODULSATISIADEFATURA==true){moduladetsayisi+=1;}
+			if(MODULSATISIADEIRSALIYE==true){moduladetsayisi+=1;}
+			if(MODULALISIADEFATURA==true){moduladetsayisi+=1;}
+			if(MODULALISIADEIRSALIYE==true){moduladetsayisi+=1;}
+			if(MODULPERAKENDESATIS==true){moduladetsayisi+=1;}
 			if(moduladetsayisi==0){this.button6.Enabled=false;}
 			else {this.button6.Enabled=true;}
 			moduladetsayisi=0;
-			if(this.MODULSATISSIPARIS==true){moduladetsayisi+=1;}
-			if(this.MODULALISSIPARIS==true){moduladetsayisi+=1;}
+			if(MODULSATISSIPARIS==true){moduladetsayisi+=1;}
+			if(MODULALISSIPARIS==true){moduladetsayisi+=1;}
 			if(moduladetsayisi==0){this.button4.Enabled=false;}
 			else {this.button4.Enabled=true;}
 			
@@ -225,7 +226,7 @@ namespace LorriNo
 			// everything a second time.
 			base.AutoScaleDimensions=EKRANAUTOSCALEMODE;
 			base.AutoScaleMode=AutoScaleMode.Dpi;
-			if(this.EKRANMOD!=0)
+			if(EKRANMOD!=0)
 			{
 				button1.Top += 320;
 				button1.Left += 240;
@@ -376,22 +377,22 @@ namespace LorriNo
 			// panel edge and advances 20 px per enabled module, so disabled modules leave no gap.
 			int modulsayisi=0;
 			int ust=2;
-			if(this.MODULSATISFATURA==true){modulsayisi+=1;}
-			if(this.MODULSATISIRSALIYE==true){modulsayisi+=1;}
-			if(this.MODULALISFATURA==true){modulsayisi+=1;}
-			if(this.MODULALISIRSALIYE==true){modulsayisi+=1;}
-			if(this.MODULSATISIADEFATURA==true){modulsayisi+=1;}
-			if(this.MODULSATISIADEIRSALIYE==true){modulsayisi+=1;}
-			if(this.MODULALISIADEFATURA==true){modulsayisi+=1;}
-			if(this.MODULALISIADEIRSALIYE==true){modulsayisi+=1;}
-			if(this.MODULPERAKENDESATIS==true){modulsayisi+=1;}
+			if(MODULSATISFATURA==true){modulsayisi+=1;}
+			if(MODULSATISIRSALIYE==true){modulsayisi+=1;}
+			if(MODULALISFATURA==true){modulsayisi+=1;}
+			if(MODULALISIRSALIYE==true){modulsayisi+=1;}
+			if(MODULSATISIADEFATURA==true){modulsayisi+=1;}
+			if(MODULSATISIADEIRSALIYE==true){modulsayisi+=1;}
+			if(MODULALISIADEFATURA==true){modulsayisi+=1;}
+			if(MODULALISIADEIRSALIYE==true){modulsayisi+=1;}
+			if(MODULPERAKENDESATIS==true){modulsayisi+=1;}
 			// Panel height is 20 px per enabled module plus 2 px of padding, e.g. 3 modules gives
 			// 62 px. It is only resized when more than one module is enabled, and its bottom edge
 			// is then aligned with the top of button6 inside panel1. This resize must stay before
 			// the buttons are stacked, so that ScaleObject scales the height before the buttons
 			// are placed.
 			if(modulsayisi>1){this.faturabutonpanel.Height=modulsayisi*20+2;ScaleObject(faturabutonpanel,false,false,false,true);faturabutonpanel.Top=this.panel1.Top+this.button6.Top-this.faturabutonpanel.Height;}
-			if(this.MODULSATISFATURA==true)
+			if(MODULSATISFATURA==true)
 			{
 				this.faturabuton1.Visible=true;
 				this.faturabuton1.Top=ust;
@@ -403,7 +404,7 @@ namespace LorriNo
 				this.faturabuton1.Visible=false;
 			}
 
-			if(this.MODULSATISIRSALIYE==true)
+			if(MODULSATISIRSALIYE==true)
 			{
 				this.faturabuton2.Visible=true;
 				this.faturabuton2.Top=ust;
@@ -415,7 +416,7 @@ namespace LorriNo
 				this.faturabuton2.Visible=false;
 			}
 
-			if(this.MODULALISFATURA==true)
+			if(MODULALISFATURA==true)
 			{
 				this.faturabuton3.Visible=true;
 				this.faturabuton3.Top=ust;
@@ -427,7 +428,7 @@ namespace LorriNo
 				this.faturabuton3.Visible=false;
 			}
 
-			if(this.MODULALISIRSALIYE==true)
+			if(MODULALISIRSALIYE==true)
 			{
 				this.faturabuton4.Visible=true;
 				this.faturabuton4.Top=ust;
@@ -439,7 +440,7 @@ namespace LorriNo
 				this.faturabuton4.Visible=false;
 			}
 
-			if(this.MODULSATISIADEFATURA==true)
+			if(MODULSATISIADEFATURA==true)
 			{
 				this.faturabuton5.Visible=true;
 				this.faturabuton5.Top=ust;
@@ -452,7 +453,7 @@ namespace LorriNo
 			}
 					
 
-			if(this.MODULSATISIADEIRSALIYE==true)
+			if(MODULSATISIADEIRSALIYE==true)
 			{
 				this.faturabuton6.Visible=true;
 				this.faturabuton6.Top=ust;
@@ -465,7 +466,7 @@ namespace LorriNo
 			}
 					
 
-			if(this.MODULALISIADEFATURA==true)
+			if(MODULALISIADEFATURA==true)
 			{
 				this.faturabuton7.Visible=true;
 				this.faturabuton7.Top=ust;
@@ -478,7 +479,7 @@ namespace LorriNo
 			}
 					
 
-			if(this.MODULALISIADEIRSALIYE==true)
+			if(MODULALISIADEIRSALIYE==true)
 			{
 				this.faturabuton8.Visible=true;
 				this.faturabuton8.Top=ust;
@@ -490,7 +491,7 @@ namespace LorriNo
 				this.faturabuton8.Visible=false;
 			}
 
-			if(this.MODULPERAKENDESATIS==true)
+			if(MODULPERAKENDESATIS==true)
 			{
 				this.faturabuton9.Visible=true;
 				this.faturabuton9.Top=ust;
@@ -506,18 +507,18 @@ namespace LorriNo
 			{
 				// With a single enabled module, the one-item panel is skipped and that module's
 				// entry opens directly.
-				if(this.MODULSATISFATURA==true){faturabutonclick(1);}
-				if(this.MODULSATISIRSALIYE==true){faturabutonclick(2);}
-				if(this.MODULALISFATURA==true){faturabutonclick(3);}
-				if(this.MODULALISIRSALIYE==true){faturabutonclick(4);}
+				if(MODULSATISFATURA==true){faturabutonclick(1);}
+				if(MODULSATISIRSALIYE==true){faturabutonclick(2);}
+				if(MODULALISFATURA==true){faturabutonclick(3);}
+				if(MODULALISIRSALIYE==true){faturabutonclick(4);}
 				// The action codes are not sequential with the button numbers: 5 and 6 are the
 				// order codes used by button4_Click, so the return and retail codes start at 7.
 				// Only one module is enabled here, so exactly one of these calls runs.
-				if(this.MODULSATISIADEFATURA==true){faturabutonclick(7);}
-				if(this.MODULSATISIADEIRSALIYE==true){faturabutonclick(8);}
-				if(this.MODULALISIADEFATURA==true){faturabutonclick(9);}
-				if(this.MODULALISIADEIRSALIYE==true){faturabutonclick(10);}
-				if(this.MODULPERAKENDESATIS==true){faturabutonclick(11);}
+				if(MODULSATISIADEFATURA==true){faturabutonclick(7);}
+				if(MODULSATISIADEIRSALIYE==true){faturabutonclick(8);}
+				if(MODULALISIADEFATURA==true){faturabutonclick(9);}
+				if(MODULALISIADEIRSALIYE==true){faturabutonclick(10);}
+				if(MODULPERAKENDESATIS==true){faturabutonclick(11);}
 			}
 		}
 
@@ -534,7 +535,7 @@ namespace LorriNo
 
 			// When CEKSENETTAHSILATAYAR is positive, a submenu of collection types toggles open.
 			// Otherwise a plain new collection opens directly.
-			if(this.CEKSENETTAHSILATAYAR>0)
+			if(CEKSENETTAHSILATAYAR>0)
 			{
 				if(this.tahsilatbutonpanel.Visible==true)
 				{
@@ -559,7 +560,7 @@ namespace LorriNo
 			// shows the allowed hour range.
 			if(calismasaatikontrol()==false)
 			{
-				if(lang.CURRENTLANG=="TUR"){lib.LTM_mesaj("İzin Verilen İşlem Saatlerinde Değilsiniz. Çalışma Saatleri:"+this.CALISMASAATIBASI+"-"+this.CALISMASAATISONU);}
+				if(lang.CURRENTLANG=="TUR"){lib.LTM_mesaj("İzin Verilen İşlem Saatlerinde Değilsiniz. Çalışma Saatleri:"+CALISMASAATIBASI+"-"+CALISMASAATISONU);}
 				else {lib.LTM_mesaj(lang.LANG("İzin Verilen İşlem Saatlerinde Değilsiniz"));}
 				return;
 			}
@@ -583,7 +584,7 @@ namespace LorriNo
 					// The multi-receipt prompt is offered only when COKLUTAHSILATMAKBUZU is 0 and
 					// ikitahsilatvarmi reports more than one collection for the current customer.
 					// Otherwise the receipt for the collection just saved is printed.
-					if(this.COKLUTAHSILATMAKBUZU==0){ikitahsilat=ikitahsilatvarmi(chid);}
+					if(COKLUTAHSILATMAKBUZU==0){ikitahsilat=ikitahsilatvarmi(chid);}
 					else {ikitahsilat=false;}
 					if(ikitahsilat==true)
 					{
@@ -661,8 +662,8 @@ namespace LorriNo
 			}
 			int modulsayisi=0;
 			int ust=2;
-			if(this.MODULSATISSIPARIS==true){modulsayisi+=1;}
-			if(this.MODULALISSIPARIS==true){modulsayisi+=1;}
+			if(MODULSATISSIPARIS==true){modulsayisi+=1;}
+			if(MODULALISSIPARIS==true){modulsayisi+=1;}
 			if(modulsayisi>0)
 			{
 				// The order panel is 24 px per enabled module and grows upward from y=209, e.g. 2
@@ -672,7 +673,7 @@ namespace LorriNo
 				siparisbutonpanel.Top=209-siparisbutonpanel.Height;
 				ScaleObject(siparisbutonpanel  ,false,false,true,true);
 			}
-			if(this.MODULSATISSIPARIS==true)
+			if(MODULSATISSIPARIS==true)
 			{
 				this.siparisbuton1.Visible=true;
 				this.siparisbuton1.Top=ust;
@@ -684,7 +685,7 @@ namespace LorriNo
 				this.siparisbuton1.Visible=false;
 			}
 
-			if(this.MODULALISSIPARIS==true)
+			if(MODULALISSIPARIS==true)
 			{
 				this.siparisbuton2.Visible=true;
 				this.siparisbuton2.Top=ust;
@@ -700,8 +701,8 @@ namespace LorriNo
 			{
 				// With only one order module enabled, its entry form opens at once. Code 5 is
 				// sales orders and code 6 is purchase orders.
-				if(this.MODULSATISSIPARIS==true){faturabutonclick(5);}
-				if(this.MODULALISSIPARIS==true){faturabutonclick(6);}
+				if(MODULSATISSIPARIS==true){faturabutonclick(5);}
+				if(MODULALISSIPARIS==true){faturabutonclick(6);}
 			}
 
 		}

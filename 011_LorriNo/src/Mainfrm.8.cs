@@ -249,6 +249,7 @@ namespace LorriNo
 					if (tanim==@"ALISFIYATLARINIGOSTER") ayarintegeroku(ref ALISFIYATLARINIGOSTER, deger);					
 					if (tanim==@"AYNITERAZIBARKODDAUYAR") ayarintegeroku(ref AYNITERAZIBARKODDAUYAR, deger);
 					if (tanim==@"HARITALARIGOSTER") ayarintegeroku(ref HARITALARIGOSTER, deger);
+					if (tanim==@"HARITASUNUCU") HARITASUNUCU=deger;
 					
 					if (tanim==@"MAXFIYATAYAR") ayarintegeroku(ref MAXFIYATAYAR, deger);
 					if (tanim==@"MAXISK1AYAR") ayarintegeroku(ref MAXISK1AYAR, deger);
@@ -315,6 +316,7 @@ namespace LorriNo
 					if (tanim==@"WSLISANSNO") WSLISANSNO=deger;
 					if (tanim==@"WSKULLANICI") WSKULLANICI=deger;
 					if (tanim==@"WSPAROLA") WSPAROLA=deger;
+					if (tanim==@"WSURL") WSURL=deger;
 					#endregion
 					
 					#region Dil ayarları okuma

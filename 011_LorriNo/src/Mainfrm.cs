@@ -19,7 +19,8 @@ namespace LorriNo
         /// <summary>
         /// Every field in this region is static. The values are shared by all instances and last
         /// for the life of the process, so one form's settings change is visible everywhere. Until
-        /// something assigns them, bools read false, ints read 0 and strings read null.
+        /// something assigns them, bools read false, ints read 0, the layout captions (…S) read ""
+        /// and other strings null.
         /// </summary>
         public static bool     PPC;
         public static bool     EKSISATABILIR;
@@ -68,10 +69,10 @@ namespace LorriNo
         public static int      ADRESBOY;
         public static int      EVRAKACIKLAMAX;
         public static int      EVRAKACIKLAMAY;
-        public static string   EVRAKACIKLAMAS;
+        public static string   EVRAKACIKLAMAS = "";
         public static int      FATURASIPARISNOX;
         public static int      FATURASIPARISNOY;
-        public static string   FATURASIPARISNOS;
+        public static string   FATURASIPARISNOS = "";
         public static bool     METIN1;
         public static bool     METIN2;
         public static bool     METIN3;
@@ -81,9 +82,9 @@ namespace LorriNo
         public static int      METIN1Y;
         public static int      METIN2Y;
         public static int      METIN3Y;
-        public static string   METIN1S;
-        public static string   METIN2S;
-        public static string   METIN3S;
+        public static string   METIN1S = "";
+        public static string   METIN2S = "";
+        public static string   METIN3S = "";
         public static bool     METIN4;
         public static bool     METIN5;
         public static bool     METIN6;
@@ -102,12 +103,12 @@ namespace LorriNo
         public static int      METIN7Y;
         public static int      METIN8Y;
         public static int      METIN9Y;
-        public static string   METIN4S;
-        public static string   METIN5S;
-        public static string   METIN6S;
-        public static string   METIN7S;
-        public static string   METIN8S;
-        public static string   METIN9S;
+        public static string   METIN4S = "";
+        public static string   METIN5S = "";
+        public static string   METIN6S = "";
+        public static string   METIN7S = "";
+        public static string   METIN8S = "";
+        public static string   METIN9S = "";
         public static bool     TAHSILATMETIN1;
         public static bool     TAHSILATMETIN2;
         public static bool     TAHSILATMETIN3;
@@ -117,9 +118,9 @@ namespace LorriNo
         public static int      TAHSILATMETIN1Y;
         public static int      TAHSILATMETIN2Y;
         public static int      TAHSILATMETIN3Y;
-        public static string   TAHSILATMETIN1S;
-        public static string   TAHSILATMETIN2S;
-        public static string   TAHSILATMETIN3S;
+        public static string   TAHSILATMETIN1S = "";
+        public static string   TAHSILATMETIN2S = "";
+        public static string   TAHSILATMETIN3S = "";
         public static int      KALEMBASLANGIC;
         public static bool     STOKKOD;
         public static bool     STOKISIM;
@@ -201,11 +202,11 @@ namespace LorriNo
         public static bool     FATURANO;
         public static int      FATURANOX;
         public static int      FATURANOY;
-        public static string   FATURANOS;
+        public static string   FATURANOS = "";
         public static bool     EVRAKDEPO;
         public static int      EVRAKDEPOX;
         public static int      EVRAKDEPOY;
-        public static string   EVRAKDEPOS;
+        public static string   EVRAKDEPOS = "";
         public static bool     TARIH;
         public static int      TARIHX;
         public static int      TARIHY;
@@ -232,12 +233,12 @@ namespace LorriNo
         public static bool     HARICBAKIYETAHSILAT;
         public static bool     SONCEKBAKIYE;
         public static bool     SONCEKBAKIYETAHSILAT;
-        public static string   SONCEKBAKIYES;
-        public static string   SONCEKBAKIYETAHSILATS;
+        public static string   SONCEKBAKIYES = "";
+        public static string   SONCEKBAKIYETAHSILATS = "";
         public static bool     SONSENETBAKIYE;
         public static bool     SONSENETBAKIYETAHSILAT;
-        public static string   SONSENETBAKIYES;
-        public static string   SONSENETBAKIYETAHSILATS;
+        public static string   SONSENETBAKIYES = "";
+        public static string   SONSENETBAKIYETAHSILATS = "";
         public static bool     BIRIMALTTOPLAM;
         public static bool     BIRIMAMBALAJALTTOPLAM;
         public static bool     IRSALIYENO;
@@ -283,10 +284,10 @@ namespace LorriNo
         public static int      _ADRESBOY;
         public static int      _EVRAKACIKLAMAX;
         public static int      _EVRAKACIKLAMAY;
-        public static string   _EVRAKACIKLAMAS;
+        public static string   _EVRAKACIKLAMAS = "";
         public static int      _FATURASIPARISNOX;
         public static int      _FATURASIPARISNOY;
-        public static string   _FATURASIPARISNOS;
+        public static string   _FATURASIPARISNOS = "";
         public static int      _FATURAOZELKODX;
         public static int      _FATURAOZELKODY;
         public static int      _HAROZELKODX;
@@ -350,9 +351,9 @@ namespace LorriNo
         public static int      _METIN1Y;
         public static int      _METIN2Y;
         public static int      _METIN3Y;
-        public static string   _METIN1S;
-        public static string   _METIN2S;
-        public static string   _METIN3S;
+        public static string   _METIN1S = "";
+        public static string   _METIN2S = "";
+        public static string   _METIN3S = "";
         public static bool     _METIN4;
         public static bool     _METIN5;
         public static bool     _METIN6;
@@ -371,12 +372,12 @@ namespace LorriNo
         public static int      _METIN7Y;
         public static int      _METIN8Y;
         public static int      _METIN9Y;
-        public static string   _METIN4S;
-        public static string   _METIN5S;
-        public static string   _METIN6S;
-        public static string   _METIN7S;
-        public static string   _METIN8S;
-        public static string   _METIN9S;
+        public static string   _METIN4S = "";
+        public static string   _METIN5S = "";
+        public static string   _METIN6S = "";
+        public static string   _METIN7S = "";
+        public static string   _METIN8S = "";
+        public static string   _METIN9S = "";
         public static bool     _TAHSILATMETIN1;
         public static bool     _TAHSILATMETIN2;
         public static bool     _TAHSILATMETIN3;
@@ -386,9 +387,9 @@ namespace LorriNo
         public static int      _TAHSILATMETIN1Y;
         public static int      _TAHSILATMETIN2Y;
         public static int      _TAHSILATMETIN3Y;
-        public static string   _TAHSILATMETIN1S;
-        public static string   _TAHSILATMETIN2S;
-        public static string   _TAHSILATMETIN3S;
+        public static string   _TAHSILATMETIN1S = "";
+        public static string   _TAHSILATMETIN2S = "";
+        public static string   _TAHSILATMETIN3S = "";
         public static int      _ALTTOPLAMBASLANGIC;
         public static bool     _ALTTOPLAMACIKLAMALARIYAZ;
         public static bool     _MALTOPLAM;
@@ -413,8 +414,8 @@ namespace LorriNo
         /// </summary>
         public static bool     _MATRAHDEGISKEN;
         public static bool     _KDVDEGISKEN;
-        public static string   _MATRAHDEGISKENS;
-        public static string   _KDVDEGISKENS;
+        public static string   _MATRAHDEGISKENS = "";
+        public static string   _KDVDEGISKENS = "";
         public static bool     _GENELTOPLAMRAKAMLA;
         public static int      _GENELTOPLAMRAKAMLAX;
         public static int      _GENELTOPLAMRAKAMLAY;
@@ -424,11 +425,11 @@ namespace LorriNo
         public static bool     _FATURANO;
         public static int      _FATURANOX;
         public static int      _FATURANOY;
-        public static string   _FATURANOS;
+        public static string   _FATURANOS = "";
         public static bool     _EVRAKDEPO;
         public static int      _EVRAKDEPOX;
         public static int      _EVRAKDEPOY;
-        public static string   _EVRAKDEPOS;
+        public static string   _EVRAKDEPOS = "";
         public static bool     _TARIH;
         public static int      _TARIHX;
         public static int      _TARIHY;
@@ -438,18 +439,18 @@ namespace LorriNo
         public static bool     _VADETARIH;
         public static int      _VADETARIHX;
         public static int      _VADETARIHY;
-        public static string   _VADETARIHS;
+        public static string   _VADETARIHS = "";
         public static bool     _ODEMESEKLI;
         public static int      _ODEMESEKLIX;
         public static int      _ODEMESEKLIY;
-        public static string   _ODEMESEKLIS;
+        public static string   _ODEMESEKLIS = "";
         public static bool     _SAAT;
         public static int      _SAATX;
         public static int      _SAATY;
         public static bool     _EKMETIN;
         public static int      _EKMETINX;
         public static int      _EKMETINY;
-        public static string   _EKMETINS;
+        public static string   _EKMETINS = "";
         public static bool     _SONBAKIYE;
         public static bool     _SONBAKIYETAHSILAT;
         public static bool     _SIMDIKIBAKIYE;

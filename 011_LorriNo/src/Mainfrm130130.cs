@@ -215,7 +215,7 @@ namespace LorriNo
 			if (yetkiislem==2) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Cari İskonto Değiştirme"),chunvan,"");
 			if (yetkiislem==3) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Kalem İskonto Değiştirme"),chunvan,"");
 			if (yetkiislem==4) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Kredi Limit Üstü İşlem"),chunvan,lang.LANG("Mevcut Bakiye")+" : "+bakiye.ToString()+", "+lang.LANG("Kredi Limiti")+" : "+kredilimit.ToString());
-			if (yetkiislem==41) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Risk Limit Üstü İşlem"),chunvan,lang.LANG("Mevcut Risk")+" : "+bakiye+cekbakiye+senetbakiye.ToString()+", "+lang.LANG("Risk Limiti")+" : "+risklimit.ToString());
+			if (yetkiislem==41) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Risk Limit Üstü İşlem"),chunvan,lang.LANG("Mevcut Risk")+" : "+(bakiye+cekbakiye+senetbakiye).ToString()+", "+lang.LANG("Risk Limiti")+" : "+risklimit.ToString());
 			if(yetkiislem==40) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Vadesi Geçmiş Borç"),chunvan,"Vadesi Geçmiş Borç : "+vadesigecmisborc.ToString());
 			if(yetkiislem==42) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Vade Limitini Aşan Çek/Senet"),chunvan,lang.LANG("Muafiyet")+" : "+muafiyet.ToString()+lang.LANG(" Gün"));
 
@@ -225,6 +225,7 @@ namespace LorriNo
 			if (yetkiislem==8) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("GPSsiz ziyaret başlatma"),chunvan,"");
 			if (yetkiislem==99) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Program Kapatma"),"","");
 
+			if (yetkiislem==10) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Araç Yükleme Düzeltme"),"","");
 			if (yetkiislem==16) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Fatura/İrsaliye Düzeltme"),chunvan,"");
 			if (yetkiislem==17) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Tahsilat Düzeltme"),chunvan,"");
 			if (yetkiislem==18) gelenyetkikontrol=FENLATIA.lib.LTM_yetkisifre(lang.LANG("Sipariş Düzeltme"),chunvan,"");

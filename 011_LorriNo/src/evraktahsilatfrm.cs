@@ -614,7 +614,7 @@ namespace LorriNo
 		{
 			string bottomtext;
 		    
-			if (Mainfrm.m.cekbakiye==0 && Mainfrm.m.cekbakiye==0)
+			if (Mainfrm.m.cekbakiye==0 && Mainfrm.m.senetbakiye==0)
 				bottomtext=("Hesap Bakiyesi : " + Mainfrm.m.bakiyelabel.Text);
 			else
 			{
@@ -631,7 +631,7 @@ namespace LorriNo
 			if (Mainfrm.m.senetbakiye>0)
 				bottomtext+=", Senet:" + Mainfrm.m.senetbakiye.ToString();
 			
-			if (Mainfrm.m.cekbakiye==0 && Mainfrm.m.cekbakiye==0)
+			if (Mainfrm.m.cekbakiye==0 && Mainfrm.m.senetbakiye==0)
 				bottomtext+=(" TL");
 			
 			bottomtext1.Text = bottomtext;
@@ -749,13 +749,13 @@ namespace LorriNo
 			}
 			if (Convert.ToInt32(ds.Tables[0].Rows[0]["ISLEMTIPI"])==15)
 			{
-				comboBox1.SelectedIndex=1;
+				comboBox1.SelectedIndex=0;
 				eskiceksenetevraktip=1;
 				ceksenetid=Convert.ToInt32(ds.Tables[0].Rows[0]["CEKID"]);
 			}
 			if (Convert.ToInt32(ds.Tables[0].Rows[0]["ISLEMTIPI"])==16)
 			{
-				comboBox1.SelectedIndex=0;
+				comboBox1.SelectedIndex=1;
 				eskiceksenetevraktip=0;
 				ceksenetid=Convert.ToInt32(ds.Tables[0].Rows[0]["SENETID"]);
 			}
@@ -1211,7 +1211,7 @@ namespace LorriNo
 				updatestring+="'" + datetekin2 + "',";
 				updatestring+= cekid.ToString() + ",";
 				updatestring+= senetid.ToString() + ",";
-				updatestring+="'" + (Mainfrm.m.evrakharozelkod ?? "").Replace("'", "''") + "',";
+				updatestring+="'" + hareoz.Replace("'", "''") + "',";
 				updatestring+="'" + (Mainfrm.m.evrakaciklama ?? "").Replace("'", "''") + "',";
 				updatestring+= posid.ToString() + ",";
 				updatestring+= "0)";

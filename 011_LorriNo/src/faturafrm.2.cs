@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data; 
+using SelroTia;
 
 
 namespace LorriNo

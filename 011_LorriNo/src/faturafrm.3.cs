@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
+using SelroTia;
 
 namespace LorriNo
 {
@@ -393,19 +394,19 @@ namespace LorriNo
                     FENLATIA.lib.LTM_mesaj(lang.LANG("Evrakta Belirtilen Miktar Kadar Ürün Yok. Silme İptal Edildi"));
                     return false;
                 }
-                // Only a remainder of exactly zero deletes the line; the stock list is then
-                // adjusted with mik for document types 1, 2 and 11 and with -mik for all other
-                // types.
+                // Only a remainder of exactly zero deletes the line; the stock list then gets the
+                // quantity back with -mik for document types 1, 2 and 11 and with mik for all
+                // other types, as kalemisil does.
                 if (yenimikbakiye == 0)
                 {
                     faturagecici_sil(CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[craw],"ID"));
                     if ((evraktipi == 1) || (evraktipi == 2) || (evraktipi == 11))
                     {
-                        miktaridatasettedegistir(stokid, mik);
+                        miktaridatasettedegistir(stokid, mik*-1);
                     }
                     else
                     {
-                        miktaridatasettedegistir(stokid, mik*-1);
+                        miktaridatasettedegistir(stokid, mik);
                     }
                     return true;
                 }
@@ -676,7 +677,7 @@ namespace LorriNo
             CYREVAN.lib.LTM_kodekle("where kk.KAMPANYAID=k.ID");
             CYREVAN.lib.LTM_kodekle("and kk.STOKID=" + sid.ToString());
             CYREVAN.lib.LTM_kodekle("and ((kk.TIP=1) or (kk.TIP=3))");
-            CYREVAN.lib.LTM_kodekle("and (" + mik.ToString() + ">=kk.MIKTAR)");
+            CYREVAN.lib.LTM_kodekle("and (" + Mainfrm.ConvertToDoubleString(mik,3) + ">=kk.MIKTAR)");
             dttrkmpanyakalem = CYREVAN.lib.LTM_sqlsorgugetir();
             if (dttrkmpanyakalem == null) return ;
             if (CYREVAN.lib.LTMRecCount(dttrkmpanyakalem) == 0) return;

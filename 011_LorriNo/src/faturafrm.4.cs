@@ -173,8 +173,9 @@ namespace LorriNo
                 if (Mainfrm.m.kdvkriter == 2) kk_kdvyuzde = CYREVAN.lib.LTMFieldN(dr, xi, "KDVYUZDE3");
                 if (Mainfrm.m.kdvkriter == 3) kk_kdvyuzde = 0;
 
-                // The line total is rounded to 2 decimals. kk_tutar is not used for it.
-                kalemikaydet(CYREVAN.lib.LTMFieldN(dr,xi, "STOKID"), kk_urunisim, CYREVAN.lib.LTMFieldA(dr, xi, "BIRIM"), kk_miktar, fiyat, Mainfrm.bizimround(kk_miktar*fiyat,2), kk_kdvyuzde, kk_iskonto1, kk_iskonto2, kk_iskonto3, 0, "", kk_miktar_birim, kk_kolikasa, true, 1, CYREVAN.lib.LTMFieldA(dr, xi, "BIRIM2"),0,"","","","");
+                // The line total is rounded to 2 decimals. kk_tutar is not used for it. The line is
+                // shown in the base unit (factor 1), as the other free-goods lines are.
+                kalemikaydet(CYREVAN.lib.LTMFieldN(dr,xi, "STOKID"), kk_urunisim, CYREVAN.lib.LTMFieldA(dr, xi, "BIRIM"), kk_miktar, fiyat, Mainfrm.bizimround(kk_miktar*fiyat,2), kk_kdvyuzde, kk_iskonto1, kk_iskonto2, kk_iskonto3, 0, "", kk_miktar_birim, kk_kolikasa, true, 1, CYREVAN.lib.LTMFieldA(dr, xi, "BIRIM"),0,"","","","");
             }
 
         }

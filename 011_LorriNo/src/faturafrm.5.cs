@@ -141,9 +141,9 @@ namespace LorriNo
                            tmpkalemiskonto3,
                            0);
 
-          toplamsatirtutarisonrakdv = toplamsatirtutarisonracariiskonto +
+          toplamsatirtutarisonrakdv = toplamsatirtutarisonrakdv +
                       st_faturasatirindanbilgigetir(
-                      0,
+                      1,
                            tmpkalemkdvdahil,
                            tmpkalemhareket,
                            tmpkalemkdv,

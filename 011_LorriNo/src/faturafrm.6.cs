@@ -1,4 +1,5 @@
 using System;
+using SelroTia;
 namespace LorriNo
 {
 	public partial class faturafrm : System.Windows.Forms.Form
@@ -144,9 +145,9 @@ namespace LorriNo
 			double stmiktar=CYREVAN.lib.LTMFieldF(s,0,"STMIKTAR");
 			double stkolikasa=CYREVAN.lib.LTMFieldF(s,0,"STKOLIKASA");
 
-			double iskontooran1=CYREVAN.lib.LTMFieldF(s,0,"ISKONTO1");
-			double iskontooran2=CYREVAN.lib.LTMFieldF(s,0,"ISKONTO2");
-			double iskontooran3=CYREVAN.lib.LTMFieldF(s,0,"ISKONTO3");
+			double iskontooran1=CYREVAN.lib.LTMFieldF(s,0,"STISKONTO1");
+			double iskontooran2=CYREVAN.lib.LTMFieldF(s,0,"STISKONTO2");
+			double iskontooran3=CYREVAN.lib.LTMFieldF(s,0,"STISKONTO3");
 
 			// Levels already in use (>= 0) are set to 100 so the priced line totals zero after
 			// discounts; levels at -1 stay unused.
@@ -286,7 +287,9 @@ namespace LorriNo
 		private void Gridi_Ac()
 		{
 			dt=Mainfrm.m.faturagecici;
-			dataGrid1.DataSource=dt;
+			// A read-only DataGrid on Mono stops taking a tapped cell once a line is added to an
+			// empty table it is bound to, so an empty document leaves the grid unbound.
+			if(dt.Rows.Count>0) dataGrid1.DataSource=dt; else dataGrid1.DataSource=null;
 			dataGrid1.RowHeadersVisible=false;			
 			toplamlabel.Text=string.Format("{0:0.00}",toplamhesapla());
 			miktartoplamhesaplayaz();

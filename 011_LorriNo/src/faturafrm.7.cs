@@ -3,14 +3,8 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using LEDH_LIB;
-using LEDMobilLib_SCM;
-using LEDMobilLib_PRN;
-using LEDMobilLib_SI;
-using LEDMobilLib_BRK;
-using LEDMobilLib_GPS;
 using CYREVAN;
-using LEDMobilLib_TCP;
+using SelroTia;
 
 namespace LorriNo
 {

@@ -8,8 +8,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using FENLATIA;
 using CYREVAN;
-using fonksiyonlar;
-using oncudeg;
 namespace LorriNo
 {
 	public partial class faturafrm : System.Windows.Forms.Form
@@ -46,7 +44,9 @@ namespace LorriNo
               // For the stock-reducing types only the difference from the old quantity is checked
               // and applied. Example: going from 5 to 8 asks for 3 more. If stock runs short and
               // negative selling is off, the edit is dropped.
-              bool stoksor=miktaridatasettedegistir(Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]), miktar - Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+              int kalemindex=dataGrid1.CurrentRowIndex;
+              for (int x=0;x<dt.Rows.Count;x++) if (Convert.ToInt32(dt.Rows[x]["ID"]) == kalemid) { kalemindex=x; break; }
+              bool stoksor=miktaridatasettedegistir(Convert.ToInt32(dt.Rows[kalemindex]["STOKID"]), miktar - Convert.ToDouble(dt.Rows[kalemindex]["MIKTAR"]));
               if (!stoksor )
               {
                  if (!Mainfrm.EKSISATABILIR)

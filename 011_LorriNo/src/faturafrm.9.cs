@@ -265,9 +265,9 @@ namespace LorriNo
                 for (int i = 0; i < toplambarkodadet; i++)
                 {
                     tekdonus= this.barkod(CYREVAN.lib.LTMParam(barkod, i+1, "A"));
-                    // barkod returns an empty string on success. Any other reply marks the batch
-                    // as partly failed, and the individual messages are not passed on.
-                    if (tekdonus!="") varbulunamayan = true;
+                    // A code that is too short or not found marks the batch as partly failed, and
+                    // the individual messages are not passed on.
+                    if ((tekdonus == "Gecersiz") || (tekdonus == "Barkod bulunamadı")) varbulunamayan = true;
                 }
 
                 if (varbulunamayan) return "Bazı Barkodlar Bulunamadı"; //bulunamamıştır.
@@ -409,6 +409,7 @@ namespace LorriNo
                 return;
             }
             Service1 ws = new Service1();
+            ws.Url = Mainfrm.WSURL;
             tTABLERESULT sonuc;
             FENLATIA.lib.LTM_bekleme_goster("Palet Bulunuyor");
             try

@@ -383,9 +383,9 @@ namespace LorriNo
 			Mainfrm.m.evrakaciklama = dset.Tables[0].Rows[0]["ACIKLAMA"].ToString();
 
             EVRAKYAZDIRILDI = Mainfrm.CONVERTTOBOOL(dset.Tables[0].Rows[0]["YAZDIRILDI"], false);
-            // This branch tests evraktipi before the ISLEMTIPI mapping below has run. Orders put
-            // DEPOID in evrakdepoid, every other type puts it in faturadepoid.
-            if (evraktipi == 5 || evraktipi == 6)
+            // Orders (stored ISLEMTIPI 8 and 9) put DEPOID in evrakdepoid, every other type puts
+            // it in faturadepoid.
+            if (System.Convert.ToInt32(dset.Tables[0].Rows[0]["ISLEMTIPI"]) == 8 || System.Convert.ToInt32(dset.Tables[0].Rows[0]["ISLEMTIPI"]) == 9)
             {
                 Mainfrm.m.evrakdepoid = CYREVAN.lib.LTMFieldN(dset.Tables[0].Rows[0], "DEPOID");
             }
@@ -502,17 +502,16 @@ namespace LorriNo
             kaydedilenid = 0;
             ModalSonuc = "";
             eskifaturaid = faturaid;
+            faturayeni = false;
+            chunvanlabel.Text = Mainfrm.m.chunvan;
+            // Lines are loaded before the header, and the header loader changes evraktipi from the
+            // stored ISLEMTIPI. So the stock list and baslikduzenle below follow the stored type.
+            eskifaturakalemyukle(eskifaturaid);
+			eskifaturadantutarcariiskontoyukle(eskifaturaid);
             if (Mainfrm.BARKODONYUKLEMEMOD == 0)
             {
                 stoksecdatasetdoldur();
             }
-            faturayeni = false;
-            chunvanlabel.Text = Mainfrm.m.chunvan;
-            // Lines are loaded before the header, and the header loader changes evraktipi from the
-            // stored ISLEMTIPI. So baslikduzenle below titles the form by the stored type.
-            // Everything before this line used the evraktipi the form already held.
-            eskifaturakalemyukle(eskifaturaid);
-			eskifaturadantutarcariiskontoyukle(eskifaturaid);
 			Gridi_Ac();
             miktartoplamhesaplayaz();
             silbuton.Visible = true;

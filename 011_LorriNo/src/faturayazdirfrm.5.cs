@@ -56,13 +56,7 @@ namespace LorriNo
                 }
                 else
                 {
-                    if (s1.Length == 0) scarifark1 = "Ch.İsk1 (%0)    :";
-                    if (s1.Length == 1) scarifark1 = "Ch.İsk1 (%" + s1 + ")    :";
-                    if (s1.Length == 2) scarifark1 = "Ch.İsk1 (%" + s1 + ")   :";
-                    if (s1.Length == 3) scarifark1 = "Ch.İsk1 (%" + s1 + ")  :";
-                    if (s1.Length == 4) scarifark1 = "Ch.İsk1 (%" + s1 + ") :";
-                    if (s1.Length == 5) scarifark1 = "Ch.İsk1(%" + s1 + ") :";
-                    if (s1.Length == 6) scarifark1 = "Ch.İsk1(%" + s1 + "):";
+                    scarifark1 = CARIISKONTO1TOPLAMS;
                 }
             }
             if (CARIISKONTO2TOPLAM)
@@ -75,6 +69,7 @@ namespace LorriNo
                 if (s2.Length == 4) scarifark2 = "Ch.İsk2 (%" + s2 + ") :";
                 if (s2.Length == 5) scarifark2 = "Ch.İsk2(%" + s2 + ") :";
                 if (s2.Length == 6) scarifark2 = "Ch.İsk2(%" + s2 + "):";
+                if (CARIISKONTO2TOPLAMS != "") scarifark2 = CARIISKONTO2TOPLAMS;
             }
             if (CARIISKONTO1TOPLAM) alttoplamaciklamayaz(scarifark1, ci1t, true);
             if (CARIISKONTO2TOPLAM) alttoplamaciklamayaz(scarifark2, ci2t, true);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Timers;
-using BBPdaApi;
 
 using System.Resources;
 using CFPrinting;
@@ -287,7 +286,7 @@ namespace LorriNo
                     DataTable w;
                     w = CYREVAN.lib.LTM_sqlsorgugetir("SELECT ISLEMTIPI from islem where ID=" + fid.ToString());
                     int gg = -1;
-                    gg = CYREVAN.lib.LTMFieldN(w, 0, "ISLEMTIPI");
+                    if (w.Rows.Count > 0) gg = CYREVAN.lib.LTMFieldN(w, 0, "ISLEMTIPI");
                     // ISLEMTIPI 5 or 7 selects profile 1, and any other type selects profile 0. A
                     // result of -1 means no row was found, and nothing is printed.
                     if (gg == 5 || gg == 7)
@@ -304,7 +303,7 @@ namespace LorriNo
                 w = CYREVAN.lib.LTM_sqlsorgugetir("SELECT ISLEMTIPI from islem where ID=" + fid.ToString());
                 ayartip = 0;
                 int gg = -1;
-                gg = CYREVAN.lib.LTMFieldN(w, 0, "ISLEMTIPI");
+                if (w.Rows.Count > 0) gg = CYREVAN.lib.LTMFieldN(w, 0, "ISLEMTIPI");
                 if (gg == 5 || gg == 7)
                     ayartip = 1;
                 else ayartip = 0;
@@ -405,8 +404,8 @@ namespace LorriNo
 				DataSet chds =new DataSet();
 				chda.Fill(chds);
             // Type mapping: 0 is cash, 1 is cheque, 2 is promissory note, 3 is card. Types 14 and
-            // 15 are cash and card against a note. Types 16 and 17 are cash and card against a
-            // cheque. Each amount is rounded to 2 decimals before it is added.
+            // 15 are cash against a note and a cheque. Types 16 and 17 are card against a note and
+            // a cheque. Each amount is rounded to 2 decimals before it is added.
             for (int i=0;i<chds.Tables[0].Rows.Count;i++)
             {
        
@@ -421,9 +420,9 @@ namespace LorriNo
                 if (Convert.ToInt32(chds.Tables[0].Rows[i]["ISLEMTIPI"]) == 14)
                     nakittutarsenet += Mainfrm.bizimround(Convert.ToDouble(chds.Tables[0].Rows[i]["TUTAR"]), 2);
                 if (Convert.ToInt32(chds.Tables[0].Rows[i]["ISLEMTIPI"]) == 15)
-                    posuttarsenet += Mainfrm.bizimround(Convert.ToDouble(chds.Tables[0].Rows[i]["TUTAR"]), 2);
-                if (Convert.ToInt32(chds.Tables[0].Rows[i]["ISLEMTIPI"]) == 16)
                     nakittutarcek += Mainfrm.bizimround(Convert.ToDouble(chds.Tables[0].Rows[i]["TUTAR"]), 2);
+                if (Convert.ToInt32(chds.Tables[0].Rows[i]["ISLEMTIPI"]) == 16)
+                    posuttarsenet += Mainfrm.bizimround(Convert.ToDouble(chds.Tables[0].Rows[i]["TUTAR"]), 2);
                 if (Convert.ToInt32(chds.Tables[0].Rows[i]["ISLEMTIPI"]) == 17)
                     posuttarcek += Mainfrm.bizimround(Convert.ToDouble(chds.Tables[0].Rows[i]["TUTAR"]), 2);
             }  
@@ -551,9 +550,7 @@ namespace LorriNo
             }
             cekkayacak++;
             sayfayayerlestir(1+gditaraf,KALEMBASLANGIC+cekkayacak+cekbasi,"Toplam Tahsilat    :");
-            // This total leaves out the four amounts given against a cheque or note. The amount in
-            // words on the next line includes them.
-            sayfayaayarliyerlestir(23,KALEMBASLANGIC+cekkayacak+cekbasi,11,string.Format("{0:0.00}",nakittutar+ceksenettutar+senettutar+posuttar)+" TL");
+            sayfayaayarliyerlestir(23+gditaraf,KALEMBASLANGIC+cekkayacak+cekbasi,11,string.Format("{0:0.00}",nakittutar+ceksenettutar+senettutar+posuttar+nakittutarcek+posuttarcek+nakittutarsenet+posuttarsenet)+" TL");
             cekkayacak+=2;
             sayfayayerlestir(1,KALEMBASLANGIC+cekkayacak+cekbasi,"Yalnız:"+rakyazf(nakittutar+ceksenettutar+senettutar+posuttar+nakittutarcek+posuttarcek+nakittutarsenet+posuttarsenet));
             cekkayacak+=2;

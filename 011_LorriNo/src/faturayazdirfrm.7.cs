@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using bbpdaapi;
 
 namespace LorriNo
 {
@@ -37,7 +36,8 @@ namespace LorriNo
             da.Fill(clds);
 
             // Each ISLEMTIPI code adds to exactly one bucket: 0 cash, 1 cheque, 2 note, 3 credit
-            // card, 14/15 note cash/POS, 16/17 cheque cash/POS. Any other code leaves every total
+            // card, 14/15 cash against a note/cheque, 16/17 POS against a note/cheque, as the
+            // collection form saves them. Any other code leaves every total
             // at zero. Amounts are rounded to 2 decimals before they are added, so the printed
             // total is a sum of already rounded values.
             if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 0) { nakittutar = nakittutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
@@ -45,8 +45,8 @@ namespace LorriNo
             if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 2) { senetlotutar = senetlotutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
             if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 3) { kredikartitutar = kredikartitutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
             if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 14) { senet_nakit_tutar = senet_nakit_tutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
-            if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 15) { senet_pos_tutar = senet_pos_tutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
-            if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 16) { cek_nakit_karsilik_tutar = cek_nakit_karsilik_tutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
+            if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 15) { cek_nakit_karsilik_tutar = cek_nakit_karsilik_tutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
+            if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 16) { senet_pos_tutar = senet_pos_tutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
             if (Convert.ToInt32(clds.Tables[0].Rows[0]["ISLEMTIPI"]) == 17) { cek_pos_karsilik_tutar = cek_pos_karsilik_tutar + Mainfrm.bizimround(Convert.ToDouble(clds.Tables[0].Rows[0]["TUTAR"]), 2); }
 
             if (CHKOD == true)
@@ -491,8 +491,8 @@ namespace LorriNo
             for (int k = 0; k < tabloalt.Rows.Count; k++)
             {
                 dr = tabloalt.Rows[k];
-                sayfayaayarliyerlestir(28, satirdevam +k, 9, "" + dr["MIKTAR"]);
-                sayfayaayarliyerlestir(38, satirdevam + k, 3, "" + dr["BIRIM"]);
+                sayfayaayarliyerlestir(27, satirdevam +k, 9, "" + dr["MIKTAR"]);
+                sayfayaboyluyerlestir(38, satirdevam + k, 3, "" + dr["BIRIM"]);
             }
 
 

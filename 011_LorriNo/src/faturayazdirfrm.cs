@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using System.Data.SqlServerCe;
-using LEDMobilLib_PRN;
 using System.Collections.Generic;
 using CFPrinting;
 

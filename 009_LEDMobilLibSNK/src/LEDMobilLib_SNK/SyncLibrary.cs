@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Net;
-using LEDMobilLib_SNK.LEDMobilWS;
+using LEDMobilLib_ZENNEMEX.LEDMobilWS;
 using LEDMobilLib_SNK;
 using System.Windows.Forms;
 using FENLATIA;
@@ -365,7 +365,7 @@ namespace LEDMobilLib_SNK
             //ISIM DEGISTIRILMESI
             try
             {
-                File.Move(temp + "\\" + temp, db);
+                File.Move(Path.Combine(temp, temp), db);
             }
             catch
             {
@@ -582,13 +582,16 @@ namespace LEDMobilLib_SNK
                 dtLog = sonuc.DT;
 
                 int sonuckayitno = Convert.ToInt32(dtLog.Rows[0]["SONUC"]);
-                //Listeye onaylandı olarak not düşülüyor.
-                db_execute("update chtanim set ID=" + sonuckayitno.ToString() + ",ONAYLI = 1 where ID=" + ID);
-                //---------------------------------------------------------
-                //stokhareket,islem(fatura,tahsilat,pos),ziyaret
-                db_execute("update islem set CHID=" + sonuckayitno.ToString() + " where CHID=" + ID);
-                db_execute("update stokhareket set CHID=" + sonuckayitno.ToString() + " where CHID=" + ID);
-                db_execute("update ziyaret set CHID=" + sonuckayitno.ToString() + " where CHID=" + ID);
+                if (sonuckayitno > 0)
+                {
+                    //Listeye onaylandı olarak not düşülüyor.
+                    db_execute("update chtanim set ID=" + sonuckayitno.ToString() + ",ONAYLI = 1 where ID=" + ID);
+                    //---------------------------------------------------------
+                    //stokhareket,islem(fatura,tahsilat,pos),ziyaret
+                    db_execute("update islem set CHID=" + sonuckayitno.ToString() + " where CHID=" + ID);
+                    db_execute("update stokhareket set CHID=" + sonuckayitno.ToString() + " where CHID=" + ID);
+                    db_execute("update ziyaret set CHID=" + sonuckayitno.ToString() + " where CHID=" + ID);
+                }
                 //---------------------------------------------------------
                 dtLog.Dispose();
                 //---------------------------------------------------------
@@ -956,7 +959,7 @@ namespace LEDMobilLib_SNK
                 TIP = dt.Rows[i]["TIP"].ToString();
                 EVRAKNO = dt.Rows[i]["EVRAKNO"].ToString();
                 CEKSENETNO = dt.Rows[i]["CEKSENETNO"].ToString();
-                HESAPNO = dt.Rows[i]["EVRAKNO"].ToString();
+                HESAPNO = dt.Rows[i]["HESAPNO"].ToString();
                 BORCLUADI = dt.Rows[i]["BORCLUSU"].ToString();
                 HAROZELKOD = dt.Rows[i]["HAROZELKOD"].ToString();
                 TUTAR = dt.Rows[i]["TUTAR"].ToString();
@@ -2041,7 +2044,7 @@ namespace LEDMobilLib_SNK
                 sqlcode = "";
                 sqlcode = sqlcode + "insert into fiyat(ID,STOKID,CHID,FIYAT)";
                 sqlcode = sqlcode + " values(" + dt.Rows[i]["ID"].ToString();
-                sqlcode = sqlcode + "," + dt.Rows[i]["ID"].ToString();
+                sqlcode = sqlcode + "," + dt.Rows[i]["STOKID"].ToString();
                 sqlcode = sqlcode + "," + dt.Rows[i]["CHID"].ToString();
                 sqlcode = sqlcode + "," + dt.Rows[i]["FIYAT"].ToString() + ")";
                 sonuc2 = db_execute(sqlcode);

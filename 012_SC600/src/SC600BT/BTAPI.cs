@@ -14,13 +14,13 @@ namespace SC600BT
         static extern bool EVCOpenBTSPP();
         [DllImport("SC600SDKEVC.dll", EntryPoint = "CloseBTSPP", SetLastError = true)]
         static extern void EVCCloseBTSPP();
-        [DllImport("SC600SDKEVC.Dll", EntryPoint = "BTSPPWrite", SetLastError = true)]
+        [DllImport("SC600SDKEVC.dll", EntryPoint = "BTSPPWrite", SetLastError = true)]
         static extern int EVCBTSPPWrite([In] byte[] buff, [In] UInt32 len);
-        [DllImport("SC600SDKEVC.Dll", EntryPoint = "BTSPPRead", SetLastError = true)]
+        [DllImport("SC600SDKEVC.dll", EntryPoint = "BTSPPRead", SetLastError = true)]
         static extern int EVCBTSPPRead([Out] byte[] buff, [In] UInt32 len);
-        [DllImport("SC600SDKEVC.Dll", EntryPoint = "BTDeviceEnable", SetLastError = true)]
+        [DllImport("SC600SDKEVC.dll", EntryPoint = "BTDeviceEnable", SetLastError = true)]
         static extern int EVCBTDeviceEnable();
-        [DllImport("SC600SDKEVC.Dll", EntryPoint = "BTDeviceDisable", SetLastError = true)]
+        [DllImport("SC600SDKEVC.dll", EntryPoint = "BTDeviceDisable", SetLastError = true)]
         static extern int EVCBTDeviceDisable();
 
         internal override bool OpenBTSPP()

@@ -1,0 +1,201 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LorriNo.Tests
+{
+    // The device parts: BRAVANIX (device id, sound, status screen), BELVIVAN (scanner), LORDAVAN (Bluetooth printer),
+    // LEDM_TCP (TCP client, against a loopback server of the test's own), SC600 (handheld SDK).
+    public class DeviceTests
+    {
+        static Control Find(Control c, string name)
+        {
+            return c.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void Device_CihazIDAyniKalir()
+        {
+            string id = BRAVANIX.lib.LTM_ver_cihazID();
+            Assert.Matches("^[0-9A-F]{8}-[0-9A-F]{24}$", id);
+            Assert.Equal(id, BRAVANIX.lib.LTM_ver_cihazID());
+        }
+
+        [Fact]
+        public void Device_SesCalDoner()
+        {
+            TestDb.NewWorkDir(false);
+            Assert.True(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
+        }
+
+        [Fact]
+        public void Device_DurumEkraniOkudugunuGosterir()
+        {
+            string bt = null, gprs = null, pil = null, id = null;
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<BRAVANIX.indicatorfrm>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                bt = Find(f, "label_bluetooth").Text;
+                gprs = Find(f, "label_gprs_detay").Text;
+                pil = Find(f, "label_pil").Text;
+                id = Find(f, "label_cihazid").Text;
+                ((Button)Find(f, "button1")).PerformClick();
+            };
+            t.Start();
+            BRAVANIX.lib.LTM_goster_bilgiekran();
+            t.Dispose();
+            Assert.Equal("Bluetooth Kapalı.", bt);
+            Assert.Equal("GPRS Donanımı Olmayabilir ya da İşletim Sistemi Eski Olabilir.", gprs);
+            Assert.Equal("Pil Durumu Kontrol Edilemiyor", pil);
+            Assert.Equal("S/N:" + BRAVANIX.lib.LTM_ver_cihazID(), id);
+        }
+
+        [Fact]
+        public void Device_BarkodAcOkuKapat()
+        {
+            TestDb.NewWorkDir(false);
+            Assert.Equal("", BELVIVAN.lib.Ver_BarkodStr());
+            BELVIVAN.lib.Ayar_Cihaz("CASIOIT600");
+            try
+            {
+                Assert.True(BELVIVAN.lib.Ac_Barkod());
+                Assert.Equal("", BELVIVAN.lib.Ver_BarkodStr());
+                File.WriteAllText("OBRSCAN.TXT", "8690504001234");
+                Assert.Equal("8690504001234", BELVIVAN.lib.Ver_BarkodStr());
+                Assert.Equal("", BELVIVAN.lib.Ver_BarkodStr());
+                Assert.True(BELVIVAN.lib.Kapat_Barkod());
+            }
+            finally
+            {
+                BELVIVAN.lib.Ayar_Cihaz(null);
+            }
+        }
+
+        [Fact]
+        public void Device_BluetoothYaziciListeBaglaKopar()
+        {
+            Assert.Equal(0, LORDAVAN.lib.LTM_casio_IT600_bluetoothlistedoldur());
+            Assert.Equal(0, LORDAVAN.lib.LTM_casio_IT600_bluetoothbagla_adres("00:11:22:33:44:55", ""));
+            Assert.Equal(0, LORDAVAN.lib.LTM_casio_IT600_bluetoothkopar());
+        }
+        // A loopback server that serves one connection with sunucu, on a port of its own; returns the port.
+        static int Sunucu(Action<NetworkStream> sunucu)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            new Thread(() =>
+            {
+                using (var c = l.AcceptTcpClient())
+                    sunucu(c.GetStream());
+                l.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)l.LocalEndpoint).Port;
+        }
+
+        static string Satir(NetworkStream s)
+        {
+            var b = new StringBuilder();
+            for (int c = s.ReadByte(); c != 10 && c != -1; c = s.ReadByte()) b.Append((char)c);
+            return b.ToString();
+        }
+
+        static void Kayit(NetworkStream s, string kayit)
+        {
+            var b = new byte[50];
+            Encoding.ASCII.GetBytes(kayit).CopyTo(b, 0);
+            s.Write(b, 0, b.Length);
+        }
+
+        [Fact]
+        public void Device_TcpGonderAl()
+        {
+            string dir = TestDb.NewWorkDir(false);
+            LEDM_TCP.GprsTcpClient.LTM_ayar_host("127.0.0.1");
+
+            string gelen = null;
+            LEDM_TCP.GprsTcpClient.LTM_ayar_port(Sunucu(s => { gelen = Satir(s); Kayit(s, "TAMAM/"); }));
+            Assert.Equal("TAMAM/", LEDM_TCP.GprsTcpClient.LTM_string_gonder("SIPARIS|12", true, false));
+            Assert.Equal("SIPARIS|12", gelen);
+
+            string dosya = Path.Combine(dir, "veri.txt");
+            File.WriteAllText(dosya, "1;Ayran;24\n2;Süt;12");
+            byte[] beklenen = File.ReadAllBytes(dosya), alinan = null;
+            string onmetin = null, boy = null;
+            LEDM_TCP.GprsTcpClient.LTM_ayar_port(Sunucu(s =>
+            {
+                onmetin = Satir(s);
+                boy = Satir(s);
+                alinan = new byte[int.Parse(boy.Substring(4))];
+                for (int n = 0; n < alinan.Length; ) n += s.Read(alinan, n, alinan.Length - n);
+                Kayit(s, "ALINDI/");
+            }));
+            Assert.Equal("ALINDI/", LEDM_TCP.GprsTcpClient.LTM_dosya_gonder(dosya, "DOSYA veri.txt", true, false));
+            Assert.Equal("DOSYA veri.txt", onmetin);
+            Assert.Equal("BOY=" + beklenen.Length, boy);
+            Assert.Equal(beklenen, alinan);
+
+            // The server keeps the line open after "//": only the end marker ends the list.
+            var bitti = new ManualResetEvent(false);
+            LEDM_TCP.GprsTcpClient.LTM_ayar_port(Sunucu(s =>
+            {
+                Satir(s);
+                Kayit(s, "1|Ayran/");
+                Kayit(s, "2|Sut/");
+                Kayit(s, "//");
+                bitti.WaitOne(5000);
+            }));
+            var kayitlar = LEDM_TCP.GprsTcpClient.LTM_data_al("STOKLAR", false);
+            bitti.Set();
+            Assert.Equal(new[] { "1|Ayran/", "2|Sut/" }, kayitlar);
+
+            var bos = new TcpListener(IPAddress.Loopback, 0);
+            bos.Start();
+            int kapali = ((IPEndPoint)bos.LocalEndpoint).Port;
+            bos.Stop();
+            LEDM_TCP.GprsTcpClient.LTM_ayar_port(kapali);
+            Assert.Equal("X", LEDM_TCP.GprsTcpClient.LTM_string_gonder("SIPARIS|12", true, false));
+        }
+
+        [Fact]
+        public void Device_SC600IsikTaramaBluetooth()
+        {
+            TestDb.NewWorkDir(false);
+            var lcd = new SC600.LCD();
+            lcd.LCD_BKLIGHT = 3;
+            var kpd = new SC600.KPD();
+            kpd.KBD_BKLIGHT = 1;
+            Assert.Equal(3, lcd.LCD_BKLIGHT);
+            Assert.Equal(1, kpd.KBD_BKLIGHT);
+
+            var barkod = new SC600.BARCODE();
+            Assert.True(barkod.Open());
+            File.WriteAllText("SC600SCAN.TXT", "8690504001234");
+            Assert.True(barkod.Scan1D());
+            for (int i = 0; i < 50 && barkod.BarcodeLength == 0; i++) Thread.Sleep(100);
+            Assert.Equal("8690504001234", barkod.BarcodeData.Substring(0, barkod.BarcodeLength));
+            barkod.Close();
+
+            var bt = new SC600BT.BTSPP();
+            Assert.Equal(0, bt.Enable());
+            Assert.True(bt.Open());
+            byte[] giden = Encoding.ASCII.GetBytes("! 0 200 200 1\r\nPRINT\r\n");
+            Assert.Equal(giden.Length, bt.Write(giden, (uint)giden.Length));
+            Assert.Equal(giden, File.ReadAllBytes("SC600BTSPP.OUT"));
+            File.WriteAllText("SC600BTSPP.IN", "OK");
+            byte[] gelen = new byte[16];
+            Assert.Equal(2, bt.Read(gelen, 16));
+            Assert.Equal("OK", Encoding.ASCII.GetString(gelen, 0, 2));
+            bt.Close();
+            bt.Disable();
+        }
+    }
+}
