@@ -250,6 +250,15 @@ namespace LorriNo
 					if (tanim==@"AYNITERAZIBARKODDAUYAR") ayarintegeroku(ref AYNITERAZIBARKODDAUYAR, deger);
 					if (tanim==@"HARITALARIGOSTER") ayarintegeroku(ref HARITALARIGOSTER, deger);
 					if (tanim==@"HARITASUNUCU") HARITASUNUCU=deger;
+					if (tanim==@"COKLUYUKLEME") ayarbooleanoku(ref COKLUYUKLEME, deger);
+					if (tanim==@"YUKLEMESIFRELEME") ayarintegeroku(ref YUKLEMESIFRELEME, deger);
+					if (tanim==@"BOSALTMASIFRELEME") ayarintegeroku(ref BOSALTMASIFRELEME, deger);
+					if (tanim==@"SIFRE") SIFRE=deger;
+					if (tanim==@"YUKLEMEDUZELT") ayarbooleanoku(ref YUKLEMEDUZELT, deger);
+					if (tanim==@"IADEDUZELT") ayarbooleanoku(ref IADEDUZELT, deger);
+					if (tanim==@"ARACYUKLEMEDEPOSECIM") ayarintegeroku(ref ARACYUKLEMEDEPOSECIM, deger);
+					if (tanim==@"ARACBOSALTMADEPOSECIM") ayarintegeroku(ref ARACBOSALTMADEPOSECIM, deger);
+					if (tanim==@"FIYATKRITER") ayarintegeroku(ref FIYATKRITER, deger);
 					
 					if (tanim==@"MAXFIYATAYAR") ayarintegeroku(ref MAXFIYATAYAR, deger);
 					if (tanim==@"MAXISK1AYAR") ayarintegeroku(ref MAXISK1AYAR, deger);

@@ -11,7 +11,7 @@ namespace LorriNo
 	/// </summary>
 	public partial class Mainfrm : System.Windows.Forms.Form
 	{
-		// Settings only the loading, unloading and load-sheet forms read.
+		// Settings only the loading, unloading and load-sheet forms read (ayaroku fills the first nine).
 		public static bool     COKLUYUKLEME;
 		public static int      YUKLEMESIFRELEME;
 		public static int      BOSALTMASIFRELEME;
