@@ -51,8 +51,7 @@ namespace LorriNo
 		}
 
 		/// <summary>
-		/// Builds the table. No key on ID, because every new line of a screen may take the same ID,
-		/// and no TableName, so the screens' table style (MappingName "") applies.
+		/// Builds the table, with no TableName, so the screens' table style (MappingName "") applies.
 		/// </summary>
 		public void aracyuklemegecici_alanolustur()
 		{

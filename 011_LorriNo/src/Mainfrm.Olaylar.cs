@@ -102,6 +102,7 @@ namespace LorriNo
 			this.islemlerpanel.Visible=true;
 			this.islemlerpanel.BringToFront();
 			this.button46.Visible=(HARITALARIGOSTER>0);
+			onlinegonderbutonduzenle();
 		}
 
 		// İşlemler: Geri Dön >>
@@ -136,7 +137,7 @@ namespace LorriNo
 		// Çevrimiçi Gönder: sends what waits to the head office.
 		private void button44_Click(object sender, EventArgs e)
 		{
-			SyncLibrary.LTM_VERIGONDER(true, false, false);
+			SyncLibrary.LTM_VERIGONDER(true, true, false);
 			onlinegonderbutonduzenle();
 		}
 

@@ -15,7 +15,7 @@ namespace LorriNo
 		[STAThread]
 		static void Main(string[] args)
 		{
-			if (args.Length>0) Environment.CurrentDirectory=args[0];
+			Environment.CurrentDirectory=args.Length>0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory;
 			hazirla();
 			Mainfrm.m.Shown+=new EventHandler(ilkacilis);
 			Application.Run(Mainfrm.m);
@@ -36,6 +36,7 @@ namespace LorriNo
 			Mainfrm.ayaroku();
 			Mainfrm.m=new Mainfrm();
 			Mainfrm.m.Baglanti_Yarat();
+			BRAVANIX.lib.LTM_ayar_OS(0);
 
 			Mainfrm.m.ozelkodlariyukle();
 			Mainfrm.m.stoktanimdatasetdoldur();

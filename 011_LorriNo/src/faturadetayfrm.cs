@@ -8,8 +8,8 @@ namespace LorriNo
 	/// <summary>
 	/// Document details ("..." on faturafrm): the header fields kept on Mainfrm.m while a document
 	/// is open (dates, the two customer discounts, VAT-inclusive prices, tevkifat, the special
-	/// codes, the order number and the note). Tamam writes them back; the caller then recomputes
-	/// the total, as the discounts may have changed.
+	/// codes, the order number, an order's payment type and days, and the note). Tamam writes
+	/// them back; the caller then recomputes the total, as the discounts may have changed.
 	/// </summary>
 	public class faturadetayfrm : System.Windows.Forms.Form
 	{
@@ -25,6 +25,9 @@ namespace LorriNo
 		private System.Windows.Forms.Label kalemlabel;
 		private System.Windows.Forms.Label label10;
 		private System.Windows.Forms.ComboBox depocombo;
+		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.ComboBox odemecombo;
+		private System.Windows.Forms.TextBox odemeguntext;
 		private int[] depoidler = new int[0];
 		private System.Windows.Forms.DateTimePicker tarihpicker;
 		private System.Windows.Forms.DateTimePicker vadepicker;
@@ -64,6 +67,9 @@ namespace LorriNo
 			this.kalemlabel = new System.Windows.Forms.Label();
 			this.label10 = new System.Windows.Forms.Label();
 			this.depocombo = new System.Windows.Forms.ComboBox();
+			this.label11 = new System.Windows.Forms.Label();
+			this.odemecombo = new System.Windows.Forms.ComboBox();
+			this.odemeguntext = new System.Windows.Forms.TextBox();
 			this.tarihpicker = new System.Windows.Forms.DateTimePicker();
 			this.vadepicker = new System.Windows.Forms.DateTimePicker();
 			this.teslimpicker = new System.Windows.Forms.DateTimePicker();
@@ -234,8 +240,38 @@ namespace LorriNo
 			this.aciklamatext.Location = new System.Drawing.Point(84, 194);
 			this.aciklamatext.Multiline = true;
 			this.aciklamatext.Name = "aciklamatext";
-			this.aciklamatext.Size = new System.Drawing.Size(152, 40);
+			this.aciklamatext.Size = new System.Drawing.Size(152, 20);
 			this.aciklamatext.TabIndex = 10;
+			// 
+			// label11
+			// 
+			this.label11.Font = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Regular);
+			this.label11.Location = new System.Drawing.Point(2, 222);
+			this.label11.Name = "label11";
+			this.label11.Size = new System.Drawing.Size(80, 16);
+			this.label11.Text = "Ödeme / Gün";
+			// 
+			// odemecombo
+			// 
+			this.odemecombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.odemecombo.Font = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Regular);
+			this.odemecombo.Items.Add("");
+			this.odemecombo.Items.Add("Nakit");
+			this.odemecombo.Items.Add("Kredi Kartı");
+			this.odemecombo.Items.Add("Cek");
+			this.odemecombo.Items.Add("Senet");
+			this.odemecombo.Location = new System.Drawing.Point(84, 218);
+			this.odemecombo.Name = "odemecombo";
+			this.odemecombo.Size = new System.Drawing.Size(100, 21);
+			this.odemecombo.TabIndex = 14;
+			// 
+			// odemeguntext
+			// 
+			this.odemeguntext.Font = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Regular);
+			this.odemeguntext.Location = new System.Drawing.Point(188, 218);
+			this.odemeguntext.Name = "odemeguntext";
+			this.odemeguntext.Size = new System.Drawing.Size(48, 20);
+			this.odemeguntext.TabIndex = 15;
 			// 
 			// label9
 			// 
@@ -299,6 +335,9 @@ namespace LorriNo
 			this.Controls.Add(this.kalemlabel);
 			this.Controls.Add(this.depocombo);
 			this.Controls.Add(this.label10);
+			this.Controls.Add(this.odemeguntext);
+			this.Controls.Add(this.odemecombo);
+			this.Controls.Add(this.label11);
 			this.Controls.Add(this.label9);
 			this.Controls.Add(this.aciklamatext);
 			this.Controls.Add(this.label8);
@@ -350,6 +389,12 @@ namespace LorriNo
 			faturaozelkodtext.Text = Mainfrm.m.evrakfaturaozelkod ?? "";
 			siparisnotext.Text = Mainfrm.m.evrakfaturasiparisno ?? "";
 			aciklamatext.Text = Mainfrm.m.evrakaciklama ?? "";
+			// The order's payment type (1 Nakit .. 4 Senet, as the print names them) and its cheque/bond days.
+			int odeme = Mainfrm.m.siparisodemesekli;
+			odemecombo.SelectedIndex = (odeme >= 0 && odeme <= 4) ? odeme : 0;
+			odemeguntext.Text = Mainfrm.m.siparisodemesekliceksenetgun.ToString();
+			odemecombo.Enabled = siparismi();
+			odemeguntext.Enabled = siparismi();
 			kalemlabel.Text = (dt == null ? 0 : dt.Rows.Count).ToString();
 			// The depot: an order's from the order depots (SIPARISDEPOCALISMASEKLI 3/4), any other
 			// document's from the depots (DEPOSECIMSEKLI), when that list was read at start.
@@ -379,7 +424,7 @@ namespace LorriNo
 			{
 				lang.LANGOBJ(label1); lang.LANGOBJ(label2); lang.LANGOBJ(label3); lang.LANGOBJ(label4);
 				lang.LANGOBJ(label5); lang.LANGOBJ(label6); lang.LANGOBJ(label7); lang.LANGOBJ(label8);
-				lang.LANGOBJ(label9); lang.LANGOBJ(label10); lang.LANGOBJ(kdvdahilcheck); lang.LANGOBJ(tevkifatcheck);
+				lang.LANGOBJ(label9); lang.LANGOBJ(label10); lang.LANGOBJ(label11); lang.LANGOBJ(kdvdahilcheck); lang.LANGOBJ(tevkifatcheck);
 				lang.LANGOBJ(tamambuton); lang.LANGOBJ(iptalbuton);
 			}
 			this.ShowDialog();
@@ -402,6 +447,11 @@ namespace LorriNo
 			Mainfrm.m.evraktarih = tarihpicker.Value.Date;
 			Mainfrm.m.faturavadetarih = vadepicker.Value.Date;
 			if (teslimpicker.Enabled) Mainfrm.m.siparisteslimtarih = teslimpicker.Value.Date;
+			if (odemecombo.Enabled)
+			{
+				Mainfrm.m.siparisodemesekli = odemecombo.SelectedIndex;
+				Mainfrm.m.siparisodemesekliceksenetgun = (int)Mainfrm.ConvertToDouble(odemeguntext.Text);
+			}
 			Mainfrm.m.faturacariiskonto1 = i1;
 			Mainfrm.m.faturacariiskonto2 = i2;
 			Mainfrm.m.faturakdvdahil = kdvdahilcheck.Checked;

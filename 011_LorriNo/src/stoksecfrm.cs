@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
 namespace LorriNo
@@ -197,7 +198,11 @@ namespace LorriNo
 			if (secilen == null) return null;
 
 			int stokid = CYREVAN.lib.LTMFieldN(secilen, "ID");
-			DataTable kart = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + stokid.ToString());
+			SqlCeCommand cmd = Mainfrm.m.conn.CreateCommand();
+			cmd.CommandText = "SELECT * from stoktanim where ID=@ID";
+			cmd.Parameters.AddWithValue("@ID", stokid);
+			DataTable kart = new DataTable();
+			new SqlCeDataAdapter(cmd).Fill(kart);
 			if (kart == null || kart.Rows.Count == 0) return null;
 			DataRow r = kart.Rows[0];
 			r["STOKISIM"] = CYREVAN.lib.LTMFieldA(secilen, "STOKISIM");

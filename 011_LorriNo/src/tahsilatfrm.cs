@@ -549,36 +549,18 @@ namespace LorriNo
 
 		public void sayibutonenableayar(bool goster)
 		{
-			if (goster==false)
-			{
-				button1.Enabled=false;
-				button2.Enabled=false;
-				button3.Enabled=false;
-				button4.Enabled=false;
-				button5.Enabled=false;
-				button6.Enabled=false;
-				button7.Enabled=false;
-				button8.Enabled=false;
-				button9.Enabled=false;
-				button0.Enabled=false;
-				buttonc.Enabled=false;
-				buttonn.Enabled=false;
-			}
-			else
-			{
-				button1.Enabled=true;
-				button2.Enabled=true;
-				button3.Enabled=true;
-				button4.Enabled=true;
-				button5.Enabled=true;
-				button6.Enabled=true;
-				button7.Enabled=true;
-				button8.Enabled=true;
-				button9.Enabled=true;
-				button0.Enabled=true;
-				buttonc.Enabled=true;
-				buttonn.Enabled=true;
-			}
+			button1.Enabled=goster;
+			button2.Enabled=goster;
+			button3.Enabled=goster;
+			button4.Enabled=goster;
+			button5.Enabled=goster;
+			button6.Enabled=goster;
+			button7.Enabled=goster;
+			button8.Enabled=goster;
+			button9.Enabled=goster;
+			button0.Enabled=goster;
+			buttonc.Enabled=goster;
+			buttonn.Enabled=goster;
 		}
 		
 		private void bankalariyukle()
@@ -736,6 +718,7 @@ namespace LorriNo
 			SqlCeDataAdapter da = new SqlCeDataAdapter(command);
 			DataSet ds = new DataSet();
 			da.Fill(ds);
+			if (ds.Tables[0].Rows.Count==0 || Convert.ToInt32(ds.Tables[0].Rows[0]["ISLEMTIPI"])>3) return "";
 			DataRow dr=ds.Tables[0].Rows[0];
 			eskitutar=Convert.ToDouble(dr["TUTAR"]);
 			eskiislemtipi=Convert.ToInt32(dr["ISLEMTIPI"]);
@@ -820,153 +803,32 @@ namespace LorriNo
 			FENLATIA.lib.LTM_klavye(evraknotext);
 		}
 
-		private void button1_Click_1(object sender, System.EventArgs e)
+		private void sayiekle(string rakam)
 		{
 			if (yenifiyat==false)
 			{
-				if (ff.Text=="0") ff.Text="1";
-				else ff.Text=ff.Text + "1";
+				if (ff.Text=="0") ff.Text=rakam;
+				else ff.Text=ff.Text + rakam;
 			}
 			else
 			{
-				ff.Text="1";
+				ff.Text=rakam;
 				yenifiyat=false;
 			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
+			// "0" is left as typed, so that "1.0" can still go on to "1.05".
+			if (rakam!="0") ff.Text=Convert.ToDouble(ff.Text).ToString();
 		}
 
-		private void button2_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="2";
-				else ff.Text=ff.Text + "2";
-			}
-			else
-			{
-				ff.Text="2";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-		private void button3_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="3";
-				else ff.Text=ff.Text + "3";
-			}
-			else
-			{
-				ff.Text="3";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-
-		private void button4_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="4";
-				else ff.Text=ff.Text + "4";
-			}
-			else
-			{
-				ff.Text="4";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-		
-		private void button5_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="5";
-				else ff.Text=ff.Text + "5";
-			}
-			else
-			{
-				ff.Text="5";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-
-		private void button6_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="6";
-				else ff.Text=ff.Text + "6";
-			}
-			else
-			{
-				ff.Text="6";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-		
-		private void button7_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="7";
-				else ff.Text=ff.Text + "7";
-			}
-			else
-			{
-				ff.Text="7";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-
-		private void button8_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="8";
-				else ff.Text=ff.Text + "8";
-			}
-			else
-			{
-				ff.Text="8";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-		
-		private void button9_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="9";
-				else ff.Text=ff.Text + "9";
-			}
-			else
-			{
-				ff.Text="9";
-				yenifiyat=false;
-			}
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
-		}
-		
-		private void button0_Click_1(object sender, System.EventArgs e)
-		{
-			if (yenifiyat==false)
-			{
-				if (ff.Text=="0") ff.Text="0";
-				else ff.Text=ff.Text + "0";
-			}
-			else
-			{
-				ff.Text="0";
-				yenifiyat=false;
-			}
-		}
+		private void button1_Click_1(object sender, System.EventArgs e) { sayiekle("1"); }
+		private void button2_Click_1(object sender, System.EventArgs e) { sayiekle("2"); }
+		private void button3_Click_1(object sender, System.EventArgs e) { sayiekle("3"); }
+		private void button4_Click_1(object sender, System.EventArgs e) { sayiekle("4"); }
+		private void button5_Click_1(object sender, System.EventArgs e) { sayiekle("5"); }
+		private void button6_Click_1(object sender, System.EventArgs e) { sayiekle("6"); }
+		private void button7_Click_1(object sender, System.EventArgs e) { sayiekle("7"); }
+		private void button8_Click_1(object sender, System.EventArgs e) { sayiekle("8"); }
+		private void button9_Click_1(object sender, System.EventArgs e) { sayiekle("9"); }
+		private void button0_Click_1(object sender, System.EventArgs e) { sayiekle("0"); }
 		
 		private void buttonn_Click_1(object sender, System.EventArgs e)
 		{

@@ -92,6 +92,13 @@ namespace SyncServer
                     s.FILENAME = "LEDMobil_DB_SUNUCU";
                     s.FILE = depo.Paket(s.FILENAME, adres);
                     return s;
+                case "dbay_filedownload":
+                case "dhar_filedownload":
+                    // the vehicle-load and depot-movement files hold the same tables: the same store serves them
+                    Sonuc d = new Sonuc();
+                    d.FILENAME = islem == "dbay_filedownload" ? "LEDMobil_DB_AY_SUNUCU" : "LEDMobil_DB_DHAR_SUNUCU";
+                    d.FILE = depo.Paket(d.FILENAME, adres);
+                    return d;
                 case "fn_caribakiye":
                     return Tablo("CARIBAKIYE", "SELECT ID, coalesce(BAKIYE,0) AS BAKIYE, coalesce(BORCALACAK,'') AS BORCALACAK, "
                         + "coalesce(CEKBAKIYE,0) AS CEKBAKIYE, coalesce(SENETBAKIYE,0) AS SENETBAKIYE, coalesce(KREDILIMIT,0) AS KREDILIMIT, "

@@ -31,6 +31,14 @@ namespace LorriNo.Tests
         public void Device_SesCalDoner()
         {
             TestDb.NewWorkDir(false);
+            Assert.False(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
+            // a tenth of a second of silence, 8-bit mono 8 kHz
+            var ms = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(ms);
+            w.Write("RIFF".ToCharArray()); w.Write(36 + 800); w.Write("WAVEfmt ".ToCharArray()); w.Write(16);
+            w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+            w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
+            System.IO.File.WriteAllBytes("BarkodHata.WAV", ms.ToArray());
             Assert.True(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
         }
 
@@ -38,6 +46,7 @@ namespace LorriNo.Tests
         public void Device_DurumEkraniOkudugunuGosterir()
         {
             string bt = null, gprs = null, pil = null, id = null;
+            BRAVANIX.lib.LTM_ayar_OS(0);
             var t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
@@ -55,7 +64,7 @@ namespace LorriNo.Tests
             t.Dispose();
             Assert.Equal("Bluetooth Kapalı.", bt);
             Assert.Equal("GPRS Donanımı Olmayabilir ya da İşletim Sistemi Eski Olabilir.", gprs);
-            Assert.Equal("Pil Durumu Kontrol Edilemiyor", pil);
+            Assert.Equal("Pil Durumu", pil);
             Assert.Equal("S/N:" + BRAVANIX.lib.LTM_ver_cihazID(), id);
         }
 

@@ -101,7 +101,7 @@ namespace LorriNo.Tests
 
         // Job 1: a sales invoice by barcode: two known codes and an unknown one in one scan (only the unknown
         // one reported), then "3*code" with a known code in one scan (nothing reported); the save writes the
-        // header and two lines, lowers the stock and raises the customer's debt.
+        // header and two lines, lowers the stock and raises the customer's debt, and the invoice is printed.
         [Fact]
         public void Satis_faturasi_barkodla()
         {
@@ -113,8 +113,9 @@ namespace LorriNo.Tests
                 Miktar("1"), Miktar("1"),
                 Fatura(f => { Assert.Equal(2, ((System.Data.DataTable)K<DataGrid>(f, "dataGrid1").DataSource).Rows.Count); Bas(f, "kaydetbuton"); }),
                 Kaydet,
-                Hayir);
+                Evet);
 
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(TestApp.Dizin, "print", "BSP1.prn")));
             Assert.Equal(1, Sayi("select count(*) from islem"));
             Assert.Equal(4, Sayi("select ISLEMTIPI from islem"));
             Assert.Equal(32.45, Sayi("select TUTAR from islem"));
@@ -190,9 +191,9 @@ namespace LorriNo.Tests
             Assert.Equal(100, Sayi("select MIKTAR from stoktanim where ID=1"));
         }
 
-        // Job 4: a sales order with a depot (details form) and a delivery date (date picker at save) moves
-        // neither stock nor balance, and opened again it is back on its depot; a purchase invoice raises the
-        // stock and lowers the customer's debt.
+        // Job 4: a sales order with a depot and a payment type (details form) and a delivery date (date picker
+        // at save) moves neither stock nor balance, and opened again it is back on its depot; a purchase
+        // invoice raises the stock and lowers the customer's debt.
         [Fact]
         public void Siparis_teslim_tarihi_depo_ve_alis_faturasi()
         {
@@ -207,7 +208,13 @@ namespace LorriNo.Tests
                 },
                 Fatura(f => Barkod(f, "8690001")), Miktar("4"),
                 Fatura(f => Bas(f, "button5")),
-                A("faturadetayfrm", f => { K<ComboBox>(f, "depocombo").SelectedIndex = 2; Bas(f, "tamambuton"); }),
+                A("faturadetayfrm", f =>
+                    {
+                        K<ComboBox>(f, "depocombo").SelectedIndex = 2;
+                        K<ComboBox>(f, "odemecombo").SelectedIndex = 4;
+                        K<TextBox>(f, "odemeguntext").Text = "30";
+                        Bas(f, "tamambuton");
+                    }),
                 Fatura(f => Bas(f, "kaydetbuton")),
                 A("tarihsecfrm", f => { K<DateTimePicker>(f, "dtp_tarih").Value = new DateTime(2027, 1, 15); Bas(f, "btn_tamam"); }),
                 Kaydet, Hayir,
@@ -220,6 +227,8 @@ namespace LorriNo.Tests
             Assert.Equal(9, depo);
             Assert.Equal(8, Sayi("select ISLEMTIPI from islem where ID=1"));
             Assert.Equal(9, Sayi("select DEPOID from islem where ID=1"));
+            Assert.Equal(4, Sayi("select SIPODEMESEKLI from islem where ID=1"));
+            Assert.Equal(30, Sayi("select SIPODEMEGUN from islem where ID=1"));
             Assert.Equal(new DateTime(2027, 1, 15), Convert.ToDateTime(TestApp.Deger("select TESLIMTARIH from islem where ID=1")).Date);
             Assert.Equal(6, Sayi("select ISLEMTIPI from islem where ID=2"));
             Assert.Equal(23.6, Sayi("select TUTAR from islem where ID=2"));

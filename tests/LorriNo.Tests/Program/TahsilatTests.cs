@@ -22,14 +22,6 @@ namespace LorriNo.Tests
             "INSERT INTO bankatanim (ID,BANKAISIM) VALUES (1,'Ziraat'),(2,'Akbank');" +
             "INSERT INTO postanim (ID,POSISIM) VALUES (7,'Garanti Pos'),(9,'Akbank Pos');";
 
-        // Two islem columns the collection forms write that the schema does not hold yet (see the report).
-        static void Eksikler(string db)
-        {
-            foreach (string k in new[] { "ISLEMTIPIA", "TUTARA" })
-                if (Convert.ToInt32(TestDb.Scalar(db, "select count(*) from pragma_table_info('islem') where name='" + k + "'")) == 0)
-                    TestDb.Exec(db, "ALTER TABLE islem ADD COLUMN " + k + " NVARCHAR(30) DEFAULT ''");
-        }
-
         // The settings the collection screens read, at their plain values (the fields are static: another test may have set them).
         static readonly string[] Ayarlar = { "POSCALISMASEKLI=0", "CEKSENETTAHSILATAYAR=0", "HAROZELKODCALISMASEKLI=0",
             "EVRAKACIKLAMACALISMASEKLI=0", "CALISMASAATLIMITIVAR=0", "COKLUTAHSILATMAKBUZU=0", "EVRAKIPTALOPSIYON=0",
@@ -39,7 +31,6 @@ namespace LorriNo.Tests
         static string Ac(string ekveri, params string[] ayarlar)
         {
             string dir = TestApp.Klasor(Ayarlar.Concat(ayarlar).ToArray());
-            Eksikler(TestApp.Db);
             TestApp.Sql(Veri + ekveri);
             Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", Path.Combine(dir, "print"));
             TestApp.Baslat();

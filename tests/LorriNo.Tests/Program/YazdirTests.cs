@@ -36,7 +36,6 @@ namespace LorriNo.Tests
             sql.Append(string.Format(CultureInfo.InvariantCulture,
                 "INSERT INTO islem (ID,CHID,ISLEMTIPI,EVRAKNO,TUTAR,TARIH,SAAT,SIPODEMESEKLI) VALUES (1,1,4,'A0001',{0},'2026-12-14','10:15:00',1);", toplam * 1.08));
             TestApp.Sql(sql.ToString());
-            try { TestApp.Sql("ALTER TABLE islem ADD COLUMN ISLEMTIPIA NVARCHAR(30) DEFAULT ''"); } catch { } // until the schema has it
             Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", null);   // the printers write to "print" in dir
             TestApp.Open();
             return dir;
