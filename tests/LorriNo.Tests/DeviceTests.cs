@@ -20,31 +20,25 @@ namespace LorriNo.Tests
         }
 
         [Fact]
-        public void Device_CihazIDAyniKalir()
+        public void Device_CihazIDSesDurumEkrani()
         {
-            string id = BRAVANIX.lib.LTM_ver_cihazID();
-            Assert.Matches("^[0-9A-F]{8}-[0-9A-F]{24}$", id);
-            Assert.Equal(id, BRAVANIX.lib.LTM_ver_cihazID());
-        }
+            // the device id: the same, non-empty, twice
+            string cihaz = BRAVANIX.lib.LTM_ver_cihazID();
+            Assert.Matches("^[0-9A-F]{8}-[0-9A-F]{24}$", cihaz);
+            Assert.Equal(cihaz, BRAVANIX.lib.LTM_ver_cihazID());
 
-        [Fact]
-        public void Device_SesCalDoner()
-        {
+            // the error sound: a missing file answers false, a tenth of a second of silence (8-bit mono 8 kHz) plays
             TestDb.NewWorkDir(false);
             Assert.False(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
-            // a tenth of a second of silence, 8-bit mono 8 kHz
-            var ms = new System.IO.MemoryStream();
-            var w = new System.IO.BinaryWriter(ms);
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
             w.Write("RIFF".ToCharArray()); w.Write(36 + 800); w.Write("WAVEfmt ".ToCharArray()); w.Write(16);
             w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
             w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
-            System.IO.File.WriteAllBytes("BarkodHata.WAV", ms.ToArray());
+            File.WriteAllBytes("BarkodHata.WAV", ms.ToArray());
             Assert.True(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
-        }
 
-        [Fact]
-        public void Device_DurumEkraniOkudugunuGosterir()
-        {
+            // the status screen shows the state it reads
             string bt = null, gprs = null, pil = null, id = null;
             BRAVANIX.lib.LTM_ayar_OS(0);
             var t = new System.Windows.Forms.Timer { Interval = 200 };
