@@ -27,17 +27,6 @@ namespace LorriNo.Tests
             Assert.Matches("^[0-9A-F]{8}-[0-9A-F]{24}$", cihaz);
             Assert.Equal(cihaz, BRAVANIX.lib.LTM_ver_cihazID());
 
-            // the error sound: a missing file answers false, a tenth of a second of silence (8-bit mono 8 kHz) plays
-            TestDb.NewWorkDir(false);
-            Assert.False(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
-            var ms = new MemoryStream();
-            var w = new BinaryWriter(ms);
-            w.Write("RIFF".ToCharArray()); w.Write(36 + 800); w.Write("WAVEfmt ".ToCharArray()); w.Write(16);
-            w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
-            w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
-            File.WriteAllBytes("BarkodHata.WAV", ms.ToArray());
-            Assert.True(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
-
             // the status screen shows the state it reads
             string bt = null, gprs = null, pil = null, id = null;
             BRAVANIX.lib.LTM_ayar_OS(0);
@@ -60,6 +49,17 @@ namespace LorriNo.Tests
             Assert.Equal("GPRS Donanımı Olmayabilir ya da İşletim Sistemi Eski Olabilir.", gprs);
             Assert.Equal("Pil Durumu", pil);
             Assert.Equal("S/N:" + BRAVANIX.lib.LTM_ver_cihazID(), id);
+
+            // the error sound: a missing file answers false, a tenth of a second of silence (8-bit mono 8 kHz) plays
+            TestDb.NewWorkDir(false);
+            Assert.False(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write("RIFF".ToCharArray()); w.Write(36 + 800); w.Write("WAVEfmt ".ToCharArray()); w.Write(16);
+            w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+            w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
+            File.WriteAllBytes("BarkodHata.WAV", ms.ToArray());
+            Assert.True(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
         }
 
         [Fact]
