@@ -13,7 +13,7 @@ dotnet build stubs/MapServer/MapServer.csproj -nologo -v q -o run/map
 cd run
 if [ ! -f LEDMobil_DB ]; then sqlite3 LEDMobil_DB < ../011_LorriNo/data/LEDMobil_DB.sql; fi
 for f in ../011_LorriNo/data/*.led; do
-  if [ -e "$f" ] && [ ! -f "$(basename "$f")" ]; then cp "$f" .; fi
+  if [ ! -f "$(basename "$f")" ]; then cp "$f" .; fi
 done
 (cd sync && exec mono SyncServer.exe 5663 SyncServer.db ../../011_LorriNo/data/LEDMobil_DB.sql) &
 SYNC=$!

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace FENLATIA
 {
 	/// <summary>
-	/// Non-modal "please wait" box of lib.LTM_bekleme_goster / LTM_bekleme_kapat.
+	/// Non-modal "please wait" box of lib.LTM_bekleme_goster / LTM_bekleme_kapat (and of LEDMobilLib_SNK.sync_form).
 	/// </summary>
 	public class beklemefrm : System.Windows.Forms.Form
 	{

@@ -5,13 +5,14 @@ using System.Windows.Forms;
 namespace FENLATIA
 {
 	/// <summary>
-	/// Message box of lib.LTM_mesaj (Tamam) and lib.LTM_onay (Evet = Yes, Hayır = No).
+	/// Message box of lib.LTM_mesaj (Tamam) and lib.LTM_onay (Evet = Yes, Hayır = No); LorriNo's
+	/// Mesajfrm and onayfrm are this box too.
 	/// </summary>
 	public class mesajfrm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lbl_mesaj;
-		private System.Windows.Forms.Button btn_evet;
-		private System.Windows.Forms.Button btn_hayir;
+		protected System.Windows.Forms.Label lbl_mesaj;
+		protected System.Windows.Forms.Button btn_evet;
+		protected System.Windows.Forms.Button btn_hayir;
 
 		#region Windows Form Designer generated code
 		private void InitializeComponent()

@@ -38,33 +38,28 @@ namespace LorriNo
 		private DataTable _aracyuklemegecici;
 
 		/// <summary>
-		/// The working list of the loading and unloading screens, made the first time it is used.
-		/// The forms only clear and fill it.
+		/// The working list of the loading and unloading screens, made the first time it is used
+		/// (no TableName, so the screens' table style, MappingName "", applies). The forms only clear and fill it.
 		/// </summary>
 		public DataTable aracyuklemegecici
 		{
 			get
 			{
-				if (_aracyuklemegecici==null) aracyuklemegecici_alanolustur();
+				if (_aracyuklemegecici==null)
+				{
+					_aracyuklemegecici = new DataTable();
+					_aracyuklemegecici.Columns.Add("ID", typeof(Int32));
+					_aracyuklemegecici.Columns.Add("STOKID", typeof(Int32));
+					_aracyuklemegecici.Columns.Add("STOKISIM", typeof(String));
+					_aracyuklemegecici.Columns.Add("BIRIM", typeof(String));
+					_aracyuklemegecici.Columns.Add("MIKTAR", typeof(Double));
+					_aracyuklemegecici.Columns.Add("BIRIMAMBALAJ", typeof(String));
+					_aracyuklemegecici.Columns.Add("MIKTARAMBALAJ", typeof(Double));
+					_aracyuklemegecici.Columns.Add("BIRIM2", typeof(String));
+					_aracyuklemegecici.Columns.Add("MIKTAR2", typeof(Double));
+				}
 				return _aracyuklemegecici;
 			}
-		}
-
-		/// <summary>
-		/// Builds the table, with no TableName, so the screens' table style (MappingName "") applies.
-		/// </summary>
-		public void aracyuklemegecici_alanolustur()
-		{
-			_aracyuklemegecici = new DataTable();
-			_aracyuklemegecici.Columns.Add("ID", typeof(Int32));
-			_aracyuklemegecici.Columns.Add("STOKID", typeof(Int32));
-			_aracyuklemegecici.Columns.Add("STOKISIM", typeof(String));
-			_aracyuklemegecici.Columns.Add("BIRIM", typeof(String));
-			_aracyuklemegecici.Columns.Add("MIKTAR", typeof(Double));
-			_aracyuklemegecici.Columns.Add("BIRIMAMBALAJ", typeof(String));
-			_aracyuklemegecici.Columns.Add("MIKTARAMBALAJ", typeof(Double));
-			_aracyuklemegecici.Columns.Add("BIRIM2", typeof(String));
-			_aracyuklemegecici.Columns.Add("MIKTAR2", typeof(Double));
 		}
 
 		/// <summary>

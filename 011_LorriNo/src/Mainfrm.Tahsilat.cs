@@ -41,7 +41,7 @@ namespace LorriNo
 		}
 
 		/// <summary>
-		/// Cari: the current customer's details and open cheques/notes.
+		/// Cari: the current customer's details and open cheques/notes, as the menu's menuItem10 shows them.
 		/// </summary>
 		private void caribilgileributon_Click(object sender, EventArgs e)
 		{
@@ -50,9 +50,7 @@ namespace LorriNo
 			this.siparisbutonpanel.Visible=false;
 			this.tahsilatbutonpanel.Visible=false;
 
-			chislemfrm a=new chislemfrm();
-			a.ac();
-			a.Dispose();
+			menuItem10_Click(sender,e);
 		}
 
 		/// <summary>

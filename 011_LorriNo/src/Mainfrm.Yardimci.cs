@@ -18,12 +18,11 @@ namespace LorriNo
 		public static void ayarintegeroku(ref int hedef, string deger)
 		{
 			int x;
-			if (deger!=null && int.TryParse(deger.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out x)) hedef=x;
+			if (int.TryParse(deger, NumberStyles.Integer, CultureInfo.InvariantCulture, out x)) hedef=x;
 		}
 
 		public static void ayarbooleanoku(ref bool hedef, string deger)
 		{
-			if (deger==null) return;
 			string d=deger.Trim().ToUpperInvariant();
 			if (d=="1" || d=="TRUE") hedef=true;
 			if (d=="0" || d=="FALSE") hedef=false;
@@ -32,7 +31,7 @@ namespace LorriNo
 		public static void ayardoubleoku(ref double hedef, string deger)
 		{
 			double x;
-			if (deger!=null && double.TryParse(deger.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out x)) hedef=x;
+			if (double.TryParse(deger.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out x)) hedef=x;
 		}
 
 		public static void ayarbooleanoku2(ref bool hedef, ref string metin, string deger)
@@ -63,23 +62,13 @@ namespace LorriNo
 		// The text after the first "adet" commas (the caption may hold commas itself); "" if none.
 		private static string parcadansonra(string deger, int adet)
 		{
-			if (deger==null) return "";
-			int yer=-1;
-			for (int i=0; i<adet; i++)
-			{
-				yer=deger.IndexOf(',', yer+1);
-				if (yer<0) return "";
-			}
-			return deger.Substring(yer+1);
+			string[] parcalar=deger.Split(new char[] {','}, adet+1);
+			return parcalar.Length>adet ? parcalar[adet] : "";
 		}
 		#endregion
 
-		/// <summary>
-		/// Field "no" (from 1) of s split on ayrac; "" when there is no such field or s is null.
-		/// </summary>
 		public static string param(string s, int no, string ayrac)
 		{
-			if (s==null) return "";
 			return CYREVAN.lib.LTMParam(s, no, ayrac);
 		}
 
@@ -97,14 +86,12 @@ namespace LorriNo
 		public static double ConvertToDouble(string s)
 		{
 			double x;
-			if (s==null) return 0;
-			if (double.TryParse(s.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out x)) return x;
-			return 0;
+			double.TryParse(s.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out x);
+			return x;
 		}
 
 		public static string StringReplace(string s, string eski, string yeni)
 		{
-			if (s==null) return "";
 			return s.Replace(eski, yeni);
 		}
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
 namespace LorriNo
@@ -79,10 +78,7 @@ namespace LorriNo
 				sql+="where (s.FATURAID=i.ID) and (s.STOKID=st.ID) and (i.ISLEMTIPI in ("+islemtipleri+")) ";
 				sql+="GROUP BY st.STOKKOD,st.STOKISIM,s.BIRIM,s.FIYAT ORDER BY st.STOKISIM";
 			}
-			SqlCeDataAdapter da=new SqlCeDataAdapter(sql, m.conn);
-			DataTable t=new DataTable();
-			da.Fill(t);
-			return t;
+			return CYREVAN.lib.LTM_sqlsorgugetir(sql, m.conn);
 		}
 
 		/// <summary>

@@ -105,7 +105,6 @@ namespace LorriNo
 
 		public DataRow chsec()
 		{
-			if (dt==null) kullanimahazirla();
 			this.aratext.Text="";
 			dv.RowFilter="";
 			this.chlistbox.DataSource=dv;

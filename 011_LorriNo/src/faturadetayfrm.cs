@@ -442,8 +442,6 @@ namespace LorriNo
 				if (siparismi()) Mainfrm.m.evrakdepoid = depoidler[depocombo.SelectedIndex];
 				else Mainfrm.m.faturadepoid = depoidler[depocombo.SelectedIndex];
 			}
-			double i1 = Mainfrm.ConvertToDouble(iskonto1text.Text);
-			double i2 = Mainfrm.ConvertToDouble(iskonto2text.Text);
 			Mainfrm.m.evraktarih = tarihpicker.Value.Date;
 			Mainfrm.m.faturavadetarih = vadepicker.Value.Date;
 			if (teslimpicker.Enabled) Mainfrm.m.siparisteslimtarih = teslimpicker.Value.Date;
@@ -452,8 +450,8 @@ namespace LorriNo
 				Mainfrm.m.siparisodemesekli = odemecombo.SelectedIndex;
 				Mainfrm.m.siparisodemesekliceksenetgun = (int)Mainfrm.ConvertToDouble(odemeguntext.Text);
 			}
-			Mainfrm.m.faturacariiskonto1 = i1;
-			Mainfrm.m.faturacariiskonto2 = i2;
+			Mainfrm.m.faturacariiskonto1 = Mainfrm.ConvertToDouble(iskonto1text.Text);
+			Mainfrm.m.faturacariiskonto2 = Mainfrm.ConvertToDouble(iskonto2text.Text);
 			Mainfrm.m.faturakdvdahil = kdvdahilcheck.Checked;
 			Mainfrm.m.faturatevkifatvar = tevkifatcheck.Checked;
 			Mainfrm.m.evrakharozelkod = harozelkodcombo.Text;

@@ -438,14 +438,9 @@ namespace LorriNo
 				// so that counter moves on.
 				if (eskifaturano != "")
 				{
-					string sayac = "";
-					if (evraktipi == 1) sayac = "F";
-					if ((Mainfrm.EFATURACALISMASEKLI == 1 || Mainfrm.EFATURACALISMASEKLI == 2) && Mainfrm.m.efaturakullaniyor) sayac = "I";
-					if (evraktipi == 2) sayac = "I";
-					if (evraktipi == 11) sayac = "P";
-					if (sayac == "F") Mainfrm.m.faturanoarttiryaz(eskifaturano);
-					if (sayac == "I") Mainfrm.m.irsaliyenoarttiryaz(eskifaturano);
-					if (sayac == "P") Mainfrm.m.perakendefaturanoarttiryaz(eskifaturano);
+					if (evraktipi == 11) Mainfrm.m.perakendefaturanoarttiryaz(eskifaturano);
+					else if (evraktipi == 2 || ((Mainfrm.EFATURACALISMASEKLI == 1 || Mainfrm.EFATURACALISMASEKLI == 2) && Mainfrm.m.efaturakullaniyor)) Mainfrm.m.irsaliyenoarttiryaz(eskifaturano);
+					else if (evraktipi == 1) Mainfrm.m.faturanoarttiryaz(eskifaturano);
 				}
 			}
 			else

@@ -204,53 +204,36 @@ namespace LorriNo
 		{
 			List<tkampanya> liste = new List<tkampanya>();
 			if (kampanyalar == null) return liste;
-			Dictionary<int, int> sira = new Dictionary<int, int>();
-			Dictionary<string, int> gruplar = new Dictionary<string, int>();
+			Dictionary<string, List<tkalem>> gruplar = new Dictionary<string, List<tkalem>>();
 			for (int x = 0; x < kampanyalar.Rows.Count; x++)
 			{
 				DataRow r = kampanyalar.Rows[x];
 				int kid = CYREVAN.lib.LTMFieldN(r, "KAMPANYAID");
 				int tip = CYREVAN.lib.LTMFieldN(r, "TIP");
-				int kosulno = CYREVAN.lib.LTMFieldN(r, "KOSULNO");
-				if (!sira.ContainsKey(kid))
+				int sira = liste.FindIndex(t => t.ID == kid);
+				if (sira < 0)
 				{
 					tkampanya k = new tkampanya();
 					k.ID = kid;
 					k.KOSULLAR = new List<tkosul>();
 					k.SONUCLAR = new List<tsonuc>();
-					sira[kid] = liste.Count;
+					sira = liste.Count;
 					liste.Add(k);
 				}
-				tkampanya kampanya = liste[sira[kid]];
 				tkalem kalem = new tkalem();
 				kalem.STOKID = CYREVAN.lib.LTMFieldN(r, "STOKID");
 				kalem.STOKISIM = CYREVAN.lib.LTMFieldA(r, "STOKISIM");
 				kalem.MIKTAR = CYREVAN.lib.LTMFieldF(r, "MIKTAR");
-				string anahtar = kid.ToString() + "|" + tip.ToString() + "|" + kosulno.ToString();
-				if (tip == 8)
+				string anahtar = kid + "|" + tip + "|" + CYREVAN.lib.LTMFieldN(r, "KOSULNO");
+				List<tkalem> grup;
+				if (!gruplar.TryGetValue(anahtar, out grup))
 				{
-					if (!gruplar.ContainsKey(anahtar))
-					{
-						tkosul yeni = new tkosul();
-						yeni.MASTERMIKTAR = kalem.MIKTAR;
-						yeni.KALEMLER = new List<tkalem>();
-						gruplar[anahtar] = kampanya.KOSULLAR.Count;
-						kampanya.KOSULLAR.Add(yeni);
-					}
-					kampanya.KOSULLAR[gruplar[anahtar]].KALEMLER.Add(kalem);
+					grup = new List<tkalem>();
+					gruplar[anahtar] = grup;
+					if (tip == 8) { tkosul g = new tkosul(); g.MASTERMIKTAR = kalem.MIKTAR; g.KALEMLER = grup; liste[sira].KOSULLAR.Add(g); }
+					if (tip == 9) { tsonuc g = new tsonuc(); g.MASTERMIKTAR = kalem.MIKTAR; g.KALEMLER = grup; liste[sira].SONUCLAR.Add(g); }
 				}
-				if (tip == 9)
-				{
-					if (!gruplar.ContainsKey(anahtar))
-					{
-						tsonuc yeni = new tsonuc();
-						yeni.MASTERMIKTAR = kalem.MIKTAR;
-						yeni.KALEMLER = new List<tkalem>();
-						gruplar[anahtar] = kampanya.SONUCLAR.Count;
-						kampanya.SONUCLAR.Add(yeni);
-					}
-					kampanya.SONUCLAR[gruplar[anahtar]].KALEMLER.Add(kalem);
-				}
+				grup.Add(kalem);
 			}
 			return liste;
 		}

@@ -203,7 +203,7 @@ namespace LorriNo
 			cmd.Parameters.AddWithValue("@ID", stokid);
 			DataTable kart = new DataTable();
 			new SqlCeDataAdapter(cmd).Fill(kart);
-			if (kart == null || kart.Rows.Count == 0) return null;
+			if (kart.Rows.Count == 0) return null;
 			DataRow r = kart.Rows[0];
 			r["STOKISIM"] = CYREVAN.lib.LTMFieldA(secilen, "STOKISIM");
 			return r;

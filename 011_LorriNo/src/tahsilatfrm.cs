@@ -851,7 +851,6 @@ namespace LorriNo
 		private void buttonc_Click_1(object sender, System.EventArgs e)
 		{
 			ff.Text="0";
-			ff.Text=Convert.ToDouble(ff.Text).ToString();
 		}
 	
 
@@ -996,35 +995,16 @@ namespace LorriNo
 					Mainfrm.m.carisenetbakiyesineekle(evraktutari);
 
 				Mainfrm.m.BorcAlacakGoster();
-				ModalSonuc="Kaydedildi";
-				this.Close();
 			}
-			else
-			{
-				ModalSonuc="Kaydedildi";
-				this.Close();
-			}
+			ModalSonuc="Kaydedildi";
+			this.Close();
 		}
 
 
+		// An empty table gives a NULL MAXID, read as 0, so the first ID is 1.
 		private int sontahsilatidgetir()
 		{
-			string strsql;
-			int bulunan;
-			DataTable dt;
-
-			strsql="Select MAX(ID) as MAXID from islem";
-			dt=CYREVAN.lib.LTM_sqlsorgugetir(strsql);
-			try 
-			{
-				// An empty table gives a NULL MAXID. Parsing it throws, so the first ID is 1.
-				bulunan=int.Parse(((object)dt.Rows[0]["MAXID"]).ToString()) + 1;
-				return bulunan;
-			}
-			catch
-			{
-				return 1;
-			}
+			return CYREVAN.lib.LTMFieldN(CYREVAN.lib.LTM_sqlsorgugetir("Select MAX(ID) as MAXID from islem"),0,"MAXID") + 1;
 		}
 
 		/// <summary>

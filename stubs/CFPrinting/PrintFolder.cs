@@ -23,9 +23,7 @@ namespace CFPrinting
         // "COM3:" -> <dir>/COM3.prn, "BSP2:" -> <dir>/BSP2.prn
         public static string FileOf(string port)
         {
-            string n = string.IsNullOrEmpty(port) ? "NOPORT" : port.Replace(":", "");
-            foreach (char c in Path.GetInvalidFileNameChars()) n = n.Replace(c, '_');
-            return Path.Combine(Dir, n + ".prn");
+            return Path.Combine(Dir, port.Replace(":", "") + ".prn");
         }
 
         public static FileStream Open(string port)

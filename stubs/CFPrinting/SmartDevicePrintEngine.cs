@@ -7,28 +7,18 @@ namespace CFPrinting
 {
     public class SmartDevicePrintEngine : IDisposable
     {
-        private string port;
-        private CommDevice comm;
-
         public SmartDevicePrintEngine()
         {
-            comm = new CommDevice(this);
+            commDevice = new CommDevice(this);
         }
 
-        public string Port
-        {
-            get { return port; }
-            set { port = value; }
-        }
+        public string Port { get; set; }
 
-        public CommDevice commDevice
-        {
-            get { return comm; }
-        }
+        public CommDevice commDevice { get; private set; }
 
         public void Dispose()
         {
-            comm.ClosePort();
+            commDevice.ClosePort();
         }
     }
 }

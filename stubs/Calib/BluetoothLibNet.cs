@@ -19,7 +19,6 @@ namespace Calib
             const int BT_ERR_NO_DEVICE = -2;
 
             static bool initialized;
-            static int found;
 
             public static int BTInitialize()
             {
@@ -38,23 +37,21 @@ namespace Calib
             public static int BTInquiry(int[] handles, ref int count, int timeoutMs)
             {
                 if (!initialized) return BT_ERR_NOT_INITIALIZED;
-                found = 0;
-                count = found;
+                count = 0;
                 return BT_OK;
             }
 
             public static int BTGetDeviceInfo(BTST_DEVICEINFO[] info, int count, int[] handles)
             {
                 if (!initialized) return BT_ERR_NOT_INITIALIZED;
-                return count <= found ? BT_OK : BT_ERR_NO_DEVICE;
+                return count == 0 ? BT_OK : BT_ERR_NO_DEVICE;
             }
 
-            // Binds a found device as the default device of the given port.
+            // Binds a found device as the default device of the given port: no device is ever found.
             public static int BTSetDefaultDevice(BTST_DEVICEINFO info, string port)
             {
                 if (!initialized) return BT_ERR_NOT_INITIALIZED;
-                if (info.DeviceAddress == null || found == 0) return BT_ERR_NO_DEVICE;
-                return BT_OK;
+                return BT_ERR_NO_DEVICE;
             }
         }
     }

@@ -80,7 +80,6 @@ namespace MapServer
                 if (!sorgu.TryGetValue("q", out deger) || !adresler.TryGetValue(Anahtar(deger), out konum))
                 {
                     c.Response.StatusCode = 404;
-                    Yaz(c, "text/plain", Encoding.ASCII.GetBytes("602,0,0,0"));
                     return;
                 }
                 Yaz(c, "text/plain", Encoding.ASCII.GetBytes("200,8," + konum));

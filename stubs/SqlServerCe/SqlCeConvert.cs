@@ -1,6 +1,7 @@
 // Part of the System.Data.SqlServerCe stand-in: SQL Server's convert(nvarchar,X,101) (MM/dd/yyyy)
 // and convert(nvarchar(8),X,108) (HH:mm:ss) as the SQLite function ce_convert(X, style).
-// A number X is a count of days from 1900-01-01, as SQL Server reads coalesce(date,0).
+// X is a stored date, a time alone ('14:30:00' as the code writes SAAT), or a number: a count of days
+// from 1900-01-01, as SQL Server reads coalesce(date,0).
 using System.Globalization;
 using Mono.Data.Sqlite;
 
@@ -13,12 +14,14 @@ namespace System.Data.SqlServerCe
         {
             object v = args[0];
             if (v == null || v is DBNull) return DBNull.Value;
-            DateTime? d = v is string ? SqlCeDialect.ReadDate((string)v) : new DateTime(1900, 1, 1).AddDays(Convert.ToDouble(v));
-            if (d == null) return v;
+            DateTime d;
+            if (!(v is string)) d = new DateTime(1900, 1, 1).AddDays(Convert.ToDouble(v));
+            else if (!DateTime.TryParseExact((string)v, new[] { SqlCeDialect.DateForm, "HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                return v;
             switch (Convert.ToInt32(args[1]))
             {
-                case 101: return d.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                case 108: return d.Value.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+                case 101: return d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                case 108: return d.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
                 default: return v;
             }
         }

@@ -51,16 +51,5 @@ namespace System.Data.SqlServerCe
                     if (row[i] is string) row[i] = DateTime.ParseExact((string)row[i], DateForm, CultureInfo.InvariantCulture);
             return type ?? typeof(object);
         }
-
-        // A stored date, or a time alone ('14:30:00' as the code writes SAAT), which SQL Server
-        // puts on 1900-01-01. Null when the text is no date.
-        internal static DateTime? ReadDate(string s)
-        {
-            DateTime d;
-            if (!DateTime.TryParseExact(s, new[] { DateForm, "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-dd", "HH:mm:ss" },
-                    CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault, out d))
-                return null;
-            return d.Date == DateTime.MinValue ? new DateTime(1900, 1, 1) + d.TimeOfDay : d;
-        }
     }
 }

@@ -11,7 +11,6 @@ namespace SyncServer
         public DataTable DT;
         public bool ERROR;
         public string ERRORMSG;
-        public string INFOMSG;
         public string FILENAME;
         [XmlElement(DataType = "base64Binary")]
         public byte[] FILE;

@@ -1,7 +1,6 @@
 // Stand-in for Microsoft.WindowsCE.Forms.MessageWindow (.NET Compact Framework): an invisible window that
 // receives the messages posted to it (or broadcast) and hands each to WndProc. The window and its queue live
 // in the coredll stand-in (stubs/native/coredll.c); a background thread takes the messages off the queue.
-// Without coredll no message can be posted, so the window then stays silent.
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -33,11 +32,7 @@ namespace Microsoft.WindowsCE.Forms
 
         public MessageWindow()
         {
-            try
-            {
-                hwnd = CreateWindowExW(0, IntPtr.Zero, IntPtr.Zero, 0, 0, 0, 0, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
-            }
-            catch (DllNotFoundException) { return; }
+            hwnd = CreateWindowExW(0, IntPtr.Zero, IntPtr.Zero, 0, 0, 0, 0, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
             if (hwnd == IntPtr.Zero) return;
             Thread pump = new Thread(Pump);
             pump.IsBackground = true;

@@ -5,10 +5,10 @@
  *   KernelIoControl(IOCTL_HAL_GET_DEVICEID): a DEVICE_ID block whose ids are the bytes of /etc/machine-id
  *     (or /var/lib/dbus/machine-id)
  *     (preset/vendor id = first 4 bytes, platform/serial id = the other 12), so the id is stable per machine.
- *   Every other entry point answers "nothing there": no window, no handle, nothing shown.
  *   CreateWindowExW/PostMessageW/PeekMessageW: the windows and the message queue of the process,
  *     enough for a device library to post its notification (to one window, or HWND_BROADCAST = every window)
- *     and for the MessageWindow stand-in to pick it up.
+ *     and for the MessageWindow stand-in to take it off the queue (its own window's messages, in order).
+ *   Every other entry point answers "nothing there": no window, no handle, nothing shown.
  */
 #include <errno.h>
 #include <pthread.h>
@@ -73,7 +73,6 @@ int MessageBox(void *hwnd, const char *text, const char *caption, unsigned int t
 #define HWND_BROADCAST ((void *)0xffff)
 #define MAXWND 64
 #define MAXMSG 256
-#define PM_REMOVE 1
 
 typedef struct { void *hwnd; unsigned int message; uintptr_t wParam; intptr_t lParam; uint32_t time; int32_t x, y; } MSG;
 
@@ -117,10 +116,10 @@ int PeekMessageW(MSG *out, void *hwnd, unsigned int min, unsigned int max, unsig
     int found = 0;
     pthread_mutex_lock(&mu);
     for (int i = 0; i < queued && !found; i++) {
-        MSG *m = queue + i;
-        if ((hwnd != NULL && m->hwnd != hwnd) || ((min || max) && (m->message < min || m->message > max))) continue;
-        *out = *m;
-        if (remove & PM_REMOVE) { memmove(queue + i, queue + i + 1, (size_t)(queued - i - 1) * sizeof(MSG)); queued--; }
+        if (queue[i].hwnd != hwnd) continue;
+        *out = queue[i];
+        memmove(queue + i, queue + i + 1, (size_t)(queued - i - 1) * sizeof(MSG));
+        queued--;
         found = 1;
     }
     pthread_mutex_unlock(&mu);

@@ -1,54 +1,24 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace LorriNo.Tests
 {
-    // The device parts: BRAVANIX (device id, sound, status screen), BELVIVAN (scanner), LORDAVAN (Bluetooth printer),
+    // The device parts: BRAVANIX (device id, sound; its status screen: CihazTests), BELVIVAN (scanner), LORDAVAN (Bluetooth printer),
     // LEDM_TCP (TCP client, against a loopback server of the test's own), SC600 (handheld SDK).
     public class DeviceTests
     {
-        static Control Find(Control c, string name)
-        {
-            return c.Controls.Find(name, true).Single();
-        }
-
         [Fact]
-        public void Device_CihazIDSesDurumEkrani()
+        public void Device_CihazIDSes()
         {
-            // the device id: the same, non-empty, twice
+            // the device id: the same, non-empty, twice (the status screen showing it: CihazTests)
             string cihaz = BRAVANIX.lib.LTM_ver_cihazID();
             Assert.Matches("^[0-9A-F]{8}-[0-9A-F]{24}$", cihaz);
             Assert.Equal(cihaz, BRAVANIX.lib.LTM_ver_cihazID());
-
-            // the status screen shows the state it reads
-            string bt = null, gprs = null, pil = null, id = null;
-            BRAVANIX.lib.LTM_ayar_OS(0);
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.OfType<BRAVANIX.indicatorfrm>().FirstOrDefault();
-                if (f == null) return;
-                t.Stop();
-                bt = Find(f, "label_bluetooth").Text;
-                gprs = Find(f, "label_gprs_detay").Text;
-                pil = Find(f, "label_pil").Text;
-                id = Find(f, "label_cihazid").Text;
-                ((Button)Find(f, "button1")).PerformClick();
-            };
-            t.Start();
-            BRAVANIX.lib.LTM_goster_bilgiekran();
-            t.Dispose();
-            Assert.Equal("Bluetooth Kapalı.", bt);
-            Assert.Equal("GPRS Donanımı Olmayabilir ya da İşletim Sistemi Eski Olabilir.", gprs);
-            Assert.Equal("Pil Durumu", pil);
-            Assert.Equal("S/N:" + BRAVANIX.lib.LTM_ver_cihazID(), id);
 
             // the error sound: a missing file answers false, a tenth of a second of silence (8-bit mono 8 kHz) plays
             TestDb.NewWorkDir(false);

@@ -93,8 +93,8 @@ namespace LEDMobilLib_SNK
             lst_durum.Refresh();
         }
 
-        // What follows the licence check of GONDER.
-        private bool gonder(bool satis, bool aracyukleme, bool depohareket)
+        // What follows the licence check of GONDER (frm_status2's too).
+        internal static bool gonder(bool satis, bool aracyukleme, bool depohareket)
         {
             if (satis && !SyncLibrary.db_verigonder())
             {
@@ -124,7 +124,7 @@ namespace LEDMobilLib_SNK
             return sonuc;
         }
 
-        private static bool bitir(frm_status f, bool sonuc)
+        internal static bool bitir(Form f, bool sonuc)
         {
             f.Hide();
             f.Dispose();
@@ -140,7 +140,7 @@ namespace LEDMobilLib_SNK
             frm_status f = new frm_status();
             f.Show();
             f.Refresh();
-            bool sonuc = SyncLibrary.ws_baglanti_kontrol() && f.gonder(satis, aracyukleme, depohareket);
+            bool sonuc = SyncLibrary.ws_baglanti_kontrol() && gonder(satis, aracyukleme, depohareket);
             return bitir(f, sonuc);
         }
 

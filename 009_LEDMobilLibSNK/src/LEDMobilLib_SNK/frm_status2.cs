@@ -87,61 +87,32 @@ namespace LEDMobilLib_SNK
             return f;
         }
 
-        private static bool bitir(frm_status2 f, bool sonuc)
-        {
-            f.Hide();
-            f.Dispose();
-            if (!sonuc)
-            {
-                FENLATIA.lib.LTM_mesaj(SyncLibrary.ERRORMESSAGE);
-            }
-            return sonuc;
-        }
-
-        // What follows the licence check of GONDER.
-        private static bool gonder(bool satis, bool aracyukleme, bool depohareket)
-        {
-            if (satis && !SyncLibrary.db_verigonder())
-            {
-                return false;
-            }
-            if (aracyukleme && SyncLibrary.aracyuklemevar && !SyncLibrary.dbay_verigonder())
-            {
-                return false;
-            }
-            if (depohareket && SyncLibrary.depohareketvar && !SyncLibrary.dhar_verigonder())
-            {
-                return false;
-            }
-            return true;
-        }
-
         public static bool GONDER(bool satis, bool aracyukleme, bool depohareket)
         {
             frm_status2 f = ac("Veri Aktarımı");
-            bool sonuc = SyncLibrary.ws_baglanti_kontrol() && gonder(satis, aracyukleme, depohareket);
-            return bitir(f, sonuc);
+            bool sonuc = SyncLibrary.ws_baglanti_kontrol() && frm_status.gonder(satis, aracyukleme, depohareket);
+            return frm_status.bitir(f, sonuc);
         }
 
         public static bool CARIBAKIYEGUNCELLE()
         {
             frm_status2 f = ac("Cari Bakiye Güncelleme");
             bool sonuc = SyncLibrary.ws_baglanti_kontrol() && SyncLibrary.db_caribakiyeguncelle();
-            return bitir(f, sonuc);
+            return frm_status.bitir(f, sonuc);
         }
 
         public static bool STOKBAKIYEGUNCELLE()
         {
             frm_status2 f = ac("Stok Bakiye Güncelleme");
             bool sonuc = SyncLibrary.ws_baglanti_kontrol() && SyncLibrary.db_stokbakiyeguncelle();
-            return bitir(f, sonuc);
+            return frm_status.bitir(f, sonuc);
         }
 
         public static bool FIYATGUNCELLE(int chid)
         {
             frm_status2 f = ac("Fiyat Güncelleme");
             bool sonuc = SyncLibrary.ws_baglanti_kontrol() && SyncLibrary.db_fiyatguncelle(chid);
-            return bitir(f, sonuc);
+            return frm_status.bitir(f, sonuc);
         }
     }
 }

@@ -14,17 +14,16 @@ namespace Calib.OBReadLibNet
         const int OBR_NOT_OPEN = -1;
 
         static bool open;
-        static int scanningKey, scanningCode, buffType;
 
         public static int OBRLoadConfigFile() { return OBR_OK; }
 
         public static int OBRSetDefaultSymbology() { return OBR_OK; }
 
-        public static int OBRSetScanningKey(int key) { scanningKey = key; return OBR_OK; }
+        public static int OBRSetScanningKey(int key) { return OBR_OK; }
 
-        public static int OBRSetScanningCode(int code) { scanningCode = code; return OBR_OK; }
+        public static int OBRSetScanningCode(int code) { return OBR_OK; }
 
-        public static int OBRSetBuffType(int type) { buffType = type; return OBR_OK; }
+        public static int OBRSetBuffType(int type) { return OBR_OK; }
 
         public static int OBROpen(IntPtr hwnd, int mode)
         {

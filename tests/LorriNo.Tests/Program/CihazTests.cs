@@ -40,11 +40,6 @@ namespace LorriNo.Tests
             if (hata != null) throw new Exception("test body failed", hata);
         }
 
-        static Control Bul(Control c, string ad)
-        {
-            return c.Controls.Find(ad, true).Single();
-        }
-
         static void Tikla(string handler)
         {
             typeof(Mainfrm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Mainfrm.m, new object[] { null, EventArgs.Empty });
@@ -127,13 +122,13 @@ namespace LorriNo.Tests
                     {
                         // closed on the next tick: the map's own 10 ms timer must run while the form is open
                         if (gorulen.Add(f)) return;
-                        acilan.Add("harita:" + Bul(f, "lbl_metin").Text + (((PictureBox)Bul(f, "arkaplan")).Image == arka ? "+arkafon" : ""));
-                        ((Button)Bul(f, "btn_kapat")).PerformClick();
+                        acilan.Add("harita:" + TestApp.Kontrol<Label>(f, "lbl_metin").Text + (TestApp.Kontrol<PictureBox>(f, "arkaplan").Image == arka ? "+arkafon" : ""));
+                        TestApp.Tikla(f, "btn_kapat");
                     }
                     else if (f is FENLATIA.mesajfrm)
                     {
-                        acilan.Add("mesaj:" + Bul(f, "lbl_mesaj").Text);
-                        ((Button)Bul(f, "btn_evet")).PerformClick();
+                        acilan.Add("mesaj:" + TestApp.Kontrol<Label>(f, "lbl_mesaj").Text);
+                        TestApp.Tikla(f, "btn_evet");
                     }
                 });
             }
@@ -146,10 +141,11 @@ namespace LorriNo.Tests
             Assert.Equal(new[] { "harita:Deniz Gıda Ltd+arkafon", "harita:Ege Market+arkafon", "mesaj:Adres Haritada Bulunamadı!" }, acilan);
         }
 
+        // The status screen shows the state it reads.
         [Fact]
         public void Cihaz_SistemDurumEkraniniAcar()
         {
-            string wifi = null, id = null;
+            string bt = null, wifi = null, gprs = null, pil = null, id = null;
             Calistir(() =>
             {
                 TestDb.NewWorkDir();
@@ -158,10 +154,16 @@ namespace LorriNo.Tests
             }, f =>
             {
                 if (!(f is BRAVANIX.indicatorfrm)) return;
-                wifi = Bul(f, "label_wifi").Text;
-                id = Bul(f, "label_cihazid").Text;
-                ((Button)Bul(f, "button1")).PerformClick();
+                bt = TestApp.Kontrol<Label>(f, "label_bluetooth").Text;
+                wifi = TestApp.Kontrol<Label>(f, "label_wifi").Text;
+                gprs = TestApp.Kontrol<Label>(f, "label_gprs_detay").Text;
+                pil = TestApp.Kontrol<Label>(f, "label_pil").Text;
+                id = TestApp.Kontrol<Label>(f, "label_cihazid").Text;
+                TestApp.Tikla(f, "button1");
             });
+            Assert.Equal("Bluetooth Kapalı.", bt);
+            Assert.Equal("GPRS Donanımı Olmayabilir ya da İşletim Sistemi Eski Olabilir.", gprs);
+            Assert.Equal("Pil Durumu", pil);
             Assert.Equal(BRAVANIX.lib.LTM_ver_wifidurum() == -1 ? "WiFi Control Edilemiyor." : "WiFi Kapalı", wifi);
             Assert.Equal("S/N:" + BRAVANIX.lib.LTM_ver_cihazID(), id);
         }

@@ -72,7 +72,7 @@ namespace LorriNo.Tests
             Assert.Empty(sira.Select(a => a.Form));
         }
 
-        static T K<T>(Control f, string ad) where T : Control { return (T)f.Controls.Find(ad, true)[0]; }
+        static T K<T>(Control f, string ad) where T : Control { return TestApp.Kontrol<T>(f, ad); }
         static void Bas(Control f, string ad) { TestApp.Tikla(f, ad); }
         static readonly string[] tuslar = { "button0", "button11", "button10", "button3", "button4", "button5", "button6", "button7", "button8", "button9" };
         static void Tus(Form f, string deger) { foreach (char c in deger) Bas(f, c == '.' ? "buttonn" : tuslar[c - '0']); }
@@ -111,7 +111,7 @@ namespace LorriNo.Tests
                 Miktar("2"), Miktar("1"), Mesaj("Bazı Barkodlar Bulunamadı"),
                 Fatura(f => Barkod(f, "3*8690002A8690001")),
                 Miktar("1"), Miktar("1"),
-                Fatura(f => { Assert.Equal(2, ((System.Data.DataTable)K<DataGrid>(f, "dataGrid1").DataSource).Rows.Count); Bas(f, "kaydetbuton"); }),
+                Fatura(f => { Assert.Equal(2, Satirlar(f).Rows.Count); Bas(f, "kaydetbuton"); }),
                 Kaydet,
                 Evet);
 

@@ -32,7 +32,6 @@ namespace LorriNo.Tests
         {
             string dir = TestApp.Klasor(Ayarlar.Concat(ayarlar).ToArray());
             TestApp.Sql(Veri + ekveri);
-            Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", Path.Combine(dir, "print"));
             TestApp.Baslat();
             Mainfrm.m.caribilgilerinidoldur(CYREVAN.lib.LTM_sqlsorgugetir("select * from chtanim where ID=1").Rows[0]);
             return dir;
@@ -75,7 +74,7 @@ namespace LorriNo.Tests
                 zaman.Start();
                 try { govde(); }
                 catch (Exception ex) { hata = hata ?? ex; }
-                finally { zaman.Dispose(); TestApp.Kapat(); Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", null); }
+                finally { zaman.Dispose(); TestApp.Kapat(); }
             });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
