@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,55 +28,41 @@ namespace LorriNo.Tests
         // and reads and confirms every message box on the way.
         void Calistir(string veri, Action govde, params Adim[] adimlar)
         {
-            Exception hata = null;
             int sira = 0;
-            var t = new Thread(() =>
+            var mesgul = new HashSet<Form>();
+            var sure = Stopwatch.StartNew();
+            TestApp.Calistir(() =>
             {
-                var mesgul = new HashSet<Form>();
-                var sure = Stopwatch.StartNew();
-                var zaman = new System.Windows.Forms.Timer { Interval = 50 };
-                zaman.Tick += (s, e) =>
+                TestApp.Klasor();
+                TestApp.Sql(Stok + veri);
+                TestApp.Open();
+                govde();
+            }, (s, e) =>
+            {
+                Form ust = null;
+                foreach (Form f in Application.OpenForms) if (f.Visible) ust = f;
+                if (sure.Elapsed.TotalSeconds > 60)
                 {
-                    Form ust = null;
-                    foreach (Form f in Application.OpenForms) if (f.Visible) ust = f;
-                    if (sure.Elapsed.TotalSeconds > 60)
-                    {
-                        hata = hata ?? new TimeoutException("stuck at step " + sira + " on " + (ust == null ? "-" : ust.Name));
-                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) f.Close();
-                        return;
-                    }
-                    if (ust == null || mesgul.Contains(ust) || ust.DialogResult != DialogResult.None) return;
-                    Action<Form> ne = null;
-                    if (ust.Name == "mesajfrm")
-                        ne = f => { mesajlar.Add(TestApp.Kontrol<Label>(f, "lbl_mesaj").Text); TestApp.Tikla(f, "btn_evet"); };
-                    else if (sira < adimlar.Length && ust.Name == adimlar[sira].Form)
-                        ne = adimlar[sira++].Is;
-                    if (ne == null) return;
-                    mesgul.Add(ust);
-                    Form u = ust;
-                    u.BeginInvoke((MethodInvoker)delegate
-                    {
-                        try { ne(u); }
-                        catch (Exception ex) { hata = hata ?? ex; }
-                        finally { mesgul.Remove(u); }
-                    });
-                };
-                try
-                {
-                    TestApp.Klasor();
-                    TestApp.Sql(Stok + veri);
-                    Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", Path.Combine(TestApp.Dizin, "print"));
-                    TestApp.Open();
-                    zaman.Start();
-                    govde();
+                    TestApp.Hata(new TimeoutException("stuck at step " + sira + " on " + (ust == null ? "-" : ust.Name)));
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) f.Close();
+                    return;
                 }
-                catch (Exception ex) { hata = hata ?? ex; }
-                finally { zaman.Dispose(); TestApp.Close(); Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", null); }
+                if (ust == null || mesgul.Contains(ust) || ust.DialogResult != DialogResult.None) return;
+                Action<Form> ne = null;
+                if (ust.Name == "mesajfrm")
+                    ne = f => { mesajlar.Add(TestApp.Kontrol<Label>(f, "lbl_mesaj").Text); TestApp.Tikla(f, "btn_evet"); };
+                else if (sira < adimlar.Length && ust.Name == adimlar[sira].Form)
+                    ne = adimlar[sira++].Is;
+                if (ne == null) return;
+                mesgul.Add(ust);
+                Form u = ust;
+                u.BeginInvoke((MethodInvoker)delegate
+                {
+                    try { ne(u); }
+                    catch (Exception ex) { TestApp.Hata(ex); }
+                    finally { mesgul.Remove(u); }
+                });
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(120000), "timed out");
-            if (hata != null) throw new Exception("in the program thread", hata);
             Assert.Equal(adimlar.Length, sira);
         }
 

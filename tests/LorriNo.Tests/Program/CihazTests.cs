@@ -20,24 +20,11 @@ namespace LorriNo.Tests
         // which reads it and closes it.
         static void Calistir(Action govde, Action<Form> kapat)
         {
-            Exception hata = null;
-            var t = new Thread(() =>
+            TestApp.Calistir(govde, (s, e) =>
             {
-                var zaman = new System.Windows.Forms.Timer { Interval = 100 };
-                zaman.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        if (f.Visible && f.Modal) kapat(f);
-                };
-                zaman.Start();
-                try { govde(); }
-                catch (Exception ex) { hata = ex; }
-                finally { zaman.Dispose(); TestApp.Close(); }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(120000), "timed out");
-            if (hata != null) throw new Exception("test body failed", hata);
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.Visible && f.Modal) kapat(f);
+            }, 100);
         }
 
         static void Tikla(string handler)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,7 +21,7 @@ namespace LorriNo.Tests
             TestApp.StokEkle(1, "Su", 2.5, "8690001", 100);
             TestApp.StokEkle(2, "Ekmek", 5, "8690002", 50);
             if (ekveri != "") TestApp.Sql(ekveri);
-            TestApp.Baslat();
+            TestApp.Open();
             Mainfrm.m.caribilgilerinidoldur(CYREVAN.lib.LTM_sqlsorgugetir("select * from chtanim where ID=1").Rows[0]);
         }
 
@@ -41,12 +40,10 @@ namespace LorriNo.Tests
         static void Calistir(Action govde, params Adim[] adimlar)
         {
             var sira = new Queue<Adim>(adimlar);
-            Exception hata = null;
-            var t = new Thread(() =>
+            Form son = null;
+            try
             {
-                Form son = null;
-                var zaman = new System.Windows.Forms.Timer { Interval = 60 };
-                zaman.Tick += (s, e) =>
+                TestApp.Calistir(govde, (s, e) =>
                 {
                     if (son != null && (son.IsDisposed || !son.Visible)) son = null;
                     Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
@@ -56,19 +53,15 @@ namespace LorriNo.Tests
                     f.BeginInvoke((MethodInvoker)(() =>
                     {
                         try { a.Yap(f); }
-                        catch (Exception ex) { hata = hata ?? ex; f.Close(); }
+                        catch (Exception ex) { TestApp.Hata(ex); f.Close(); }
                     }));
-                };
-                zaman.Start();
-                try { govde(); }
-                catch (Exception ex) { hata = hata ?? ex; }
-                finally { zaman.Dispose(); TestApp.Kapat(); }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(60000), "timed out, steps left: " + string.Join(",", sira.Select(a => a.Form)) + "; open: " +
-                string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.Name + (x.Visible ? "+" : "-") + (x.Modal ? "m" : "") + (x.Name == "mesajfrm" ? "(" + K<Label>(x, "lbl_mesaj").Text + ")" : ""))) + (hata != null ? "; " + hata : ""));
-            if (hata != null) throw new Exception("test failed", hata);
+                }, 60);
+            }
+            catch (TimeoutException ex)
+            {
+                throw new TimeoutException("steps left: " + string.Join(",", sira.Select(a => a.Form)) + "; open: " +
+                    string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.Name + (x.Visible ? "+" : "-") + (x.Modal ? "m" : "") + (x.Name == "mesajfrm" ? "(" + K<Label>(x, "lbl_mesaj").Text + ")" : ""))), ex);
+            }
             Assert.Empty(sira.Select(a => a.Form));
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,22 +9,6 @@ namespace LorriNo.Tests
     // Issue 3: the program starts, the main screen, home screen, key lock, km pad, visits, about/calculator.
     public class MainfrmTests
     {
-        // Runs the body on its own STA thread (the program's Close ends that thread's message loop).
-        static void Calistir(Action govde)
-        {
-            Exception hata = null;
-            var t = new Thread(() =>
-            {
-                try { govde(); }
-                catch (Exception ex) { hata = ex; }
-                finally { TestApp.Close(); }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(60000), "timed out");
-            if (hata != null) throw new Exception("test failed", hata);
-        }
-
         static T K<T>(Control c, string ad) where T : Control { return TestApp.Kontrol<T>(c, ad); }
 
         // The customer picker: chooses the customer with the given title (null = Vazgeç).
@@ -50,7 +33,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Job1_ProgramStartsWithSettingsFromAyarAndLedFiles()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 string dir = TestApp.Klasor("FIRMAISIM=Deneme Gida", "MODULSATISIRSALIYE=1", "PERAKENDESATISMAXTUTAR=1500.5", "SERVERPORT=x");
                 File.WriteAllText(Path.Combine(dir, "AyarLEDWindowsCE.led"), "SAYFABOYUX=64\nFATURANO=1,40,2,Fatura No: \nSTOKISIM=1,8,22,1\n//\n");
@@ -76,7 +59,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Job2_ChangeCustomerAndStepByRoute()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor("ROOTCALISMASEKLI=2", "CEKSENETBAKIYESINIGOSTER=3");
                 Musteriler();
@@ -102,7 +85,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Job3_HomeScreenKeyLockAndClose()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor();
                 Mainfrm m = TestApp.Open();
@@ -147,7 +130,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Job4_KmPadRefusesLowerKmAndKeepsValidOne()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor("KILOMETREAYAR=1", "KMDEGER_ESKIKM=1000");
                 Mainfrm m = TestApp.Open();
@@ -175,7 +158,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Job5_VisitStartsIsRestoredAndEndsWithResultAndNote()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor("ZIYARETAYAR=1");
                 Musteriler();
@@ -208,7 +191,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Job6_AboutScreenAndCalculator()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor("FIRMAISIM=Deneme Gida");
                 Mainfrm m = TestApp.Open();
@@ -232,7 +215,7 @@ namespace LorriNo.Tests
         [Fact]
         public void CounterFilesKeepTheNextNumber()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor();
                 Mainfrm m = TestApp.Open();
@@ -246,7 +229,7 @@ namespace LorriNo.Tests
         [Fact]
         public void PermissionShowsTheRiskSumAndCoversLoadEditing()
         {
-            Calistir(() =>
+            TestApp.Calistir(() =>
             {
                 TestApp.Klasor();
                 TestApp.CariEkle(1, "Bakkal A", 100, 1);

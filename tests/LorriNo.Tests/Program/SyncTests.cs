@@ -78,13 +78,12 @@ namespace LorriNo.Tests
         // Runs the body on its own STA thread with a new working folder and a server; the program's WSURL points at it.
         static void Calistir(Action<Sunucu> govde)
         {
-            Exception hata = null;
-            var t = new Thread(() =>
+            // A call to any address but this machine's fails at a dead local proxy instead of leaving it.
+            IWebProxy eski = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
             {
-                // A call to any address but this machine's fails at a dead local proxy instead of leaving it.
-                IWebProxy eski = WebRequest.DefaultWebProxy;
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
-                try
+                TestApp.Calistir(() =>
                 {
                     string dir = TestApp.Klasor();
                     using (var s = new Sunucu(Path.Combine(dir, "sunucu")))
@@ -92,14 +91,9 @@ namespace LorriNo.Tests
                         TestApp.Sql("UPDATE ayar SET DEGER='" + s.Url + "' WHERE TANIM='WSURL'");
                         govde(s);
                     }
-                }
-                catch (Exception ex) { hata = ex; }
-                finally { TestApp.Close(); WebRequest.DefaultWebProxy = eski; }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(120000), "timed out");
-            if (hata != null) throw new Exception("test failed", hata);
+                });
+            }
+            finally { WebRequest.DefaultWebProxy = eski; }
         }
 
         static T K<T>(Control c, string ad) where T : Control { return TestApp.Kontrol<T>(c, ad); }

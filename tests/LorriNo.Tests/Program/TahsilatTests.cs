@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,7 +31,7 @@ namespace LorriNo.Tests
         {
             string dir = TestApp.Klasor(Ayarlar.Concat(ayarlar).ToArray());
             TestApp.Sql(Veri + ekveri);
-            TestApp.Baslat();
+            TestApp.Open();
             Mainfrm.m.caribilgilerinidoldur(CYREVAN.lib.LTM_sqlsorgugetir("select * from chtanim where ID=1").Rows[0]);
             return dir;
         }
@@ -47,39 +46,26 @@ namespace LorriNo.Tests
         static void Calistir(Action govde, params Adim[] adimlar)
         {
             var sira = new Queue<Adim>(adimlar);
-            Exception hata = null;
-            var t = new Thread(() =>
+            Form son = null;
+            TestApp.Calistir(govde, (s, e) =>
             {
-                Form son = null;
-                var zaman = new System.Windows.Forms.Timer { Interval = 100 };
-                zaman.Tick += (s, e) =>
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !x.InvokeRequired);
+                if (f == null || f == son) return;
+                son = f;
+                if (sira.Count == 0 || sira.Peek().Form != f.Name)
                 {
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !x.InvokeRequired);
-                    if (f == null || f == son) return;
-                    son = f;
-                    if (sira.Count == 0 || sira.Peek().Form != f.Name)
-                    {
-                        string m = f.Name == "mesajfrm" ? ": " + K<Label>(f, "lbl_mesaj").Text : "";
-                        hata = hata ?? new Exception("unexpected form " + f.Name + m);
-                        f.DialogResult = DialogResult.Cancel;
-                        return;
-                    }
-                    Adim a = sira.Dequeue();
-                    f.BeginInvoke((MethodInvoker)(() =>
-                    {
-                        try { a.Yap(f); }
-                        catch (Exception ex) { hata = hata ?? ex; f.DialogResult = DialogResult.Cancel; }
-                    }));
-                };
-                zaman.Start();
-                try { govde(); }
-                catch (Exception ex) { hata = hata ?? ex; }
-                finally { zaman.Dispose(); TestApp.Kapat(); }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(120000), "timed out");
-            if (hata != null) throw new Exception("test failed", hata);
+                    string m = f.Name == "mesajfrm" ? ": " + K<Label>(f, "lbl_mesaj").Text : "";
+                    TestApp.Hata(new Exception("unexpected form " + f.Name + m));
+                    f.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                Adim a = sira.Dequeue();
+                f.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try { a.Yap(f); }
+                    catch (Exception ex) { TestApp.Hata(ex); f.DialogResult = DialogResult.Cancel; }
+                }));
+            }, 100);
             Assert.Empty(sira.Select(a => a.Form));
         }
 

@@ -17,6 +17,9 @@ namespace LorriNo.Tests
     ///                                           // first opening (Shown); the form is shown, Mainfrm.m set
     ///   ... drive it: TestApp.Tikla(m, "button1"), TestApp.Kontrol&lt;Label&gt;(m, "bakiyelabel").Text ...
     ///   TestApp.Close();                        // closes the program (the folder stays: Open() again = restart)
+    ///   TestApp.Calistir(() => { ... }, tik, 100); // the body on its own STA thread, tik on a WinForms Timer there
+    ///                                           // every 100 ms (drives the dialogs), then Close(); the first error of
+    ///                                           // the body or of TestApp.Hata(ex) (a dialog step's) fails the test
     ///
     /// Open() works in any folder made by TestDb.NewWorkDir(). Data added after Open is in the database
     /// but not in the lists read at start (customer/stock pickers) until those are read again.
@@ -88,9 +91,28 @@ namespace LorriNo.Tests
             m.Dispose();
         }
 
-        /// <summary>Other names of Open and Close.</summary>
-        public static Mainfrm Baslat() { return Open(); }
-        public static void Kapat() { Close(); }
+        private static Exception hata;
+
+        /// <summary>Keeps the first error of the body Calistir runs (for errors caught in dialog steps).</summary>
+        public static void Hata(Exception ex) { if (hata == null) hata = ex; }
+
+        /// <summary>Runs govde on its own STA thread, tik (if any) on a Timer there every aralik ms, then Close().</summary>
+        public static void Calistir(Action govde, EventHandler tik = null, int aralik = 50)
+        {
+            hata = null;
+            var t = new Thread(() =>
+            {
+                var zaman = new System.Windows.Forms.Timer { Interval = aralik };
+                if (tik != null) { zaman.Tick += tik; zaman.Start(); }
+                try { govde(); }
+                catch (Exception ex) { Hata(ex); }
+                finally { zaman.Dispose(); Close(); }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            if (!t.Join(120000)) throw new TimeoutException("timed out" + (hata != null ? "; " + hata : ""));
+            if (hata != null) throw new Exception("test failed", hata);
+        }
 
         public static void Sql(string sql) { TestDb.Exec(Db, sql); }
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,7 +35,6 @@ namespace LorriNo.Tests
             sql.Append(string.Format(CultureInfo.InvariantCulture,
                 "INSERT INTO islem (ID,CHID,ISLEMTIPI,EVRAKNO,TUTAR,TARIH,SAAT,SIPODEMESEKLI) VALUES (1,1,4,'A0001',{0},'2026-12-14','10:15:00',1);", toplam * 1.08));
             TestApp.Sql(sql.ToString());
-            Environment.SetEnvironmentVariable("LORRINO_PRINT_DIR", null);   // the printers write to "print" in dir
             TestApp.Open();
             return dir;
         }
@@ -53,37 +51,24 @@ namespace LorriNo.Tests
         // takes it (returns true), else by its Yes/OK button.
         static void Calistir(Action govde, Func<Form, bool> ozel = null)
         {
-            Exception hata = null;
-            var t = new Thread(() =>
+            Form son = null;
+            TestApp.Calistir(govde, (s, e) =>
             {
-                Form son = null;
-                var zaman = new System.Windows.Forms.Timer { Interval = 50 };
-                zaman.Tick += (s, e) =>
+                if (son != null && (son.IsDisposed || !son.Visible)) son = null;
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                if (f == null || f == son) return;
+                son = f;
+                f.BeginInvoke((MethodInvoker)(() =>
                 {
-                    if (son != null && (son.IsDisposed || !son.Visible)) son = null;
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
-                    if (f == null || f == son) return;
-                    son = f;
-                    f.BeginInvoke((MethodInvoker)(() =>
+                    try
                     {
-                        try
-                        {
-                            if (ozel != null && ozel(f)) return;
-                            Button b = Dugmeler(f).FirstOrDefault(x => x.DialogResult == DialogResult.Yes || x.DialogResult == DialogResult.OK);
-                            if (b != null) b.PerformClick(); else f.DialogResult = DialogResult.OK;
-                        }
-                        catch (Exception ex) { hata = hata ?? ex; f.Close(); }
-                    }));
-                };
-                zaman.Start();
-                try { govde(); }
-                catch (Exception ex) { hata = hata ?? ex; }
-                finally { zaman.Dispose(); TestApp.Close(); }
+                        if (ozel != null && ozel(f)) return;
+                        Button b = Dugmeler(f).FirstOrDefault(x => x.DialogResult == DialogResult.Yes || x.DialogResult == DialogResult.OK);
+                        if (b != null) b.PerformClick(); else f.DialogResult = DialogResult.OK;
+                    }
+                    catch (Exception ex) { TestApp.Hata(ex); f.Close(); }
+                }));
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(120000), "timed out");
-            if (hata != null) throw new Exception("test body failed", hata);
         }
 
         static Button[] Dugmeler(Control c)
