@@ -31,8 +31,15 @@ namespace LorriNo.Tests
         static Adim Evet { get { return A("mesajfrm", f => Bas(f, "btn_evet")); } }
         static Adim Hayir { get { return A("mesajfrm", f => Bas(f, "btn_hayir")); } }
         static Adim Mesaj(string parca) { return A("mesajfrm", f => { Assert.Contains(parca, K<Label>(f, "lbl_mesaj").Text); Bas(f, "btn_evet"); }); }
-        // The keypad: types the value, then Kaydet.
-        static Adim Miktar(string deger) { return A("miktarsecfrm", f => { Tus(f, deger); Bas(f, "button1"); }); }
+        // The keypad, shown at no less than its designed client size (640x480): types the value, then Kaydet.
+        static Adim Miktar(string deger)
+        {
+            return A("miktarsecfrm", f =>
+            {
+                Assert.True(f.ClientSize.Width >= 640 && f.ClientSize.Height >= 480, "keypad shown at " + f.ClientSize);
+                Tus(f, deger); Bas(f, "button1");
+            });
+        }
         static Adim Kaydet { get { return A("faturakaydetfrm", f => Bas(f, "kaydetbuton")); } }
 
         // Runs govde on an STA thread; each modal form that comes on top takes the next step when the step
