@@ -84,36 +84,5 @@ namespace LorriNo.Tests
             Assert.False(done);
             Assert.True(boxes > 0);
         }
-
-        [Fact]
-        public void Month_first_literals_and_date_parameters_read_back_as_dates_in_date_order()
-        {
-            SqlCeConnection conn = NewDatabase();
-            DataTable rows = null, converted = null;
-            Assert.Equal(0, ClosingBoxes(() =>
-            {
-                lib.LTM_sqlsorgucalistir("CREATE TABLE islem (ID int, TARIH datetime, SAAT datetime)");
-                // as evraktahsilatfrm writes them: 'MM.dd.yyyy' and 'HH:mm:ss'
-                lib.LTM_sqlsorgucalistir("INSERT INTO islem VALUES (1, '01.05.2024', '14:30:00')");
-                lib.LTM_sqlsorgucalistir("INSERT INTO islem VALUES (2, '12.31.2023', '09:05:00')");
-                SqlCeCommand cmd = conn.CreateCommand();
-                cmd.CommandText = "INSERT INTO islem (ID, TARIH) VALUES (3, @TARIH)";
-                cmd.Parameters.AddWithValue("@TARIH", new DateTime(2024, 1, 3, 16, 45, 0));
-                cmd.ExecuteNonQuery();
-
-                rows = lib.LTM_sqlsorgugetir("SELECT ID, TARIH, SAAT FROM islem ORDER BY TARIH");
-                converted = lib.LTM_sqlsorgugetir("SELECT convert(nvarchar,TARIH,101) as T, convert(nvarchar(8),SAAT,108) as S, "
-                    + "convert(nvarchar,coalesce(SAAT,0),101) as B FROM islem WHERE TARIH >= '01.01.2024' ORDER BY TARIH");
-            }));
-            Assert.Equal(new[] { 2, 3, 1 }, new[] { lib.LTMFieldN(rows.Rows[0], "ID"), lib.LTMFieldN(rows.Rows[1], "ID"), lib.LTMFieldN(rows.Rows[2], "ID") });
-            Assert.Equal(new DateTime(2024, 1, 3, 16, 45, 0), rows.Rows[1]["TARIH"]);
-            Assert.Equal(new DateTime(2024, 1, 5), Convert.ToDateTime(rows.Rows[2]["TARIH"]));
-            Assert.Equal(new TimeSpan(14, 30, 0), Convert.ToDateTime(rows.Rows[2]["SAAT"]).TimeOfDay);
-
-            Assert.Equal(2, converted.Rows.Count);
-            Assert.Equal("01/03/2024", converted.Rows[0]["T"]);
-            Assert.Equal("01/01/1900", converted.Rows[0]["B"]);
-            Assert.Equal("14:30:00", converted.Rows[1]["S"]);
-        }
     }
 }

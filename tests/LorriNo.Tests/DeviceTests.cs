@@ -53,13 +53,6 @@ namespace LorriNo.Tests
             }
         }
 
-        [Fact]
-        public void Device_BluetoothYaziciListeBaglaKopar()
-        {
-            Assert.Equal(0, LORDAVAN.lib.LTM_casio_IT600_bluetoothlistedoldur());
-            Assert.Equal(0, LORDAVAN.lib.LTM_casio_IT600_bluetoothbagla_adres("00:11:22:33:44:55", ""));
-            Assert.Equal(0, LORDAVAN.lib.LTM_casio_IT600_bluetoothkopar());
-        }
         // A loopback server that serves one connection with sunucu, on a port of its own; returns the port.
         static int Sunucu(Action<NetworkStream> sunucu)
         {

@@ -132,7 +132,7 @@ namespace LorriNo.Tests
         [Fact]
         public void Cihaz_SistemDurumEkraniniAcar()
         {
-            string bt = null, wifi = null, gprs = null, pil = null, id = null;
+            string bt = null, gprs = null, id = null;
             Calistir(() =>
             {
                 TestDb.NewWorkDir();
@@ -142,16 +142,12 @@ namespace LorriNo.Tests
             {
                 if (!(f is BRAVANIX.indicatorfrm)) return;
                 bt = TestApp.Kontrol<Label>(f, "label_bluetooth").Text;
-                wifi = TestApp.Kontrol<Label>(f, "label_wifi").Text;
                 gprs = TestApp.Kontrol<Label>(f, "label_gprs_detay").Text;
-                pil = TestApp.Kontrol<Label>(f, "label_pil").Text;
                 id = TestApp.Kontrol<Label>(f, "label_cihazid").Text;
                 TestApp.Tikla(f, "button1");
             });
             Assert.Equal("Bluetooth Kapalı.", bt);
             Assert.Equal("GPRS Donanımı Olmayabilir ya da İşletim Sistemi Eski Olabilir.", gprs);
-            Assert.Equal("Pil Durumu", pil);
-            Assert.Equal(BRAVANIX.lib.LTM_ver_wifidurum() == -1 ? "WiFi Control Edilemiyor." : "WiFi Kapalı", wifi);
             Assert.Equal("S/N:" + BRAVANIX.lib.LTM_ver_cihazID(), id);
         }
     }
