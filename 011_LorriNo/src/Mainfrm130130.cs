@@ -134,7 +134,7 @@ namespace LorriNo
 				button2.Visible=true;	
 				button1.Visible=true;	
 				this.ziyaretbitirbutonpanel.Visible=false;
-				beklemeekranayar(0);
+				beklemeekranayar(1);
 			}
 		}
 		public string yetkikontrolgetir(int yetkiislem)

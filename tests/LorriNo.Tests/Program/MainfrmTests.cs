@@ -52,7 +52,7 @@ namespace LorriNo.Tests
                 Assert.Equal(1, Mainfrm.STOKISIM_TOP);
                 Assert.Equal(System.Data.ConnectionState.Open, m.conn.State);
                 Assert.True(K<Button>(m, "button6").Enabled);   // Fatura: a module is on
-                Assert.True(K<Button>(m, "button1").Visible);   // first screen: the customer screen
+                Assert.True(K<Panel>(m, "beklemepanel").Visible);   // first screen: the home screen
             });
         }
 
@@ -133,8 +133,7 @@ namespace LorriNo.Tests
             TestApp.Calistir(() =>
             {
                 TestApp.Klasor("KILOMETREAYAR=1", "KMDEGER_ESKIKM=1000");
-                Mainfrm m = TestApp.Open();
-                TestApp.Tikla(m, "button2");   // the home screen, where the km pad waits
+                Mainfrm m = TestApp.Open();   // the km pad on the first screen
                 Panel pad = K<Panel>(m, "kmpanel");
                 Assert.True(pad.Visible);
                 Assert.Equal("1000", K<Label>(m, "eskikmlabel").Text);
@@ -149,7 +148,6 @@ namespace LorriNo.Tests
 
                 TestApp.Close();
                 m = TestApp.Open();
-                TestApp.Tikla(m, "button2");
                 Assert.Equal(1200, Mainfrm.KMDEGER_YENIKM);
                 Assert.False(K<Panel>(m, "kmpanel").Visible);
             });
