@@ -34,6 +34,7 @@ namespace LorriNo
 			Mainfrm.NOKTAAYRAC=(Mainfrm.NOKTAAYRACSTR==".");
 
 			Mainfrm.ayaroku();
+			BELVIVAN.lib.Ayar_Cihaz(Mainfrm.BARKODKAPATMACIHAZTIPI==1 ? "CASIOIT600" : Mainfrm.BARKODKAPATMACIHAZTIPI==2 ? "BLUEBIRD" : "");
 			Mainfrm.m=new Mainfrm();
 			Mainfrm.m.Baglanti_Yarat();
 			BRAVANIX.lib.LTM_ayar_OS(0);

@@ -371,11 +371,11 @@ namespace LorriNo
             {
                 dr = cha_ds.Tables[0].Rows[k];
                 bakiyehesap = bakiyehesap + (Convert.ToDouble(dr["BORC"]) - Convert.ToDouble(dr["ALACAK"]));
-                // Movement rows are placed from row 7 + k.
-                sayfayaboyluyerlestir(1, 7 + k, 10, "" + dr["TARIH"]);
-                sayfayaboyluyerlestir(12, 7 + k, 10, "" + dr["ISLEMTIPI"]);
-                sayfayaayarliyerlestir(23, 7 + k, 7, string.Format("{0:0.00}", Convert.ToDouble("" + dr["BORC"]), 2));
-                sayfayaayarliyerlestir(31, 7 + k, 7, string.Format("{0:0.00}", Convert.ToDouble("" + dr["ALACAK"]), 2));
+                // Movement rows are placed from row 8 + k.
+                sayfayaboyluyerlestir(1, 8 + k, 10, "" + dr["TARIH"]);
+                sayfayaboyluyerlestir(12, 8 + k, 10, "" + dr["ISLEMTIPI"]);
+                sayfayaayarliyerlestir(23, 8 + k, 7, string.Format("{0:0.00}", Convert.ToDouble("" + dr["BORC"]), 2));
+                sayfayaayarliyerlestir(31, 8 + k, 7, string.Format("{0:0.00}", Convert.ToDouble("" + dr["ALACAK"]), 2));
             }
             // The closing rule goes one row below the last movement, and the balance goes on the
             // row after that. For example, with 3 movements, the rule is on row 11 and the balance

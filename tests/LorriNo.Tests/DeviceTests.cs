@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // The device parts: BRAVANIX (device id, sound; its status screen: CihazTests), BELVIVAN (scanner), LORDAVAN (Bluetooth printer),
+    // The device parts: BRAVANIX (device id, sound; its status screen: CihazTests), BELVIVAN (scanner: FaturaTests), LORDAVAN (Bluetooth printer),
     // LEDM_TCP (TCP client, against a loopback server of the test's own), SC600 (handheld SDK).
     public class DeviceTests
     {
@@ -30,27 +30,6 @@ namespace LorriNo.Tests
             w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
             File.WriteAllBytes("BarkodHata.WAV", ms.ToArray());
             Assert.True(BRAVANIX.lib.LTM_SesCal("BarkodHata.WAV"));
-        }
-
-        [Fact]
-        public void Device_BarkodAcOkuKapat()
-        {
-            TestDb.NewWorkDir(false);
-            Assert.Equal("", BELVIVAN.lib.Ver_BarkodStr());
-            BELVIVAN.lib.Ayar_Cihaz("CASIOIT600");
-            try
-            {
-                Assert.True(BELVIVAN.lib.Ac_Barkod());
-                Assert.Equal("", BELVIVAN.lib.Ver_BarkodStr());
-                File.WriteAllText("OBRSCAN.TXT", "8690504001234");
-                Assert.Equal("8690504001234", BELVIVAN.lib.Ver_BarkodStr());
-                Assert.Equal("", BELVIVAN.lib.Ver_BarkodStr());
-                Assert.True(BELVIVAN.lib.Kapat_Barkod());
-            }
-            finally
-            {
-                BELVIVAN.lib.Ayar_Cihaz(null);
-            }
         }
 
         [Fact]

@@ -92,15 +92,16 @@ namespace LorriNo.Tests
         static System.Data.DataTable Satirlar(Form f) { return (System.Data.DataTable)K<DataGrid>(f, "dataGrid1").DataSource; }
         static Adim Sec(int sira) { return A("secimfrm", f => { K<ListBox>(f, "lst_secim").SelectedIndex = sira; Bas(f, "btn_tamam"); }); }
 
-        // Job 1: a sales invoice by barcode: two known codes and an unknown one in one scan (only the unknown
-        // one reported), then "3*code" with a known code in one scan (nothing reported); the save writes the
+        // Job 1: a sales invoice by barcode: two known codes and an unknown one in one scan from the reader (the
+        // Casio one, BARKODKAPATMACIHAZTIPI=1, set up by the start; only the unknown one reported), then "3*code"
+        // with a known code typed in one scan (nothing reported); the save writes the
         // header and two lines, lowers the stock and raises the customer's debt, and the invoice is printed.
         [Fact]
         public void Satis_faturasi_barkodla()
         {
             int kaydedilen = 0;
-            Calistir(() => { Ac(""); Bas(Mainfrm.m, "button6"); kaydedilen = Mainfrm.m.KaydedilenFaturaId; },
-                Fatura(f => Barkod(f, "8690001A999999A8690002")),
+            Calistir(() => { Ac("", "BARKODKAPATMACIHAZTIPI=1"); Bas(Mainfrm.m, "button6"); kaydedilen = Mainfrm.m.KaydedilenFaturaId; },
+                Fatura(f => System.IO.File.WriteAllText("OBRSCAN.TXT", "8690001A999999A8690002")),
                 Miktar("2"), Miktar("1"), Mesaj("Bazı Barkodlar Bulunamadı"),
                 Fatura(f => Barkod(f, "3*8690002A8690001")),
                 Miktar("1"), Miktar("1"),

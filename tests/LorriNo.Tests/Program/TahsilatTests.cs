@@ -320,7 +320,10 @@ namespace LorriNo.Tests
 
             string b = Baski(dir);
             Assert.Contains("Cari Hesap Dokumu", b);
-            Assert.Contains("Bakiye : 400.00", b);
+            // the header rule, each movement on its own row, the closing rule, the balance
+            string[] r = b.Split('\n').Select(x => x.TrimEnd()).ToArray();
+            Assert.Equal(new[] { "12/01/2026 4            500.00    0.00", "12/05/2026 0              0.00  150.00", "12/09/2026 4             50.00    0.00",
+                new string('=', 38), "Bakiye : 400.00" }, r.Skip(Array.IndexOf(r, "========== ========== ======= =======") + 1).Take(5));
         }
     }
 }
