@@ -371,7 +371,7 @@ namespace SelroTia
             // 
             // miktarsecfrm
             // 
-            this.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScaleDimensions = mainfrm.EKRANAUTOSCALEMODE;
             this.ClientSize = new System.Drawing.Size(640, 480);
             this.ControlBox = false;
@@ -834,7 +834,7 @@ namespace SelroTia
   private void miktarsecfrm_Load(object sender, System.EventArgs e)
   {
       this.AutoScaleDimensions = mainfrm.EKRANAUTOSCALEMODE;
-      this.AutoScaleMode = AutoScaleMode.Font;      
+      this.AutoScaleMode = AutoScaleMode.Dpi;      
       // On PPC the form is hidden and shown again after the scaling settings are reapplied.
       if (mainfrm.PPC)
       {

@@ -115,14 +115,22 @@ namespace LorriNo
 			if (secim==1)
 			{
 				SelroTia.aracyuklefrm a=new SelroTia.aracyuklefrm();
-				a.ac();
+				int islemid=islemidsec("yukleme",lang.LANG("Yeni Yükleme"),isimler[0]);
+				if (islemid==-2) a.ac();
+				if (islemid==-1) a.yeniac();
+				if (islemid>0) a.eskiac(islemid);
 				a.Dispose();
+				listeleriyenidenoku();
 			}
 			if (secim==2)
 			{
 				SelroTia.aracbosaltfrm a=new SelroTia.aracbosaltfrm();
-				a.ac();
+				int islemid=islemidsec("bosaltma",lang.LANG("Yeni Boşaltma"),isimler[1]);
+				if (islemid==-2) a.ac();
+				if (islemid==-1) a.yeniac();
+				if (islemid>0) a.eskiac(islemid);
 				a.Dispose();
+				listeleriyenidenoku();
 			}
 			if (secim==3) button47_Click(sender,e);
 			if (secim==4)
@@ -143,6 +151,26 @@ namespace LorriNo
 			if (secim==9) menuItem3_Click(sender,e);
 			if (secim==10) menuItem4_Click(sender,e);
 			if (secim==11) menuItem10_Click(sender,e);
+		}
+
+		/// <summary>
+		/// Which load of tablo (yukleme or bosaltma) the Menü opens: without COKLUYUKLEME -2, every stored
+		/// row as one load (ac()); with it picked from a list, -1 a new load, a saved ISLEMID, 0 on cancel.
+		/// </summary>
+		private int islemidsec(string tablo, string yeni, string baslik)
+		{
+			if (!COKLUYUKLEME) return -2;
+			DataTable dt=CYREVAN.lib.LTM_sqlsorgugetir("select ISLEMID,max(EVRAKNO) as EVRAKNO from "+tablo+" where ISLEMID>0 group by ISLEMID order by ISLEMID");
+			int[] ids=new int[dt.Rows.Count+1];
+			string[] isimler=new string[dt.Rows.Count+1];
+			ids[0]=-1;
+			isimler[0]="<"+yeni+">";
+			for (int i=0;i<dt.Rows.Count;i++)
+			{
+				ids[i+1]=CYREVAN.lib.LTMFieldN(dt,i,"ISLEMID");
+				isimler[i+1]=ids[i+1].ToString()+" - "+CYREVAN.lib.LTMFieldA(dt,i,"EVRAKNO");
+			}
+			return FENLATIA.lib.LTM_idsec(ids,isimler,new string[0],-1,baslik);
 		}
 
 		/// <summary>

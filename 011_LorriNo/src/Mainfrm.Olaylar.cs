@@ -153,14 +153,7 @@ namespace LorriNo
 			if (secim==3) sonuc=SyncLibrary.LTM_STOKBAKIYEGUNCELLE();
 			if (secim==4) sonuc=SyncLibrary.LTM_FIYATGUNCELLE(chid);
 			if (!sonuc) return;
-			// The tables changed under the program: the lists it keeps are read again.
-			ozelkodlariyukle();
-			stoktanimdatasetdoldur();
-			barkoddetaydatasetdoldur();
-			kampanyadatasetdoldur();
-			depodatasetdoldur();
-			main_stoksecfrm.kullanimahazirla();
-			main_chsecfrm.kullanimahazirla();
+			listeleriyenidenoku();
 			if (chid>0)
 			{
 				// The customer on the screen is shown with its new balance and prices.
@@ -172,6 +165,18 @@ namespace LorriNo
 				if (dt.Rows.Count>0) caribilgilerinidoldurziyaretsiz(dt.Rows[0]);
 			}
 			onlinegonderbutonduzenle();
+		}
+
+		// The tables changed under the program (a sync, a vehicle load or unload): the lists it keeps are read again.
+		public void listeleriyenidenoku()
+		{
+			ozelkodlariyukle();
+			stoktanimdatasetdoldur();
+			barkoddetaydatasetdoldur();
+			kampanyadatasetdoldur();
+			depodatasetdoldur();
+			main_stoksecfrm.kullanimahazirla();
+			main_chsecfrm.kullanimahazirla();
 		}
 		#endregion
 

@@ -254,5 +254,55 @@ namespace LorriNo.Tests
             Assert.Equal("", Satirlar("select * from yukleme"));
             Assert.Equal("1|0;2|0;", Satirlar("select ID,MIKTAR from stoktanim order by ID"));
         }
+
+        // Issue 14, job 1: an item loaded from the Menü is found by its barcode on an invoice opened right after.
+        [Fact]
+        public void Yuklenen_hemen_satilir()
+        {
+            Calistir("INSERT INTO chtanim (ID,CHKOD,CHUNVAN) VALUES (1,'C1','Bakkal');", () =>
+                {
+                    Mainfrm.m.caribilgilerinidoldur(CYREVAN.lib.LTM_sqlsorgugetir("select * from chtanim").Rows[0]);
+                    Menu(); Menu();
+                },
+                Sec("Araç Yükleme"),
+                Okut("aracyuklefrm", "222"),
+                Tus("aracyuklefrm", "tamambuton"),
+                Yaz("E1"),
+                Sec("Fatura"),
+                Okut("faturafrm", "222"),
+                A("faturafrm", f =>
+                {
+                    Assert.Equal(1, ((System.Data.DataTable)TestApp.Kontrol<DataGrid>(f, "dataGrid1").DataSource).Rows.Count);
+                    TestApp.Tikla(f, "iptalbuton");
+                }));
+
+            Assert.Equal("Araç Yüklemesi Tamamlandı", mesajlar[0]);
+        }
+
+        // Issue 14, job 2: with COKLUYUKLEME a new load is picked and saved under the next ISLEMID, and a saved
+        // unload is picked by its number, changed and saved back under it.
+        [Fact]
+        public void Coklu_yukleme_yeni_ve_eski()
+        {
+            try
+            {
+                Calistir("INSERT INTO yukleme (ID,ISLEMID,STOKID,MIKTAR,BIRIM,MIKTAR2,BIRIM2,EVRAKNO,MIKTARAMBALAJ) VALUES (1,1,1,2,'AD',2,'AD','E1',0);" +
+                    "INSERT INTO bosaltma (ID,ISLEMID,STOKID,MIKTAR,BIRIM,MIKTAR2,BIRIM2,EVRAKNO,MIKTARAMBALAJ) VALUES (1,1,2,1,'AD',1,'AD','B1',0);",
+                    () => { Mainfrm.COKLUYUKLEME = Mainfrm.IADEDUZELT = true; Menu(); Menu(); },
+                    Sec("Araç Yükleme"), Sec("<Yeni Yükleme>"),
+                    Okut("aracyuklefrm", "222"),
+                    Tus("aracyuklefrm", "tamambuton"),
+                    Yaz("E2"),
+                    Sec("Araç Boşaltma"), Sec("1 - B1"),
+                    Okut("aracbosaltfrm", "A11"),
+                    Tus("aracbosaltfrm", "tamambuton"),
+                    Yaz("B1"));
+            }
+            finally { Mainfrm.COKLUYUKLEME = Mainfrm.IADEDUZELT = false; }
+
+            Assert.Equal(new[] { "Araç Yüklemesi Tamamlandı", "Araç Boşaltma Tamamlandı" }, mesajlar);
+            Assert.Equal("1|1|E1;2|2|E2;", Satirlar("select ISLEMID,STOKID,EVRAKNO from yukleme order by ISLEMID"));
+            Assert.Equal("1|1|1|B1;1|2|1|B1;", Satirlar("select ISLEMID,STOKID,MIKTAR,EVRAKNO from bosaltma order by STOKID"));
+        }
     }
 }
