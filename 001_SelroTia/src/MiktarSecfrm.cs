@@ -469,12 +469,16 @@ namespace SelroTia
     {
      
      mainfrm.m.br_temelbirim=birim;
+     (brmpaneldis).Height=90;
+     (brmpanelic).Height=87;
+     (brm1).Visible=true;
      (brm1).Text=birim;
      // A positive multiplier is shown as "(xN)". Otherwise the divisor is shown as "(/N)".
      if (mainfrm.m.br_birim2var)
      {
       if (mainfrm.m.br_birim2carpan>0) (brm2).Text=mainfrm.m.br_birim2+" (x"+mainfrm.m.br_birim2carpan.ToString()+")";
       else (brm2).Text=mainfrm.m.br_birim2+" (/"+mainfrm.m.br_birim2bolen.ToString()+")";
+      (brm2).Visible=true;
      }
      else
      {
@@ -486,6 +490,7 @@ namespace SelroTia
      {
       if (mainfrm.m.br_birim3carpan>0) (brm3).Text=mainfrm.m.br_birim3+" (x"+mainfrm.m.br_birim3carpan.ToString()+")";
       else (brm3).Text=mainfrm.m.br_birim3+" (/"+mainfrm.m.br_birim3bolen.ToString()+")";
+      (brm3).Visible=true;
      }
      else
      {
@@ -497,6 +502,7 @@ namespace SelroTia
      {
       if (mainfrm.m.br_birim4carpan>0) (brm4).Text=mainfrm.m.br_birim4+" (x"+mainfrm.m.br_birim4carpan.ToString()+")";
       else (brm4).Text=mainfrm.m.br_birim4+" (/"+mainfrm.m.br_birim4bolen.ToString()+")";
+      (brm4).Visible=true;
      }
      else
      {
@@ -599,7 +605,7 @@ namespace SelroTia
    // These base-unit values apply unless a checked unit row below overrides them, which happens
    // only with stock attributes on and secimtip 0.
    mainfrm.m.br_bolen=1;
-   mainfrm.m.br_secilibirim=1;
+   mainfrm.m.br_secilibirim=0;
    mainfrm.m.br_birim=mainfrm.m.br_temelbirim;
    mainfrm.m.br_gorunenbirim=mainfrm.m.br_temelbirim;
    mainfrm.m.br_gorunenbirimcarpan=1;
@@ -637,6 +643,7 @@ namespace SelroTia
       mainfrm.m.br_bolen=mainfrm.m.br_birim2bolen;
       mainfrm.m.br_birim=mainfrm.m.br_birim2;
       mainfrm.m.br_gorunenbirim=mainfrm.m.br_birim2;
+      mainfrm.m.br_secilibirim=1;
       // A divisor is stored as a negative display factor. For example, divisor 4 gives -4 and
       // multiplier 20 gives 20, so one field tells the two apart.
       if (mainfrm.m.br_bolen>0) mainfrm.m.br_gorunenbirimcarpan=-1*mainfrm.m.br_birim2bolen;else mainfrm.m.br_gorunenbirimcarpan=mainfrm.m.br_birim2carpan;
@@ -651,6 +658,7 @@ namespace SelroTia
       mainfrm.m.br_bolen=mainfrm.m.br_birim3bolen;
       mainfrm.m.br_birim=mainfrm.m.br_birim3;
       mainfrm.m.br_gorunenbirim=mainfrm.m.br_birim3;
+      mainfrm.m.br_secilibirim=2;
       if (mainfrm.m.br_bolen>0) mainfrm.m.br_gorunenbirimcarpan=-1*mainfrm.m.br_birim3bolen;else mainfrm.m.br_gorunenbirimcarpan=mainfrm.m.br_birim3carpan;
       
       if (mainfrm.m.br_bolen>0) modalsonuc=modalsonuc/mainfrm.m.br_bolen;
@@ -662,6 +670,7 @@ namespace SelroTia
       mainfrm.m.br_bolen=mainfrm.m.br_birim4bolen;
       mainfrm.m.br_birim=mainfrm.m.br_birim4;
       mainfrm.m.br_gorunenbirim=mainfrm.m.br_birim4;
+      mainfrm.m.br_secilibirim=3;
       if (mainfrm.m.br_bolen>0) mainfrm.m.br_gorunenbirimcarpan=-1*mainfrm.m.br_birim4bolen;else mainfrm.m.br_gorunenbirimcarpan=mainfrm.m.br_birim4carpan;
       if (mainfrm.m.br_bolen>0) modalsonuc=modalsonuc/mainfrm.m.br_bolen;
       else modalsonuc=modalsonuc*mainfrm.m.br_carpan;
