@@ -700,7 +700,7 @@ namespace SelroTia
             {
                 IDataObject dataObject = Clipboard.GetDataObject();
                 string metin = "";
-                if (!dataObject.GetDataPresent(DataFormats.Text))
+                if ((dataObject == null) || !dataObject.GetDataPresent(DataFormats.Text))
                 {
                     metin = "";
                 }
@@ -1270,6 +1270,13 @@ namespace SelroTia
             {
                 double yenimiktar = Math.Round(Convert.ToDouble(row["MIKTAR"]) - miktar, 3);
                 double yeniambalaj = Math.Round(Convert.ToDouble(row["MIKTARAMBALAJ"]) - miktarambalaj, 0);
+                if (mainfrm.BARKODDETAYCALISMASEKLI == 1)
+                {
+                    double silinen = Convert.ToDouble(row["MIKTAR"]) - Math.Max(yenimiktar, 0.0);
+                    DataRowCollection rows = mainfrm.m.DT_BARKODETAY.Rows;
+                    object[] values = new object[] { stokid, silinen * -1.0 };
+                    rows.Add(values);
+                }
                 if (yenimiktar > 0.0)
                 {
                     mainfrm.m.aracyuklemegecici.Rows[this.rowid]["MIKTAR"] = yenimiktar;
@@ -1585,6 +1592,14 @@ namespace SelroTia
                 {
                     birimno = CYREVAN.lib.LTMFieldN(row, "B2BIRIMNO");
                 }
+                if (barkodtipi == 3)
+                {
+                    birimno = CYREVAN.lib.LTMFieldN(row, "DETAYBARKOD1BIRIMNO");
+                }
+                if (barkodtipi == 4)
+                {
+                    birimno = CYREVAN.lib.LTMFieldN(row, "DETAYBARKOD2BIRIMNO");
+                }
                 mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(row, "BIRIM");
                 mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(row, "BIRIM2KULLANILIYOR");
                 mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(row, "BIRIM2");
@@ -1803,7 +1818,7 @@ namespace SelroTia
                             CYREVAN.lib.LTM_sqlsorgucalistir(sql);
                             mainfrm.m.conn.Close();
                         }
-                        sql = "UPDATE barkoddetay SET ISLEMID=" + Convert.ToString(this.kayitmaxhid) + " where ISLEMID=" + this.eskifisid.ToString();
+                        sql = "UPDATE barkoddetay SET ISLEMID=" + Convert.ToString(islemid) + " where ISLEMID=" + this.eskifisid.ToString();
                         mainfrm.m.conn.Open();
                         CYREVAN.lib.LTM_sqlsorgucalistir(sql);
                         mainfrm.m.conn.Close();
