@@ -239,7 +239,7 @@ namespace SelroTia
             // When the text is longer than the field, it is cut from its right-hand end so that
             // the low digits of a number survive.
             if (m2.Length > boy)
-                m3 = m2.Substring(m2.Length - boy - 1, boy);
+                m3 = m2.Substring(m2.Length - boy, boy);
             else
             {
                 m3 = space.Substring(1, boy - m2.Length) + m2;
