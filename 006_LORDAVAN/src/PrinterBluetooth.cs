@@ -77,9 +77,11 @@ namespace LORDAVAN
             // Binding by address needs the list filled by LTM_casio_IT600_bluetoothlistedoldur
             // first; otherwise liste is null and Kontrol throws.
             WriteMacAddress(adres);
-            // Binds slot 0 of the searched list regardless of which address matched; pass is never
-            // used.
-            ConnectDeviceByIndex(0);
+            // Binds the list slot that matches the address, or returns -1 when it is absent; pass
+            // is never used.
+            int sira = Kontrol(adres);
+            if (sira == -1) return -1;
+            ConnectDeviceByIndex(sira);
             return 0;
         }
         #endregion
