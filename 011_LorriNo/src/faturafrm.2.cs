@@ -284,8 +284,11 @@ namespace LorriNo
                     if (CYREVAN.lib.LTMFieldN(dRow, "B2AMBALAJBIRIM") == 0) ambalajbirimleri = Mainfrm.m.bramb_1; else ambalajbirimleri = Mainfrm.m.bramb_2;
 				} 
                
-                if (baruyar == true)  ambalajcarpani = CYREVAN.lib.LTMFieldN(dRow, "B1AMBALAJCARPAN");
-                else ambalajcarpani = CYREVAN.lib.LTMFieldN(dRow, "B2AMBALAJCARPAN");
+                if (ambalajcarpani == 0)
+                {
+                    if (baruyar == true)  ambalajcarpani = CYREVAN.lib.LTMFieldN(dRow, "B1AMBALAJCARPAN");
+                    else ambalajcarpani = CYREVAN.lib.LTMFieldN(dRow, "B2AMBALAJCARPAN");
+                }
 
                 int kdvdeger =  CYREVAN.lib.LTMFieldN(dRow, "KDVYUZDE");
 				if ( Mainfrm.m.kdvkriter == 1)  kdvdeger =  CYREVAN.lib.LTMFieldN(dRow, "KDVYUZDE2");
