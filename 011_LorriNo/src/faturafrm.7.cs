@@ -412,8 +412,8 @@ namespace LorriNo
                                 miktarfiyatduzelt(secilirow2
                                                    , miktar2
                                                    , miktar1
-                                                   , Mainfrm.m.br_gorunenbirim
-                                                     , Mainfrm.m.br_gorunenbirimcarpan);
+                                                   , ""
+                                                     , birimcarpan01);
 
                             }
                         }
