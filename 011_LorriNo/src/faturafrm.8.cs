@@ -334,7 +334,7 @@ namespace LorriNo
                      FENLATIA.lib.LTM_bekleme_goster(lang.LANG("İptal Ediliyor"),lang.LANG("Lütfen Bekleyin"));
                      for (x = 0; x < Mainfrm.m.dtbeskifatura.Rows.Count; x++)
                      {
-                         if (evraktipi == 1  || evraktipi == 2)
+                         if (evraktipi == 1  || evraktipi == 2 || evraktipi == 11)
                          {
                              sqlStr = "UPDATE stoktanim SET MIKTAR=MIKTAR+" + Mainfrm.ConvertToDoubleString(Convert.ToDouble(Mainfrm.m.dtbeskifatura.Rows[x]["MIKTAR"]),3) + ",";
                              sqlStr += "KOLIKASA=KOLIKASA+" + Mainfrm.ConvertToDoubleString(Convert.ToDouble(Mainfrm.m.dtbeskifatura.Rows[x]["KOLIKASA"]),0);
@@ -351,7 +351,7 @@ namespace LorriNo
                      }
                      sqlStr = "UPDATE islem SET DURUM=2 where ID=" + eskifaturaid;
                      CYREVAN.lib.LTM_sqlsorgucalistir(sqlStr);
-                     if ((evraktipi == 1 || (evraktipi == 9))) Mainfrm.m.carininalacaginaekle(eskitutar);
+                     if ((evraktipi == 1 || (evraktipi == 9) || (evraktipi == 11))) Mainfrm.m.carininalacaginaekle(eskitutar);
                      if ((evraktipi == 3)|| (evraktipi == 7)) Mainfrm.m.carininalacaginaekle(eskitutar * -1);
 
                      if (Mainfrm.ONLINE) Mainfrm.m.islemalan_yeniislemekle(eskifaturaid);
