@@ -15,6 +15,14 @@ namespace LorriNo
 	public partial class faturayazdirfrm : System.Windows.Forms.Form
 	{
 
+		// Replaces only a trailing ".000" with bosluk, so the zeros of a longer decimal part stay.
+		private static string sondakisifirlaribosalt(string s, string bosluk)
+		{
+			if (s.EndsWith(".000", StringComparison.Ordinal))
+				return s.Substring(0, s.Length - 4) + bosluk;
+			return s;
+		}
+
 		/// <summary>
 		/// Lays out every line item of invoice faturaid on the page, then the grand total and the
 		/// optional per-packaging and per-unit subtotals. Rows are placed relative to
@@ -501,7 +509,7 @@ namespace LorriNo
 
 				if (MIKTAR)
 					sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + kalemsayisi + MIKTAR_TOP,
-						MIKTARY, string.Format(miktarformat, Squantty).Replace(".000", "   "));
+						MIKTARY, sondakisifirlaribosalt(string.Format(miktarformat, Squantty), "   "));
 				if (TEMELMIKTAR)
 					sayfayaayarliyerlestir(TEMELMIKTARX, KALEMBASLANGIC + kalemsayisi + TEMELMIKTAR_TOP,
 						TEMELMIKTARY, mstrgetir(Tprice));
@@ -738,7 +746,7 @@ namespace LorriNo
 								BIRIMY, _dr["BIRIM2"].ToString());
 						if (MIKTAR)
 							sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + tempkalemsy + ri,
-								MIKTARY, string.Format(miktarformat, Convert.ToDouble(_dr["MIKTAR2"])).Replace(".000", "    "));
+								MIKTARY, sondakisifirlaribosalt(string.Format(miktarformat, Convert.ToDouble(_dr["MIKTAR2"])), "    "));
 
 						kalemsayisi++;
 
@@ -768,7 +776,7 @@ namespace LorriNo
 								TEMELBIRIMY, _dr["BIRIM"].ToString());
 						if (TEMELMIKTAR)
 							sayfayaayarliyerlestir(TEMELMIKTARX, KALEMBASLANGIC + tempkalemsy + ri,
-								TEMELMIKTARY, string.Format(miktarformat, Convert.ToDouble(_dr["MIKTAR"])).Replace(".000", "    "));
+								TEMELMIKTARY, sondakisifirlaribosalt(string.Format(miktarformat, Convert.ToDouble(_dr["MIKTAR"])), "    "));
 
 						kalemsayisi++;
 
