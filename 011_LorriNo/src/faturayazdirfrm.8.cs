@@ -158,8 +158,8 @@ namespace LorriNo
 					if( kdvyuzde == 25 )
 						kdv25toplam += kdvx;
 
-					// This collects VAT per rate the same way as the base list above. Neither
-					// variable list is filled in the VAT-inclusive branch.
+					// This collects VAT per rate the same way as the base list above. The
+					// VAT-inclusive branch fills both variable lists the same way.
 					if( KDVDEGISKEN == true )
 					{
 						/* kdv değişken */
@@ -234,6 +234,50 @@ namespace LorriNo
 						matrah18 += tutar - kdvx;
 					if( kdvyuzde == 25 )
 						matrah25 += tutar - kdvx;
+					if( MATRAHDEGISKEN == true )
+					{
+						/* matrah değişken */
+						durum = -1;
+						j = 0;
+						while( j < degiskenmatrah_oran.Count )
+						{
+							if( degiskenmatrah_oran[ j ] == kdvyuzde )
+							{
+								durum = j;
+								break;
+							}
+							j = j + 1;
+						}
+						if( durum == -1 )
+						{
+							degiskenmatrah_oran.Add( kdvyuzde );
+							degiskenmatrah_tutar.Add( tutar - kdvx );
+						}
+						else
+							degiskenmatrah_tutar[ durum ] = degiskenmatrah_tutar[ durum ] + ( tutar - kdvx );
+					}
+					if( KDVDEGISKEN == true )
+					{
+						/* kdv değişken */
+						durum = -1;
+						j = 0;
+						while( j < degiskenkdv_oran.Count )
+						{
+							if( degiskenkdv_oran[ j ] == kdvyuzde )
+							{
+								durum = j;
+								break;
+							}
+							j = j + 1;
+						}
+						if( durum == -1 )
+						{
+							degiskenkdv_oran.Add( kdvyuzde );
+							degiskenkdv_tutar.Add( kdvx );
+						}
+						else
+							degiskenkdv_tutar[ durum ] = degiskenkdv_tutar[ durum ] + kdvx;
+					}
 				}
 				i += 1;
 			}
