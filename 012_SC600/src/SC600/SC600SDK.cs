@@ -145,9 +145,9 @@ namespace SC600
         {
             get
             {
-                // This always decodes 512 bytes of bcData as ASCII, whatever BarcodeLength
-                // reports. A buffer shorter than 512 makes GetString throw.
-                string str = System.Text.Encoding.ASCII.GetString(barcodeMsg.bcData, 0, 512);
+                // This decodes as many bytes of bcData as ASCII as BarcodeLength reports.
+                // A length beyond the buffer makes GetString throw.
+                string str = System.Text.Encoding.ASCII.GetString(barcodeMsg.bcData, 0, barcodeMsg.length);
                 return str;
             }
         }
