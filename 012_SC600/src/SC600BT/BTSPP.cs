@@ -19,6 +19,7 @@ namespace SC600BT
 
         public void Dispose()
         {
+            Close();
         }
         ~BTSPP()
         {
