@@ -1869,7 +1869,7 @@ namespace SelroTia
             {
                 IDataObject iData = Clipboard.GetDataObject();
                 string myclipboard;
-                if (!iData.GetDataPresent(DataFormats.Text))
+                if (iData == null || !iData.GetDataPresent(DataFormats.Text))
                 {
                     myclipboard = "";
                 }

@@ -2327,7 +2327,7 @@ namespace SelroTia
 
 				System.Windows.Forms.IDataObject r;
 					r=Clipboard.GetDataObject();
-				if (!r.GetDataPresent(System.Windows.Forms.DataFormats.Text))
+				if (r==null || !r.GetDataPresent(System.Windows.Forms.DataFormats.Text))
 				{
 					s="";
 				}

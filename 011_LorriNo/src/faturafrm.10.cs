@@ -270,7 +270,7 @@ namespace LorriNo
                 System.Windows.Forms.IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
 
                 string aktxt = "";
-                if (iData.GetDataPresent(DataFormats.Text))
+                if (iData != null && iData.GetDataPresent(DataFormats.Text))
                 {
                     aktxt = iData.GetData(DataFormats.Text).ToString();
                 }
