@@ -526,10 +526,10 @@ namespace SelroTia
                 if (STOKKOD) sayfayaboyluyerlestir(STOKKODX, KALEMBASLANGIC + i, STOKKODY, dr["STOKKOD"].ToString());
                 if (STOKISIM) sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + i, STOKISIMY, dr["STOKISIM"].ToString());
                 if (BIRIM) sayfayaboyluyerlestir(BIRIMX, KALEMBASLANGIC + i, BIRIMY, dr["BIRIM2"].ToString());
-                // When the format yields three zero decimals, ".000" becomes four spaces. The
+                // When the text ends in three zero decimals, ".000" becomes four spaces. The
                 // field width stays the same and whole quantities read as integers. This relies on
                 // "." being the decimal separator.
-                if (MIKTAR) sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + i, MIKTARY, String.Format(miktarformat, Convert.ToDouble(dr["MIKTAR2"])).Replace(".000", "    "));
+                if (MIKTAR) sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + i, MIKTARY, sondakisifirlaribosalt(String.Format(miktarformat, Convert.ToDouble(dr["MIKTAR2"]))));
                 if (TEMELBIRIM) sayfayaboyluyerlestir(TEMELBIRIMX, KALEMBASLANGIC + i, TEMELBIRIMY, dr["BIRIM"].ToString());
                 // mstrgetir shows a comma as the separator, so its output never contains ".000"
                 // and the Replace has no effect on it.
@@ -580,6 +580,15 @@ namespace SelroTia
             }
         }
         /// <summary>
+        /// Blanks only a trailing ".000", so the zeros of a longer decimal part stay.
+        /// </summary>
+        private static string sondakisifirlaribosalt(string s)
+        {
+            if (s.EndsWith(".000", StringComparison.Ordinal))
+                return s.Substring(0, s.Length - 4) + "    ";
+            return s;
+        }
+        /// <summary>
         /// Rounds to 3 decimals and swaps "." for ",". Example: 12.5 becomes "12,5".
         /// </summary>
         private string mstrgetir(double deger)
@@ -608,7 +617,7 @@ namespace SelroTia
                 {
                     DataRow dr = ds.Tables[0].Rows[i];
                     if (BIRIM) sayfayaboyluyerlestir(BIRIMX, altbas + i, BIRIMY, dr["BIRIM2"].ToString());
-                    if (MIKTAR) sayfayaayarliyerlestir(MIKTARX, altbas + i, MIKTARY, String.Format(miktarformat, Convert.ToDouble(dr["MIKTAR2"])).Replace(".000", "    "));
+                    if (MIKTAR) sayfayaayarliyerlestir(MIKTARX, altbas + i, MIKTARY, sondakisifirlaribosalt(String.Format(miktarformat, Convert.ToDouble(dr["MIKTAR2"]))));
                 }
             }
             if ((TEMELBIRIM) || (TEMELMIKTAR))
@@ -621,7 +630,7 @@ namespace SelroTia
                 {
                     DataRow dr = ds.Tables[0].Rows[i];
                     if (TEMELBIRIM) sayfayaboyluyerlestir(TEMELBIRIMX, altbas + i, TEMELBIRIMY, dr["BIRIM"].ToString());
-                    if (TEMELMIKTAR) sayfayaayarliyerlestir(TEMELMIKTARX, altbas + i, TEMELMIKTARY, String.Format(miktarformat, Convert.ToDouble(dr["MIKTAR"])).Replace(".000", "    "));
+                    if (TEMELMIKTAR) sayfayaayarliyerlestir(TEMELMIKTARX, altbas + i, TEMELMIKTARY, sondakisifirlaribosalt(String.Format(miktarformat, Convert.ToDouble(dr["MIKTAR"]))));
                 }
             }
             cmd.CommandText = "Select s.BIRIMAMBALAJ,sum(s.MIKTARAMBALAJ) as MIKTARAMBALAJ from yukleme s where s.HID=" + yazdirfisid.ToString() + " GROUP BY s.BIRIMAMBALAJ";
