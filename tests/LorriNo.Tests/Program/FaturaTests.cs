@@ -56,6 +56,7 @@ namespace LorriNo.Tests
                     Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
                     if (f == null || f == son || sira.Count == 0 || sira.Peek().Form != f.Name) return;
                     son = f;
+                    f.VisibleChanged += (o, e2) => { if (o == son && !f.Visible) son = null; };
                     Adim a = sira.Dequeue();
                     f.BeginInvoke((MethodInvoker)(() =>
                     {
@@ -310,6 +311,36 @@ namespace LorriNo.Tests
             Assert.Equal(100, Sayi("select MIKTAR from stoktanim where ID=1"));
             Assert.Equal(50, Sayi("select MIKTAR from stoktanim where ID=2"));
             Assert.Equal(400, Sayi("select BAKIYE from chtanim where ID=1"));
+        }
+
+        // A retail sale (type 11) already sent online (DURUM 1) is cancelled: stock and balance go back, and the
+        // row stays as DURUM 2 for the server.
+        [Fact]
+        public void Gonderilmis_perakende_satis_iptal_edilir()
+        {
+            Calistir(() => { Ac("", "ONLINE=1", "MODULSATISFATURA=0", "MODULPERAKENDESATIS=1"); Bas(Mainfrm.m, "button6"); Bas(Mainfrm.m, "button3"); },
+                Fatura(f => Barkod(f, "8690001")), Miktar("2"),
+                Fatura(f => Bas(f, "kaydetbuton")), Kaydet, Hayir,
+                A("tumlistefrm", f => { TestApp.Sql("UPDATE islem SET DURUM=1"); K<ListView>(f, "listView1").Items[0].Selected = true; Bas(f, "acbuton"); }),
+                Fatura(f => Bas(f, "silbuton")), Evet, Evet,
+                A("tumlistefrm", f => Bas(f, "kapatbuton")));
+
+            Assert.Equal(2, Sayi("select DURUM from islem"));
+            Assert.Equal(100, Sayi("select MIKTAR from stoktanim where ID=1"));
+            Assert.Equal(400, Sayi("select BAKIYE from chtanim where ID=1"));
+        }
+
+        // A packaged item scanned with no quantity: the package count typed at the second prompt is the line's,
+        // not the card's multiplier.
+        [Fact]
+        public void Girilen_koli_sayisi_kalir()
+        {
+            System.Data.DataTable son = null;
+            Calistir(() => { Ac("UPDATE stoktanim SET AMBALAJ=1, AMBALAJBIRIM1='KOLI', B1AMBALAJCARPAN=12 WHERE ID=1"); Bas(Mainfrm.m, "button6"); },
+                Fatura(f => Barkod(f, "8690001")), Miktar("24"), Miktar("2"),
+                Fatura(f => { son = Satirlar(f).Copy(); Bas(f, "iptalbuton"); }), Evet);
+
+            Assert.Equal(2.0, Convert.ToDouble(son.Rows[0]["KOLIKASA"]));
         }
 
         // Lot numbers: u_partino.partinogetir offers the item's lots that still hold stock and returns the

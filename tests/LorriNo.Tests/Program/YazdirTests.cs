@@ -118,6 +118,27 @@ namespace LorriNo.Tests
             });
         }
 
+        // A VAT-inclusive invoice with the layout's per-rate base and VAT lines: 7.50 at 8% is 6.94 + 0.56.
+        [Fact]
+        public void Kdv_dahil_faturada_oran_dokumu()
+        {
+            Calistir(() =>
+            {
+                string dir = Ac(2);
+                string led = Path.Combine(dir, "AyarLEDWindowsCE.led");
+                File.WriteAllText(led, File.ReadAllText(led).Replace("GENELTOPLAM=1", "GENELTOPLAM=1\nMATRAHDEGISKEN=1\nKDVDEGISKEN=1"));
+                TestApp.Sql("UPDATE islem SET KDVDAHIL=1");
+                TestApp.Open();
+                var a = new faturayazdirfrm();
+                a.faturayazdir(1);
+                a.Dispose();
+
+                string[] r = Satirlar(dir, "BSP1");
+                Assert.Contains("6.94", r.First(x => x.Contains("Matrah(8)")));
+                Assert.Contains("0.56", r.First(x => x.Contains("Kdv(8)")));
+            });
+        }
+
         [Fact]
         public void Fatura_ikinci_yerlesimde_profil_secilerek()
         {
