@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 2 job 2: the FENLATIA dialogs return the chosen value, their cancel value on cancel; the calculator computes.
+    // The FENLATIA dialogs return the chosen value, their cancel value on cancel; the calculator computes.
     public class FenlatiaTests
     {
         // Runs cagri on its own UI thread; a Timer finds the dialog it opens and lets sur set and click its controls.

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 7: vehicle loading, unloading and their sheets (001_SelroTia), opened from the Menü as a person would.
+    // Vehicle loading, unloading and their sheets (001_SelroTia), opened from the Menü as a person would.
     public class AracTests
     {
         const string Stok =
@@ -144,7 +144,7 @@ namespace LorriNo.Tests
             return r;
         }
 
-        // Job 1: a code starting with "A", then two codes in one scan of which one is unknown (one message), the
+        // A code starting with "A", then two codes in one scan of which one is unknown (one message), the
         // first line's quantity changed on the keypad, saved: rows written, stock raised and marked loaded.
         [Fact]
         public void Yukleme_okut_miktar_degistir_kaydet()
@@ -163,7 +163,7 @@ namespace LorriNo.Tests
             Assert.Equal("1|5|True;2|1|True;", Satirlar("select ID,MIKTAR,YUKLU from stoktanim order by ID"));
         }
 
-        // Job 2: the stored load opens again, a line is deleted, saved: its row goes and its stock is taken back.
+        // The stored load opens again, a line is deleted, saved: its row goes and its stock is taken back.
         [Fact]
         public void Yukleme_ac_satir_sil_kaydet()
         {
@@ -181,7 +181,7 @@ namespace LorriNo.Tests
             Assert.Equal("1|2;2|0;", Satirlar("select ID,MIKTAR from stoktanim order by ID"));
         }
 
-        // Job 3: unloading, the target depot picked when saving: bosaltma rows written to that depot.
+        // Unloading, the target depot picked when saving: bosaltma rows written to that depot.
         [Fact]
         public void Bosaltma_depoya()
         {
@@ -208,7 +208,7 @@ namespace LorriNo.Tests
             Assert.Equal("2|5|2|-1|B1|1;", Satirlar("select STOKID,DEPOID,MIKTAR,ISLEMID,EVRAKNO,ONLINE_DURUM from bosaltma"));
         }
 
-        // Job 4: the load sheet, the unload sheet and the vehicle stock, each printed from the Menü to the printer's file.
+        // The load sheet, the unload sheet and the vehicle stock, each printed from the Menü to the printer's file.
         [Fact]
         public void Yukleme_bosaltma_ve_arac_stok_fisleri()
         {
@@ -234,7 +234,7 @@ namespace LorriNo.Tests
             Assert.Equal("S02    Sut 1L                 34567,5 AD", stok[12].TrimEnd());
         }
 
-        // Job 5: with the load password on, a wrong password is refused and nothing is saved.
+        // With the load password on, a wrong password is refused and nothing is saved.
         [Fact]
         public void Yukleme_yanlis_parola_reddedilir()
         {
@@ -255,7 +255,7 @@ namespace LorriNo.Tests
             Assert.Equal("1|0;2|0;", Satirlar("select ID,MIKTAR from stoktanim order by ID"));
         }
 
-        // Issue 14, job 1: an item loaded from the Menü is found by its barcode on an invoice opened right after.
+        // An item loaded from the Menü is found by its barcode on an invoice opened right after.
         [Fact]
         public void Yuklenen_hemen_satilir()
         {
@@ -279,7 +279,7 @@ namespace LorriNo.Tests
             Assert.Equal("Araç Yüklemesi Tamamlandı", mesajlar[0]);
         }
 
-        // Issue 14, job 2: with COKLUYUKLEME a new load is picked and saved under the next ISLEMID, and a saved
+        // With COKLUYUKLEME a new load is picked and saved under the next ISLEMID, and a saved
         // unload is picked by its number, changed and saved back under it.
         [Fact]
         public void Coklu_yukleme_yeni_ve_eski()

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 9 through the program: the Harita button (map form on the stand-in map service, stubs/MapServer) and the
+    // The Harita button (map form on the stand-in map service, stubs/MapServer) and the
     // Sistem button (device status screen).
     public class CihazTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 4: invoices, dispatches, orders and returns (faturafrm and the forms it hands on to), opened
+    // Invoices, dispatches, orders and returns (faturafrm and the forms it hands on to), opened
     // from the main form's document buttons.
     public class FaturaTests
     {
@@ -100,7 +100,7 @@ namespace LorriNo.Tests
         static System.Data.DataTable Satirlar(Form f) { return (System.Data.DataTable)K<DataGrid>(f, "dataGrid1").DataSource; }
         static Adim Sec(int sira) { return A("secimfrm", f => { K<ListBox>(f, "lst_secim").SelectedIndex = sira; Bas(f, "btn_tamam"); }); }
 
-        // Job 1: a sales invoice by barcode: two known codes and an unknown one in one scan from the reader (the
+        // A sales invoice by barcode: two known codes and an unknown one in one scan from the reader (the
         // Casio one, BARKODKAPATMACIHAZTIPI=1, set up by the start; only the unknown one reported), then "3*code"
         // with a known code typed in one scan (nothing reported); the save writes the
         // header and two lines, lowers the stock and raises the customer's debt, and the invoice is printed.
@@ -130,7 +130,7 @@ namespace LorriNo.Tests
             Assert.Equal(Sayi("select ID from islem"), kaydedilen);
         }
 
-        // Job 2: a line from the stock list with the keypad; quantity, price and discount 1 edited by tapping
+        // A line from the stock list with the keypad; quantity, price and discount 1 edited by tapping
         // the grid; a line deleted; return mode ("7") adds a negative line.
         [Fact]
         public void Listeden_ekle_duzelt_sil_iade()
@@ -179,7 +179,7 @@ namespace LorriNo.Tests
             Assert.Equal(100, liste);
         }
 
-        // Job 3: an empty document and a line with zero quantity are refused at save.
+        // An empty document and a line with zero quantity are refused at save.
         [Fact]
         public void Bos_ve_sifir_miktarli_evrak_kaydedilmez()
         {
@@ -193,7 +193,7 @@ namespace LorriNo.Tests
             Assert.Equal(100, Sayi("select MIKTAR from stoktanim where ID=1"));
         }
 
-        // Job 4: a sales order with a depot and a payment type (details form) and a delivery date (date picker
+        // A sales order with a depot and a payment type (details form) and a delivery date (date picker
         // at save) moves neither stock nor balance, and opened again it is back on its depot; a purchase
         // invoice raises the stock and lowers the customer's debt.
         [Fact]
@@ -238,7 +238,7 @@ namespace LorriNo.Tests
             Assert.Equal(376.4, Sayi("select BAKIYE from chtanim where ID=1"));
         }
 
-        // Job 5: an item campaign (buy 3, get 1 free) is offered when the quantity reaches it; the free goods
+        // An item campaign (buy 3, get 1 free) is offered when the quantity reaches it; the free goods
         // come as a separate zero-priced line.
         [Fact]
         public void Urun_kampanyasi_uygulanir()
@@ -283,7 +283,7 @@ namespace LorriNo.Tests
             Assert.Equal(0.0, Convert.ToDouble(son.Rows[1]["TUTAR"]));
         }
 
-        // Job 6: a saved invoice opened again from the day's list, a line added and saved (its rows are
+        // A saved invoice opened again from the day's list, a line added and saved (its rows are
         // replaced), then cancelled: rows removed, stock and balance given back.
         [Fact]
         public void Kayitli_evrak_duzeltilir_ve_iptal_edilir()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 3: the program starts, the main screen, home screen, key lock, km pad, visits, about/calculator.
+    // The program starts, the main screen, home screen, key lock, km pad, visits, about/calculator.
     public class MainfrmTests
     {
         static T K<T>(Control c, string ad) where T : Control { return TestApp.Kontrol<T>(c, ad); }

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 8: sync with the head office (SyncLibrary, its status forms) against the stand-in server stubs/SyncServer.
+    // Sync with the head office (SyncLibrary, its status forms) against the stand-in server stubs/SyncServer.
     public class SyncTests
     {
         // The stand-in server on a free loopback port, its store in its own folder; stopped on Dispose.

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 6: collections (tahsilatfrm, evraktahsilatfrm), the daily list and the statement, opened from the main form.
+    // Collections (tahsilatfrm, evraktahsilatfrm), the daily list and the statement, opened from the main form.
     public class TahsilatTests
     {
         // Customer 1 owes 400.00; a second customer whose rows must stay out of customer 1's lists; banks and POS.
@@ -92,7 +92,7 @@ namespace LorriNo.Tests
             return string.Concat(Directory.GetFiles(p, "*.prn").Select(x => Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(x)))).Replace("\0", "");
         }
 
-        // Job 1: cash 150.00 from a customer owing 400.00, receipt printed.
+        // Cash 150.00 from a customer owing 400.00, receipt printed.
         [Fact]
         public void Nakit_tahsilat_bakiyeyi_dusurur_ve_makbuz_basilir()
         {
@@ -114,7 +114,7 @@ namespace LorriNo.Tests
             Assert.Matches(@"Nakit Tahsilat\s+:\s+150\.00 TL", b);
         }
 
-        // Job 2: a cheque with number, due date and bank; a POS collection with a POS picked from the list (Tahsilat in the
+        // A cheque with number, due date and bank; a POS collection with a POS picked from the list (Tahsilat in the
         // collection panel); the receipt of both.
         [Fact]
         public void Cek_ve_pos_tahsilati()
@@ -164,7 +164,7 @@ namespace LorriNo.Tests
             Assert.Matches(@"Kredi K\. Tahsilat\s+:\s+50\.00 TL", b);
         }
 
-        // Job 3: an amount of 0 is refused and nothing is written.
+        // An amount of 0 is refused and nothing is written.
         [Fact]
         public void Sifir_tutar_reddedilir()
         {
@@ -181,7 +181,7 @@ namespace LorriNo.Tests
         // The movement code picker (HAROZELKODCALISMASEKLI 2) at save.
         static Adim Hareket(int sira) { return A("secimfrm", f => { K<ListBox>(f, "lst_secim").SelectedIndex = sira; Bas(f, "btn_tamam"); }); }
 
-        // Job 4: Evrak Tahsilat against an open note (part) and a cheque (its whole rest); more than the rest is refused;
+        // Evrak Tahsilat against an open note (part) and a cheque (its whole rest); more than the rest is refused;
         // the movement code picked at save is stored.
         [Fact]
         public void Evrak_tahsilati_senet_ve_cek()
@@ -233,7 +233,7 @@ namespace LorriNo.Tests
             Assert.Equal(0, Sayi(dir, "select CEKBAKIYE from chtanim where ID=1"));
         }
 
-        // Job 5: a saved collection, opened from the daily list and deleted: the row goes, the balance comes back.
+        // A saved collection, opened from the daily list and deleted: the row goes, the balance comes back.
         [Fact]
         public void Tahsilat_silinir_bakiye_geri_gelir()
         {
@@ -257,7 +257,7 @@ namespace LorriNo.Tests
             Assert.Equal(0, Sayi(dir, "select SENETBAKIYE from chtanim where ID=1"));
         }
 
-        // Job 6: the daily list shows the day's invoice and collections of the customer; opening a row shows it.
+        // The daily list shows the day's invoice and collections of the customer; opening a row shows it.
         [Fact]
         public void Gunluk_liste_gosterir_ve_acar()
         {
@@ -298,7 +298,7 @@ namespace LorriNo.Tests
                 A("tumlistefrm", f => Bas(f, "kapatbuton")));
         }
 
-        // Job 7: the statement (Ekstre) lists the movements with a running balance and prints them.
+        // The statement (Ekstre) lists the movements with a running balance and prints them.
         [Fact]
         public void Ekstre_yuruyen_bakiye_ve_baski()
         {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LorriNo.Tests
 {
-    // Issue 5: every print the program offers, read back from the print folder the printer stand-ins write to.
+    // Every print the program offers, read back from the print folder the printer stand-ins write to.
     public class YazdirTests
     {
         const string Veri =
