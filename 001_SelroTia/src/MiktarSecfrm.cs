@@ -424,16 +424,16 @@ namespace SelroTia
    sonramiktarsec=false;
    sonramiktarcheck.Checked=false;
    sonramiktarcheck.Visible=(secilen=="Fiyat" || secilen.StartsWith("İskonto"));
-   if (bakiye>0) (bakiyelabel).Text="Bakiye : "+bakiye.ToString(); else (bakiyelabel).Text="";
+   if (bakiye>0) bakiyelabel.Text="Bakiye : "+bakiye.ToString(); else bakiyelabel.Text="";
    if (baslangic>0) def=baslangic;
    // The shared instance is reused, so the unit list starts from the designer's rows each time.
-   (brmbuton).Visible=false;
-   (brmpaneldis).Visible=false;
-   (brmpaneldis).Height=90;
-   (brmpanelic).Height=87;
-   (brm2).Visible=true;
-   (brm3).Visible=true;
-   (brm4).Visible=true;
+   brmbuton.Visible=false;
+   brmpaneldis.Visible=false;
+   brmpaneldis.Height=90;
+   brmpanelic.Height=87;
+   brm2.Visible=true;
+   brm3.Visible=true;
+   brm4.Visible=true;
    string mod=secilen;
    if (secilen=="KoliKasa") mod="AmbalajMiktar";
    if (mod!="Miktar" && mod!="AmbalajMiktar")
@@ -469,107 +469,107 @@ namespace SelroTia
     {
      
      mainfrm.m.br_temelbirim=birim;
-     (brmpaneldis).Height=90;
-     (brmpanelic).Height=87;
-     (brm1).Visible=true;
-     (brm1).Text=birim;
+     brmpaneldis.Height=90;
+     brmpanelic.Height=87;
+     brm1.Visible=true;
+     brm1.Text=birim;
      // A positive multiplier is shown as "(xN)". Otherwise the divisor is shown as "(/N)".
      if (mainfrm.m.br_birim2var)
      {
-      if (mainfrm.m.br_birim2carpan>0) (brm2).Text=mainfrm.m.br_birim2+" (x"+mainfrm.m.br_birim2carpan.ToString()+")";
-      else (brm2).Text=mainfrm.m.br_birim2+" (/"+mainfrm.m.br_birim2bolen.ToString()+")";
-      (brm2).Visible=true;
+      if (mainfrm.m.br_birim2carpan>0) brm2.Text=mainfrm.m.br_birim2+" (x"+mainfrm.m.br_birim2carpan.ToString()+")";
+      else brm2.Text=mainfrm.m.br_birim2+" (/"+mainfrm.m.br_birim2bolen.ToString()+")";
+      brm2.Visible=true;
      }
      else
      {
-      (brmpanelic).Height=(brmpanelic).Height-20;
-      (brmpaneldis).Height=(brmpaneldis).Height-20;
-      (brm2).Visible=false;
+      brmpanelic.Height=brmpanelic.Height-20;
+      brmpaneldis.Height=brmpaneldis.Height-20;
+      brm2.Visible=false;
      }
      if (mainfrm.m.br_birim3var)
      {
-      if (mainfrm.m.br_birim3carpan>0) (brm3).Text=mainfrm.m.br_birim3+" (x"+mainfrm.m.br_birim3carpan.ToString()+")";
-      else (brm3).Text=mainfrm.m.br_birim3+" (/"+mainfrm.m.br_birim3bolen.ToString()+")";
-      (brm3).Visible=true;
+      if (mainfrm.m.br_birim3carpan>0) brm3.Text=mainfrm.m.br_birim3+" (x"+mainfrm.m.br_birim3carpan.ToString()+")";
+      else brm3.Text=mainfrm.m.br_birim3+" (/"+mainfrm.m.br_birim3bolen.ToString()+")";
+      brm3.Visible=true;
      }
      else
      {
-      (brmpanelic).Height=(brmpanelic).Height-20;
-      (brmpaneldis).Height=(brmpaneldis).Height-20;
-      (brm3).Visible=false;
+      brmpanelic.Height=brmpanelic.Height-20;
+      brmpaneldis.Height=brmpaneldis.Height-20;
+      brm3.Visible=false;
      }
      if (mainfrm.m.br_birim4var)
      {
-      if (mainfrm.m.br_birim4carpan>0) (brm4).Text=mainfrm.m.br_birim4+" (x"+mainfrm.m.br_birim4carpan.ToString()+")";
-      else (brm4).Text=mainfrm.m.br_birim4+" (/"+mainfrm.m.br_birim4bolen.ToString()+")";
-      (brm4).Visible=true;
+      if (mainfrm.m.br_birim4carpan>0) brm4.Text=mainfrm.m.br_birim4+" (x"+mainfrm.m.br_birim4carpan.ToString()+")";
+      else brm4.Text=mainfrm.m.br_birim4+" (/"+mainfrm.m.br_birim4bolen.ToString()+")";
+      brm4.Visible=true;
      }
      else
      {
-      (brmpanelic).Height=(brmpanelic).Height-20;
-      (brmpaneldis).Height=(brmpaneldis).Height-20;
-      (brm4).Visible=false;
+      brmpanelic.Height=brmpanelic.Height-20;
+      brmpaneldis.Height=brmpaneldis.Height-20;
+      brm4.Visible=false;
      }
      // br_secilibirim 0..3 selects rows brm1..brm4. Any other value leaves the button text at its
      // current value and checks no row.
-     if (mainfrm.m.br_secilibirim==0) (brmbuton).Text=birim;
-     if (mainfrm.m.br_secilibirim==1) (brmbuton).Text=mainfrm.m.br_birim2;
-     if (mainfrm.m.br_secilibirim==2) (brmbuton).Text=mainfrm.m.br_birim3;
-     if (mainfrm.m.br_secilibirim==3) (brmbuton).Text=mainfrm.m.br_birim4;
+     if (mainfrm.m.br_secilibirim==0) brmbuton.Text=birim;
+     if (mainfrm.m.br_secilibirim==1) brmbuton.Text=mainfrm.m.br_birim2;
+     if (mainfrm.m.br_secilibirim==2) brmbuton.Text=mainfrm.m.br_birim3;
+     if (mainfrm.m.br_secilibirim==3) brmbuton.Text=mainfrm.m.br_birim4;
      if (mainfrm.m.br_secilibirim==0) brm1.Checked=true;
      if (mainfrm.m.br_secilibirim==1) brm2.Checked=true;
      if (mainfrm.m.br_secilibirim==2) brm3.Checked=true;
      if (mainfrm.m.br_secilibirim==3) brm4.Checked=true;
-     (brmbuton).Visible=true;
+     brmbuton.Visible=true;
     }
    }
    //ambalaj seçimi Ana Yükleme ve Ana Boşaltma için...
    if (secimtip==1)
    {
-    (brmpaneldis).Height=90;
-    (brmpanelic).Height=87;
-    (brmpanelic).Height=(brmpanelic).Height-40;
-    (brmpaneldis).Height=(brmpaneldis).Height-40;
-    (brm3).Visible=false;
-    (brm4).Visible=false;
+    brmpaneldis.Height=90;
+    brmpanelic.Height=87;
+    brmpanelic.Height=brmpanelic.Height-40;
+    brmpaneldis.Height=brmpaneldis.Height-40;
+    brm3.Visible=false;
+    brm4.Visible=false;
     // At this point the heights are back to the designer's 90/87 minus 40 for the two hidden rows.
     // Each empty packaging name removes another 20-pixel row, so with both empty the inner panel
     // is 87-40-40 = 7 px tall.
     if (mainfrm.m.bramb_2=="")
     { 
-     (brmpanelic).Height=(brmpanelic).Height-20;
-     (brmpaneldis).Height=(brmpaneldis).Height-20;
-     (brm2).Visible=false; 
+     brmpanelic.Height=brmpanelic.Height-20;
+     brmpaneldis.Height=brmpaneldis.Height-20;
+     brm2.Visible=false; 
     } 
     else 
     {
-        (brm2).Visible = true;
+        brm2.Visible = true;
     }
     if (mainfrm.m.bramb_1=="")
     {
-     (brmpanelic).Height=(brmpanelic).Height-20;
-     (brmpaneldis).Height=(brmpaneldis).Height-20;
-     (brm1).Visible=false; 
+     brmpanelic.Height=brmpanelic.Height-20;
+     brmpaneldis.Height=brmpaneldis.Height-20;
+     brm1.Visible=false; 
     } 
     else 
     {
-        (brm1).Visible = true;
+        brm1.Visible = true;
     }
 
-    (brm1).Text=mainfrm.m.bramb_1;
-    (brm2).Text=mainfrm.m.bramb_2;
-    if (mainfrm.m.bramb_secili==1) { (brmbuton).Text=(mainfrm.m.bramb_1); brm1.Checked=true; (brmbuton).Visible=true; }
-    if (mainfrm.m.bramb_secili==2) { (brmbuton).Text=(mainfrm.m.bramb_2); brm2.Checked=true; (brmbuton).Visible=true; }
+    brm1.Text=mainfrm.m.bramb_1;
+    brm2.Text=mainfrm.m.bramb_2;
+    if (mainfrm.m.bramb_secili==1) { brmbuton.Text=(mainfrm.m.bramb_1); brm1.Checked=true; brmbuton.Visible=true; }
+    if (mainfrm.m.bramb_secili==2) { brmbuton.Text=(mainfrm.m.bramb_2); brm2.Checked=true; brmbuton.Visible=true; }
     // With no packaging selected, the picker button stays hidden, so no packaging can be chosen.
-    if (mainfrm.m.bramb_secili==0) { (brmbuton).Visible=false; }
+    if (mainfrm.m.bramb_secili==0) { brmbuton.Visible=false; }
    }
 
-   (label4).Text=secilen;
+   label4.Text=secilen;
    // yenifiyat makes the first key press replace the default value instead of appending to it.
    // modalsonuc is cleared so that a result left from an earlier call is not returned.
    yenifiyat=true;modalsonuc=0;
-   (ff).Text=def.ToString();(stokisimlabel).Text=stokisim;
-   (birimlabel).Text=birim;
+   ff.Text=def.ToString();stokisimlabel.Text=stokisim;
+   birimlabel.Text=birim;
    // Blocks until Kaydet or İptal closes the form. The control box is off, so these two buttons
    // are the intended exits.
    this.ShowDialog();
@@ -585,8 +585,8 @@ namespace SelroTia
 
   private void button1_Click(object sender, System.EventArgs e)
   {
-   modalsonuc=System.Convert.ToDouble((ff).Text);
-   sonramiktarsec=(sonramiktarcheck).Visible && sonramiktarcheck.Checked;
+   modalsonuc=System.Convert.ToDouble(ff.Text);
+   sonramiktarsec=sonramiktarcheck.Visible && sonramiktarcheck.Checked;
    // LorriNo's prompts leave the unit fields alone, except the quantity in unit-change mode
    // and the package choice of "KoliKasa".
    if (altiparametre)
@@ -686,117 +686,117 @@ namespace SelroTia
    // A leading "0" is replaced rather than kept, so pressing 1 after 0 gives "1", not "01".
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="1";else (ff).Text=(ff).Text+"1";
+    if (ff.Text=="0") ff.Text="1";else ff.Text=ff.Text+"1";
    }
    else
    {
-    (ff).Text="1";yenifiyat=false;
+    ff.Text="1";yenifiyat=false;
    }
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button10_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="2";else (ff).Text=(ff).Text+"2";
+    if (ff.Text=="0") ff.Text="2";else ff.Text=ff.Text+"2";
    }
    else
    {
-    (ff).Text="2";yenifiyat=false;
+    ff.Text="2";yenifiyat=false;
    }  
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button3_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="3";else (ff).Text=(ff).Text+"3";
+    if (ff.Text=="0") ff.Text="3";else ff.Text=ff.Text+"3";
    }
    else
    {
-    (ff).Text="3";yenifiyat=false;
+    ff.Text="3";yenifiyat=false;
    }
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button4_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="4";else (ff).Text=(ff).Text+"4";
+    if (ff.Text=="0") ff.Text="4";else ff.Text=ff.Text+"4";
    }
    else
    {
-    (ff).Text="4";yenifiyat=false;
+    ff.Text="4";yenifiyat=false;
    } 
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button5_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="5";else (ff).Text=(ff).Text+"5";
+    if (ff.Text=="0") ff.Text="5";else ff.Text=ff.Text+"5";
    }
    else
    {
-    (ff).Text="5";yenifiyat=false;
+    ff.Text="5";yenifiyat=false;
    }   
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button6_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="6";else (ff).Text=(ff).Text+"6";
+    if (ff.Text=="0") ff.Text="6";else ff.Text=ff.Text+"6";
    }
    else
    {
-    (ff).Text="6";yenifiyat=false;
+    ff.Text="6";yenifiyat=false;
    }
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button7_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="7";else (ff).Text=(ff).Text+"7";
+    if (ff.Text=="0") ff.Text="7";else ff.Text=ff.Text+"7";
    }
    else
    {
-    (ff).Text="7";yenifiyat=false;
+    ff.Text="7";yenifiyat=false;
    } 
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button8_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="8";else (ff).Text=(ff).Text+"8";
+    if (ff.Text=="0") ff.Text="8";else ff.Text=ff.Text+"8";
    }
    else
    {
-    (ff).Text="8";yenifiyat=false;
+    ff.Text="8";yenifiyat=false;
    }  
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void button9_Click(object sender, System.EventArgs e)
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="9";else (ff).Text=(ff).Text+"9";
+    if (ff.Text=="0") ff.Text="9";else ff.Text=ff.Text+"9";
    }
    else
    {
-    (ff).Text="9";yenifiyat=false;
+    ff.Text="9";yenifiyat=false;
    }   
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   /// <summary>
@@ -807,11 +807,11 @@ namespace SelroTia
   {
    if (!yenifiyat)
    {
-    if ((ff).Text=="0") (ff).Text="0";else (ff).Text=(ff).Text+"0";
+    if (ff.Text=="0") ff.Text="0";else ff.Text=ff.Text+"0";
    }
    else
    {
-    (ff).Text="0";yenifiyat=false;
+    ff.Text="0";yenifiyat=false;
    }
    
   }
@@ -820,24 +820,24 @@ namespace SelroTia
   {
    // Allows only one separator. The text always starts with a digit, so the separator is never at
    // index 0.
-   if ((ff).Text.IndexOf(mainfrm.NOKTAAYRACSTR) > 0) return;
+   if (ff.Text.IndexOf(mainfrm.NOKTAAYRACSTR) > 0) return;
    if (!yenifiyat)
    {
     // Reached only while the text has no separator, so it parses as an integer. A zero becomes "0"
     // plus the separator.
-    if (0==System.Convert.ToInt32((ff).Text)) (ff).Text="0"+mainfrm.NOKTAAYRACSTR;else (ff).Text=(ff).Text+mainfrm.NOKTAAYRACSTR;
+    if (0==System.Convert.ToInt32(ff.Text)) ff.Text="0"+mainfrm.NOKTAAYRACSTR;else ff.Text=ff.Text+mainfrm.NOKTAAYRACSTR;
    }
    else
    {
-    (ff).Text="0"+mainfrm.NOKTAAYRACSTR;yenifiyat=false;
+    ff.Text="0"+mainfrm.NOKTAAYRACSTR;yenifiyat=false;
    }
    
   }
 
   private void buttonc_Click(object sender, System.EventArgs e)
   {
-   (ff).Text="0";
-   (ff).Text=System.Convert.ToDouble((ff).Text).ToString();
+   ff.Text="0";
+   ff.Text=System.Convert.ToDouble(ff.Text).ToString();
   }
 
   private void miktarsecfrm_Load(object sender, System.EventArgs e)
@@ -902,7 +902,7 @@ namespace SelroTia
   private void brmbuton_Click_1(object sender, System.EventArgs e)
   {
    // Toggles the unit list. Picking a row closes it through the timer instead.
-   if ((brmpaneldis).Visible) (brmpaneldis).Visible=false;else (brmpaneldis).Visible=true;
+   if (brmpaneldis.Visible) brmpaneldis.Visible=false;else brmpaneldis.Visible=true;
    
   }
 
@@ -917,7 +917,7 @@ namespace SelroTia
   /// </summary>
   private void brmpaneltimer_Tick_1(object sender, System.EventArgs e)
   {
-   (brmpaneldis).Visible=false;
+   brmpaneldis.Visible=false;
    brmpaneltimer.Enabled=false;
   }
 
@@ -925,11 +925,11 @@ namespace SelroTia
   {
    if (secimtip==0)
    {
-    (brmbuton).Text=(birimlabel).Text;
+    brmbuton.Text=birimlabel.Text;
    }
    if (secimtip==1)
    {
-    (brmbuton).Text=mainfrm.m.bramb_1;
+    brmbuton.Text=mainfrm.m.bramb_1;
    }
    brmpaneltimer.Enabled=true;
   }
@@ -938,24 +938,24 @@ namespace SelroTia
   {
    if (secimtip==0)
    {
-    (brmbuton).Text=mainfrm.m.br_birim2;
+    brmbuton.Text=mainfrm.m.br_birim2;
    }
      if (secimtip==1)
      {
-      (brmbuton).Text=mainfrm.m.bramb_2;
+      brmbuton.Text=mainfrm.m.bramb_2;
      }
      brmpaneltimer.Enabled=true;
   }
 
   private void brm3_Click_1(object sender, System.EventArgs e)
   {
-   (brmbuton).Text=mainfrm.m.br_birim3;
+   brmbuton.Text=mainfrm.m.br_birim3;
    brmpaneltimer.Enabled=true;
   }
 
   private void brm4_Click_1(object sender, System.EventArgs e)
   {
-   (brmbuton).Text=mainfrm.m.br_birim4;
+   brmbuton.Text=mainfrm.m.br_birim4;
    brmpaneltimer.Enabled=true;
   }
 
