@@ -2046,8 +2046,8 @@ namespace SelroTia
 					miktarsecfrm mk;
 					mk=new miktarsecfrm();
 					// The prompt opens on MIKTAR2, the amount in the display unit.
-					miktar=mk.sec("Miktar",((object)mainfrm.m.aracyuklemegecici.Rows[rw]["STOKISIM"]).ToString(),
-						((object)mainfrm.m.aracyuklemegecici.Rows[rw]["BIRIM"]).ToString(),Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[rw]["MIKTAR2"]));
+					miktar=mk.sec("Miktar",mainfrm.m.aracyuklemegecici.Rows[rw]["STOKISIM"].ToString(),
+						mainfrm.m.aracyuklemegecici.Rows[rw]["BIRIM"].ToString(),Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[rw]["MIKTAR2"]));
 					// Any answer above -1 is applied, so 0 is accepted as a quantity.
 					if (miktar>-1)
 						miktarduzelt(rw,miktar,mik2,mainfrm.m.br_gorunenbirim,mainfrm.m.br_gorunenbirimcarpan);
@@ -2060,8 +2060,8 @@ namespace SelroTia
 
 					miktarsecfrm mk;
 					mk=new miktarsecfrm();
-					mik2=mk.sec("AmbalajMiktar",((object)mainfrm.m.aracyuklemegecici.Rows[rw]["STOKISIM"]).ToString(),
-						((object)mainfrm.m.aracyuklemegecici.Rows[rw]["BIRIMAMBALAJ"]).ToString(),Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[rw]["MIKTARAMBALAJ"]));
+					mik2=mk.sec("AmbalajMiktar",mainfrm.m.aracyuklemegecici.Rows[rw]["STOKISIM"].ToString(),
+						mainfrm.m.aracyuklemegecici.Rows[rw]["BIRIMAMBALAJ"].ToString(),Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[rw]["MIKTARAMBALAJ"]));
 					if (mik2>-1)
 						miktarduzelt(rw,miktar,mik2,"",0);
 

@@ -74,7 +74,7 @@ namespace LorriNo
 			for (int i=0;i<tablopos.Rows.Count;i++)
 			{
 				posidler[i]=Convert.ToInt32(tablopos.Rows[i]["ID"]);
-				posisimler[i]=((object)tablopos.Rows[i]["POSISIM"]).ToString();
+				posisimler[i]=tablopos.Rows[i]["POSISIM"].ToString();
 			}
 		}
 	}

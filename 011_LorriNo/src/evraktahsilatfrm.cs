@@ -533,9 +533,9 @@ namespace LorriNo
 				y="Senet ";
 			if (Convert.ToInt32(ceksenettable.Rows[0]["TIP"])==2)
 				y="Çek ";
-			y+="(" + ((object)ceksenettable.Rows[0]["CEKSENETNO"]).ToString() + ") ";
+			y+="(" + ceksenettable.Rows[0]["CEKSENETNO"].ToString() + ") ";
 			y+="V:" + String.Format("{0:dd.MM.yyyy}", Convert.ToDateTime(ceksenettable.Rows[0]["VADETARIH"]));
-			y+=" T:" + ((object)ceksenettable.Rows[0]["TUTARKALAN"]).ToString();
+			y+=" T:" + ceksenettable.Rows[0]["TUTARKALAN"].ToString();
 				
 			this.ceksenetcombo.Items.Add(y);
 
@@ -572,9 +572,9 @@ namespace LorriNo
 					y="Senet ";
 				if (Convert.ToInt32(ceksenettable.Rows[i]["TIP"])==2)
 					y="Çek ";
-				y+="(" + ((object)ceksenettable.Rows[i]["CEKSENETNO"]).ToString() + ") ";
+				y+="(" + ceksenettable.Rows[i]["CEKSENETNO"].ToString() + ") ";
 				y+="V:" + String.Format("{0:dd.MM.yyyy}", Convert.ToDateTime(ceksenettable.Rows[i]["VADETARIH"]));
-				y+=" T:" + ((object)ceksenettable.Rows[i]["TUTARKALAN"]).ToString();
+				y+=" T:" + ceksenettable.Rows[i]["TUTARKALAN"].ToString();
 				
 				this.ceksenetcombo.Items.Add(y);
 			}
@@ -771,11 +771,11 @@ namespace LorriNo
 			evragicomboboxadoldur(ceksenetid);
 			
 
-			textBox2.Text=((object)ds.Tables[0].Rows[0]["ACIKLAMA"]).ToString();
+			textBox2.Text=ds.Tables[0].Rows[0]["ACIKLAMA"].ToString();
 			Mainfrm.m.evraktarih=Convert.ToDateTime(ds.Tables[0].Rows[0]["TARIH"]);
 			Mainfrm.m.evraksaat=Convert.ToDateTime(ds.Tables[0].Rows[0]["SAAT"]);
-			Mainfrm.m.evrakharozelkod=((object)ds.Tables[0].Rows[0]["HAROZELKOD"]).ToString();
-			Mainfrm.m.evrakaciklama=((object)ds.Tables[0].Rows[0]["ACIKLAMA"]).ToString();
+			Mainfrm.m.evrakharozelkod=ds.Tables[0].Rows[0]["HAROZELKOD"].ToString();
+			Mainfrm.m.evrakaciklama=ds.Tables[0].Rows[0]["ACIKLAMA"].ToString();
 			Mainfrm.m.evrakposid=Convert.ToInt32(ds.Tables[0].Rows[0]["POSID"]);
 			poscombodoldursec(Mainfrm.m.evrakposid);
 			ff.Text=eskitutar.ToString();
@@ -1260,7 +1260,7 @@ namespace LorriNo
 			try 
 			{
 				// An empty table gives a NULL MAXID. Parsing it throws, so the first ID is 1.
-				bulunan=int.Parse(((object)dt.Rows[0]["MAXID"]).ToString()) + 1;
+				bulunan=int.Parse(dt.Rows[0]["MAXID"].ToString()) + 1;
 				return bulunan;
 			}
 			catch
@@ -1312,7 +1312,7 @@ namespace LorriNo
 			if (ceksenetcombo.SelectedIndex==0)
 				return "";
 			else
-				return ((object)ceksenettable.Rows[ceksenetcombo.SelectedIndex-1]["CEKSENETNO"]).ToString();
+				return ceksenettable.Rows[ceksenetcombo.SelectedIndex-1]["CEKSENETNO"].ToString();
 		}		
 		
 		/// <summary>

@@ -85,7 +85,7 @@ namespace LorriNo
                         Mainfrm.m.bramb_secili = 0;
                     }
 
-                    double qqs4 = mf.sec("KoliKasa", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), ((object)dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASABIRIM"]).ToString(), System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASA"]), 0, bulunanmiktarambalaj);
+                    double qqs4 = mf.sec("KoliKasa", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASABIRIM"].ToString(), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASA"]), 0, bulunanmiktarambalaj);
                     // A negative result from the picker means the rep cancelled. Zero is a valid
                     // packaging count and is applied.
                     if (qqs4 >= 0)
@@ -120,11 +120,11 @@ namespace LorriNo
                     {
                         // If KDVYUZDE is null or unreadable, the picker opens with 0% instead of
                         // throwing.
-                        qqs6a2 = System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
+                        qqs6a2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
                     }
                     catch { }
                     miktarsecfrm mf = new miktarsecfrm();
-                    double qqs6 = mf.sec("KdvYuzde", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), "%", qqs6a2, -1, 0);
+                    double qqs6 = mf.sec("KdvYuzde", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", qqs6a2, -1, 0);
                     // Zero is accepted as a rate, so a line can be set to 0% VAT. Only a negative
                     // result, which means cancel, is ignored.
                     if (qqs6 >= 0)
@@ -208,7 +208,7 @@ namespace LorriNo
                     miktarsecfrm mf = new miktarsecfrm();
                     // The picker opens on MIKTAR2, the quantity in the line's shown unit, with 0
                     // as the lower bound and the stock balance as the last argument.
-                    Double miktar1 = mf.sec("Miktar", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString(), System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR2"]), 0, bulunanmiktar);
+                    Double miktar1 = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR2"]), 0, bulunanmiktar);
 
                     // Only -1 or below counts as cancel. A quantity of 0 is passed on to
                     // miktarfiyatduzelt. The line's existing price is kept.
@@ -262,8 +262,8 @@ namespace LorriNo
                         Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
                         Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
-                        string stokisim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString();
-                        string stokbirim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString();
+                        string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
+                        string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
                         // Convert.ToInt32 rounds a fractional VAT rate to the nearest whole
                         // number. Halves go to the even number, so 8.5 becomes 8. This rounded
                         // rate is what a split-off line receives.
@@ -336,7 +336,7 @@ namespace LorriNo
                         // The price picker has no lower bound (-1) and no balance cap (0). -1 is
                         // the cancel result, so a typed price of -1 cannot be told apart from
                         // cancelling.
-                        Double miktar1 = mf.sec("Fiyat", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), "TL", System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]), -1, 0);
+                        Double miktar1 = mf.sec("Fiyat", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "TL", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]), -1, 0);
                         if (miktar1 == -1)
                         {
                             mf.Dispose();
@@ -384,7 +384,7 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM2"]).ToString(), 0, System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM2"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
                             if (fatmiktar == -1) return;
 
                             if (miktar1 == -1) return;
@@ -485,8 +485,8 @@ namespace LorriNo
                         Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
                         Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
-                        string stokisim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString();
-                        string stokbirim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString();
+                        string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
+                        string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
                         int stokkdv = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
                         Double stokfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         Double stokiskonto1 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]);
@@ -540,7 +540,7 @@ namespace LorriNo
                         miktarsecfrm mf = new miktarsecfrm();
                         // The discount picker opens on the current ISKONTO1 with no bounds. -1 is
                         // the cancel result.
-                        Double miktar1 = mf.sec("İskonto 1", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), "%", System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]), -1, 0);
+                        Double miktar1 = mf.sec("İskonto 1", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]), -1, 0);
                         if (miktar1 == -1)
                         {
                             mf.Dispose();
@@ -579,7 +579,7 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString(), 0, System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
                             if (fatmiktar == -1) return;
 
                             if (miktar1 == -1) return;
@@ -661,8 +661,8 @@ namespace LorriNo
                         Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
                         Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
-                        string stokisim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString();
-                        string stokbirim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString();
+                        string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
+                        string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
                         int stokkdv = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
                         Double stokfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         Double stokiskonto1 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]);
@@ -714,7 +714,7 @@ namespace LorriNo
                         }
 
                         miktarsecfrm mf = new miktarsecfrm();
-                        Double miktar1 = mf.sec("İskonto 2", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), "%", System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO2"]), -1, 0);
+                        Double miktar1 = mf.sec("İskonto 2", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO2"]), -1, 0);
                         if (miktar1 == -1)
                         {
                             mf.Dispose();
@@ -752,7 +752,7 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString(), 0, System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
                             if (fatmiktar == -1) return;
 
                             if (miktar1 == -1) return;
@@ -833,8 +833,8 @@ namespace LorriNo
                         Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
                         Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
-                        string stokisim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString();
-                        string stokbirim = ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString();
+                        string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
+                        string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
                         int stokkdv = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
                         Double stokfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         Double stokiskonto1 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]);
@@ -886,7 +886,7 @@ namespace LorriNo
                         }
 
                         miktarsecfrm mf = new miktarsecfrm();
-                        Double miktar1 = mf.sec("İskonto 3", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), "%", System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO3"]), -1, 0);
+                        Double miktar1 = mf.sec("İskonto 3", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO3"]), -1, 0);
                         if (miktar1 == -1)
                         {
                             mf.Dispose();
@@ -925,7 +925,7 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", ((object)dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"]).ToString(), ((object)dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"]).ToString(), 0, System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble((object)dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
                             if (fatmiktar == -1) return;
 
                             if (miktar1 == -1) return;

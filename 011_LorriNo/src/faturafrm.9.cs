@@ -472,8 +472,8 @@ namespace LorriNo
 
                 DataRow dr;
                 dr = dt.Rows[0];
-                string stokisim = ((object)dr["STOKISIM"]).ToString();
-                string birim = ((object)dr["BIRIM"]).ToString();
+                string stokisim = dr["STOKISIM"].ToString();
+                string birim = dr["BIRIM"].ToString();
                 double fiyatalis = Mainfrm.m.fiyat_getir((Int32)stokid);
 
                 // For these document types the purchase price is used. For the others, a
@@ -567,8 +567,8 @@ namespace LorriNo
 
                 double maxmiktar2 = 1;
 
-                string birim2 = ((object)dr["BIRIM"]).ToString();
-                string ambalajbirim = ((object)dr["AMBALAJBIRIM1"]).ToString();
+                string birim2 = dr["BIRIM"].ToString();
+                string ambalajbirim = dr["AMBALAJBIRIM1"].ToString();
                 // The package count is the rounded package quantity. Math.Round rounds halves to
                 // even, so 2.5 gives 2 and 3.5 gives 4.
                 int ambalajadet = Convert.ToInt32((Math.Round(ambalajmiktar, 0)).ToString());

@@ -573,7 +573,7 @@ namespace LorriNo
 			for (int i=0;i<dt.Rows.Count;i++)
 			{
 				bankaidler[i]=Convert.ToInt32(dt.Rows[i]["ID"]);
-				bankacombo.Items.Add(((object)dt.Rows[i]["BANKAISIM"]).ToString());
+				bankacombo.Items.Add(dt.Rows[i]["BANKAISIM"].ToString());
 			}
 		}
 
@@ -756,11 +756,11 @@ namespace LorriNo
 			}
 			bankacombosec(CYREVAN.lib.LTMFieldN(dr,"BANKAID"));
 
-			textBox2.Text=((object)dr["ACIKLAMA"]).ToString();
+			textBox2.Text=dr["ACIKLAMA"].ToString();
 			Mainfrm.m.evraktarih=Convert.ToDateTime(dr["TARIH"]);
 			Mainfrm.m.evraksaat=Convert.ToDateTime(dr["SAAT"]);
-			Mainfrm.m.evrakharozelkod=((object)dr["HAROZELKOD"]).ToString();
-			Mainfrm.m.evrakaciklama=((object)dr["ACIKLAMA"]).ToString();
+			Mainfrm.m.evrakharozelkod=dr["HAROZELKOD"].ToString();
+			Mainfrm.m.evrakaciklama=dr["ACIKLAMA"].ToString();
 			Mainfrm.m.evrakposid=CYREVAN.lib.LTMFieldN(dr,"POSID");
 			poscombodoldursec(Mainfrm.m.evrakposid);
 			ff.Text=eskitutar.ToString();
