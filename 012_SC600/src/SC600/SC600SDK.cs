@@ -89,6 +89,7 @@ namespace SC600
 
         public void Dispose()
         {
+            Close();
         }
         ~BARCODE()
         {
