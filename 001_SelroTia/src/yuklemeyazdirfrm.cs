@@ -8,6 +8,7 @@ using System.IO;
 using System.Threading;
 using CFPrinting;
 using mainfrm = LorriNo.Mainfrm;
+using STOKETIKETIBIRIMLERI = LorriNo.STOKETIKETIBIRIMLERI;
 
 namespace SelroTia
 {
@@ -471,85 +472,85 @@ namespace SelroTia
         private void kalemleriayarla()
         {
             SqlCeCommand cmdp = mainfrm.m.conn.CreateCommand();
-            string aa;
+            string sql;
             if (yukleme)
             {
                 if (!mainfrm.STOKEKNITELIKLERKULLANILIYOR)
                 {
-                    aa = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
+                    sql = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
                     // FIYATKRITER picks one of the price columns FIYAT1 to FIYAT5 for values 0 to
                     // 4. -1 or any other value selects a constant 0.
-                    if (mainfrm.FIYATKRITER == -1) aa += "0 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 0) aa += "st.FIYAT1 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 1) aa += "st.FIYAT2 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 2) aa += "st.FIYAT3 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 3) aa += "st.FIYAT4 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 4) aa += "st.FIYAT5 as FIYATSTOK ";
-                    else aa += "0 as FIYATSTOK ";
-                    aa += "from yukleme s,stoktanim st where (s.STOKID=st.ID)";
+                    if (mainfrm.FIYATKRITER == -1) sql += "0 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 0) sql += "st.FIYAT1 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 1) sql += "st.FIYAT2 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 2) sql += "st.FIYAT3 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 3) sql += "st.FIYAT4 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 4) sql += "st.FIYAT5 as FIYATSTOK ";
+                    else sql += "0 as FIYATSTOK ";
+                    sql += "from yukleme s,stoktanim st where (s.STOKID=st.ID)";
                     // A negative globalfisid leaves out the ISLEMID filter, so items of every
                     // transaction are printed together.
-                    if (globalfisid >= 0) aa = aa + " and s.ISLEMID=" + globalfisid;
-                    cmdp.CommandText = aa;
+                    if (globalfisid >= 0) sql = sql + " and s.ISLEMID=" + globalfisid;
+                    cmdp.CommandText = sql;
                 }
                 else
                 {
-                    aa = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
-                    if (mainfrm.FIYATKRITER == -1) aa += "0 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 0) aa += "st.FIYAT1 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 1) aa += "st.FIYAT2 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 2) aa += "st.FIYAT3 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 3) aa += "st.FIYAT4 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 4) aa += "st.FIYAT5 as FIYATSTOK,";
-                    else aa += "0 as FIYATSTOK,";
-                    aa += "st.BIRIMGRAMAJ,st.BIRIMGRAMAJBIRIM,";
-                    aa += "st.BIRIMBRUTGRAMAJ,st.BIRIMBRUTGRAMAJBIRIM,";
-                    aa += "st.BIRIMUZUNLUK,st.BIRIMUZUNLUKBIRIM,";
-                    aa += "st.BIRIMALAN,st.BIRIMALANBIRIM,";
-                    aa += "st.BIRIMHACIM,st.BIRIMHACIMBIRIM,";
-                    aa += "st.BIRIMSIVIHACIM,st.BIRIMSIVIHACIMBIRIM,";
-                    aa += "st.BIRIMEKNITELIK,st.BIRIMEKNITELIKBIRIM";
-                    aa += " from yukleme s,stoktanim st where (s.STOKID=st.ID)";
-                    if (globalfisid >= 0) aa = aa + " and s.ISLEMID=" + globalfisid;
-                    cmdp.CommandText = aa;
+                    sql = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
+                    if (mainfrm.FIYATKRITER == -1) sql += "0 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 0) sql += "st.FIYAT1 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 1) sql += "st.FIYAT2 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 2) sql += "st.FIYAT3 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 3) sql += "st.FIYAT4 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 4) sql += "st.FIYAT5 as FIYATSTOK,";
+                    else sql += "0 as FIYATSTOK,";
+                    sql += "st.BIRIMGRAMAJ,st.BIRIMGRAMAJBIRIM,";
+                    sql += "st.BIRIMBRUTGRAMAJ,st.BIRIMBRUTGRAMAJBIRIM,";
+                    sql += "st.BIRIMUZUNLUK,st.BIRIMUZUNLUKBIRIM,";
+                    sql += "st.BIRIMALAN,st.BIRIMALANBIRIM,";
+                    sql += "st.BIRIMHACIM,st.BIRIMHACIMBIRIM,";
+                    sql += "st.BIRIMSIVIHACIM,st.BIRIMSIVIHACIMBIRIM,";
+                    sql += "st.BIRIMEKNITELIK,st.BIRIMEKNITELIKBIRIM";
+                    sql += " from yukleme s,stoktanim st where (s.STOKID=st.ID)";
+                    if (globalfisid >= 0) sql = sql + " and s.ISLEMID=" + globalfisid;
+                    cmdp.CommandText = sql;
                 }
             }
             else
             {
                 if (!mainfrm.STOKEKNITELIKLERKULLANILIYOR)
                 {
-                    aa = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
-                    if (mainfrm.FIYATKRITER == -1) aa += "0 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 0) aa += "st.FIYAT1 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 1) aa += "st.FIYAT2 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 2) aa += "st.FIYAT3 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 3) aa += "st.FIYAT4 as FIYATSTOK ";
-                    else if (mainfrm.FIYATKRITER == 4) aa += "st.FIYAT5 as FIYATSTOK ";
-                    else aa += "0 as FIYATSTOK ";
-                    aa += "from bosaltma s,stoktanim st where (s.STOKID=st.ID)";
-                    if (globalfisid >= 0) aa = aa + " and s.ISLEMID=" + globalfisid;
-                    cmdp.CommandText = aa;
+                    sql = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
+                    if (mainfrm.FIYATKRITER == -1) sql += "0 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 0) sql += "st.FIYAT1 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 1) sql += "st.FIYAT2 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 2) sql += "st.FIYAT3 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 3) sql += "st.FIYAT4 as FIYATSTOK ";
+                    else if (mainfrm.FIYATKRITER == 4) sql += "st.FIYAT5 as FIYATSTOK ";
+                    else sql += "0 as FIYATSTOK ";
+                    sql += "from bosaltma s,stoktanim st where (s.STOKID=st.ID)";
+                    if (globalfisid >= 0) sql = sql + " and s.ISLEMID=" + globalfisid;
+                    cmdp.CommandText = sql;
                 }
                 else
                 {
-                    aa = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
-                    if (mainfrm.FIYATKRITER == -1) aa += "0 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 0) aa += "st.FIYAT1 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 1) aa += "st.FIYAT2 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 2) aa += "st.FIYAT3 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 3) aa += "st.FIYAT4 as FIYATSTOK,";
-                    else if (mainfrm.FIYATKRITER == 4) aa += "st.FIYAT5 as FIYATSTOK,";
-                    else aa += "0 as FIYATSTOK,";
-                    aa += "st.BIRIMGRAMAJ,st.BIRIMGRAMAJBIRIM,";
-                    aa += "st.BIRIMBRUTGRAMAJ,st.BIRIMBRUTGRAMAJBIRIM,";
-                    aa += "st.BIRIMUZUNLUK,st.BIRIMUZUNLUKBIRIM,";
-                    aa += "st.BIRIMALAN,st.BIRIMALANBIRIM,";
-                    aa += "st.BIRIMHACIM,st.BIRIMHACIMBIRIM,";
-                    aa += "st.BIRIMSIVIHACIM,st.BIRIMSIVIHACIMBIRIM,";
-                    aa += "st.BIRIMEKNITELIK,st.BIRIMEKNITELIKBIRIM";
-                    aa += " from bosaltma s,stoktanim st where (s.STOKID=st.ID)";
-                    if (globalfisid >= 0) aa = aa + " and s.ISLEMID=" + globalfisid;
-                    cmdp.CommandText = aa;
+                    sql = "Select s.*,st.STOKKOD,st.STOKISIM,st.KISAISIM,";
+                    if (mainfrm.FIYATKRITER == -1) sql += "0 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 0) sql += "st.FIYAT1 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 1) sql += "st.FIYAT2 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 2) sql += "st.FIYAT3 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 3) sql += "st.FIYAT4 as FIYATSTOK,";
+                    else if (mainfrm.FIYATKRITER == 4) sql += "st.FIYAT5 as FIYATSTOK,";
+                    else sql += "0 as FIYATSTOK,";
+                    sql += "st.BIRIMGRAMAJ,st.BIRIMGRAMAJBIRIM,";
+                    sql += "st.BIRIMBRUTGRAMAJ,st.BIRIMBRUTGRAMAJBIRIM,";
+                    sql += "st.BIRIMUZUNLUK,st.BIRIMUZUNLUKBIRIM,";
+                    sql += "st.BIRIMALAN,st.BIRIMALANBIRIM,";
+                    sql += "st.BIRIMHACIM,st.BIRIMHACIMBIRIM,";
+                    sql += "st.BIRIMSIVIHACIM,st.BIRIMSIVIHACIMBIRIM,";
+                    sql += "st.BIRIMEKNITELIK,st.BIRIMEKNITELIKBIRIM";
+                    sql += " from bosaltma s,stoktanim st where (s.STOKID=st.ID)";
+                    if (globalfisid >= 0) sql = sql + " and s.ISLEMID=" + globalfisid;
+                    cmdp.CommandText = sql;
                 }
             }
             SqlCeDataAdapter da = new SqlCeDataAdapter(cmdp);
@@ -557,10 +558,10 @@ namespace SelroTia
 
             da.Fill(ds);
             kalemsayisi = 0;
-            double a, b, c, d, e, f, m, n, o, p, q, r, s, t;
-            string u, v, w, x, y, z, aa0;
-            a = 0; b = 0; c = 0; d = 0; e = 0; f = 0; m = 0; n = 0; o = 0; p = 0; q = 0; r = 0; s = 0; t = 0;
-            u = ""; v = ""; w = ""; x = ""; y = ""; z = ""; aa0 = "";
+            double birimgramaj, birimbrutgramaj, birimuzunluk, birimalan, birimhacim, birimsivihacim, birimeknitelik, miktargramaj, miktarbrutgramaj, miktaruzunluk, miktareknitelik, miktaralan, miktarhacim, miktarsivihacim;
+            string gramajbirim, brutgramajbirim, uzunlukbirim, alanbirim, hacimbirim, sivihacimbirim, eknitelikbirim;
+            birimgramaj = 0; birimbrutgramaj = 0; birimuzunluk = 0; birimalan = 0; birimhacim = 0; birimsivihacim = 0; birimeknitelik = 0; miktargramaj = 0; miktarbrutgramaj = 0; miktaruzunluk = 0; miktareknitelik = 0; miktaralan = 0; miktarhacim = 0; miktarsivihacim = 0;
+            gramajbirim = ""; brutgramajbirim = ""; uzunlukbirim = ""; alanbirim = ""; hacimbirim = ""; sivihacimbirim = ""; eknitelikbirim = "";
             alttoplam_miktargramaj = 0;
             alttoplam_miktarbrutgramaj = 0;
             alttoplam_miktaralan = 0;
@@ -568,12 +569,12 @@ namespace SelroTia
             alttoplam_miktarhacim = 0;
             alttoplam_miktarsivihacim = 0;
             alttoplam_tutar = 0;
-            double miktarr, miktaramb, fiyatstok, tutar;
-            for (int t2 = 0; t2 < ds.Tables[0].Rows.Count; t2++)
+            double gorunenmiktar, temelmiktar, fiyatstok, tutar;
+            for (int kalemno = 0; kalemno < ds.Tables[0].Rows.Count; kalemno++)
             {
-                DataRow dr = ds.Tables[0].Rows[t2];
-                miktarr = Convert.ToDouble(dr["MIKTAR2"]);
-                miktaramb = Convert.ToDouble(dr["MIKTAR"]);
+                DataRow dr = ds.Tables[0].Rows[kalemno];
+                gorunenmiktar = Convert.ToDouble(dr["MIKTAR2"]);
+                temelmiktar = Convert.ToDouble(dr["MIKTAR"]);
                 try
                 {
                     fiyatstok = Convert.ToDouble(dr["FIYATSTOK"]);
@@ -581,151 +582,151 @@ namespace SelroTia
                     // MIKTAR times that price. For example, MIKTAR = 2, MIKTAR2 = 24 and price 0.5
                     // give a price of 6 and an amount of 12. The scaling applies only when both
                     // quantities are positive.
-                    if ((miktaramb > 0) && (miktarr > 0)) fiyatstok = (miktarr / miktaramb) * fiyatstok;
+                    if ((temelmiktar > 0) && (gorunenmiktar > 0)) fiyatstok = (gorunenmiktar / temelmiktar) * fiyatstok;
                     fiyatstok = Math.Round(fiyatstok, 4);
                 }
                 catch
                 {
                     fiyatstok = 0;
                 }
-                tutar = Math.Round(miktaramb * fiyatstok, 2);
+                tutar = Math.Round(temelmiktar * fiyatstok, 2);
                 alttoplam_tutar += tutar;
                 if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
                 {
-                    a = CYREVAN.lib.LTMFieldF(dr, "BIRIMGRAMAJ");
-                    b = CYREVAN.lib.LTMFieldF(dr, "BIRIMBRUTGRAMAJ");
-                    c = CYREVAN.lib.LTMFieldF(dr, "BIRIMUZUNLUK");
-                    d = CYREVAN.lib.LTMFieldF(dr, "BIRIMALAN");
-                    e = CYREVAN.lib.LTMFieldF(dr, "BIRIMHACIM");
-                    f = CYREVAN.lib.LTMFieldF(dr, "BIRIMSIVIHACIM");
-                    m = CYREVAN.lib.LTMFieldF(dr, "BIRIMEKNITELIK");
+                    birimgramaj = CYREVAN.lib.LTMFieldF(dr, "BIRIMGRAMAJ");
+                    birimbrutgramaj = CYREVAN.lib.LTMFieldF(dr, "BIRIMBRUTGRAMAJ");
+                    birimuzunluk = CYREVAN.lib.LTMFieldF(dr, "BIRIMUZUNLUK");
+                    birimalan = CYREVAN.lib.LTMFieldF(dr, "BIRIMALAN");
+                    birimhacim = CYREVAN.lib.LTMFieldF(dr, "BIRIMHACIM");
+                    birimsivihacim = CYREVAN.lib.LTMFieldF(dr, "BIRIMSIVIHACIM");
+                    birimeknitelik = CYREVAN.lib.LTMFieldF(dr, "BIRIMEKNITELIK");
                     // Attribute totals for the line are the per-unit value times MIKTAR: 3
                     // decimals for measures, whole numbers for the extra attribute.
-                    n = Math.Round(a * miktaramb, 3);
-                    o = Math.Round(b * miktaramb, 3);
-                    p = Math.Round(c * miktaramb, 3);
-                    r = Math.Round(d * miktaramb, 3);
-                    s = Math.Round(e * miktaramb, 3);
-                    t = Math.Round(f * miktaramb, 3);
-                    q = Math.Round(m * miktaramb, 0);
+                    miktargramaj = Math.Round(birimgramaj * temelmiktar, 3);
+                    miktarbrutgramaj = Math.Round(birimbrutgramaj * temelmiktar, 3);
+                    miktaruzunluk = Math.Round(birimuzunluk * temelmiktar, 3);
+                    miktaralan = Math.Round(birimalan * temelmiktar, 3);
+                    miktarhacim = Math.Round(birimhacim * temelmiktar, 3);
+                    miktarsivihacim = Math.Round(birimsivihacim * temelmiktar, 3);
+                    miktareknitelik = Math.Round(birimeknitelik * temelmiktar, 0);
 
                     // The stored unit codes are mapped to short labels. Codes not listed here
                     // leave the label unchanged.
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == 0) u = "Gr";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == -2) u = "Cg";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == -3) u = "Mg";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == 3) u = "Kg";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == 6) u = "Ton";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == 0) v = "Gr";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == -2) v = "Cg";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == -3) v = "Mg";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == 3) v = "Kg";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == 6) v = "Ton";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == 0) w = "Mm";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == -2) w = "Cm";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == -3) w = "M";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == 3) w = "Km";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == 0) x = "Mm2";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == -2) x = "Cm2";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == -3) x = "M2";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == 3) x = "Km2";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == 0) y = "Mm3";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == -2) y = "Cm3";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == -3) y = "M3";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == 3) y = "Km3";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == 0) z = "ml";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == -2) z = "cl";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == -3) z = "l";
-                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == 3) z = "kl";
-                    aa0 = CYREVAN.lib.LTMFieldA(dr, "BIRIMEKNITELIKBIRIM");
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.GRAM) gramajbirim = "Gr";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.CENTIGRAM) gramajbirim = "Cg";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.MILIGRAM) gramajbirim = "Mg";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.KILOGRAM) gramajbirim = "Kg";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.TON) gramajbirim = "Ton";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.GRAM) brutgramajbirim = "Gr";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.CENTIGRAM) brutgramajbirim = "Cg";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.MILIGRAM) brutgramajbirim = "Mg";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.KILOGRAM) brutgramajbirim = "Kg";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMBRUTGRAMAJBIRIM") == (int)STOKETIKETIBIRIMLERI.TON) brutgramajbirim = "Ton";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == (int)STOKETIKETIBIRIMLERI.MILIMETRE) uzunlukbirim = "Mm";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == (int)STOKETIKETIBIRIMLERI.CENTIMETRE) uzunlukbirim = "Cm";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == (int)STOKETIKETIBIRIMLERI.METRE) uzunlukbirim = "M";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMUZUNLUKBIRIM") == (int)STOKETIKETIBIRIMLERI.KILOMETRE) uzunlukbirim = "Km";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == (int)STOKETIKETIBIRIMLERI.MILIMETRE) alanbirim = "Mm2";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == (int)STOKETIKETIBIRIMLERI.CENTIMETRE) alanbirim = "Cm2";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == (int)STOKETIKETIBIRIMLERI.METRE) alanbirim = "M2";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMALANBIRIM") == (int)STOKETIKETIBIRIMLERI.KILOMETRE) alanbirim = "Km2";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.MILIMETRE) hacimbirim = "Mm3";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.CENTIMETRE) hacimbirim = "Cm3";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.METRE) hacimbirim = "M3";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.KILOMETRE) hacimbirim = "Km3";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.MILIMETRE) sivihacimbirim = "ml";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.CENTIMETRE) sivihacimbirim = "cl";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.METRE) sivihacimbirim = "l";
+                    if (CYREVAN.lib.LTMFieldN(dr, "BIRIMSIVIHACIMBIRIM") == (int)STOKETIKETIBIRIMLERI.KILOMETRE) sivihacimbirim = "kl";
+                    eknitelikbirim = CYREVAN.lib.LTMFieldA(dr, "BIRIMEKNITELIKBIRIM");
                 }
                 // For item fields, the row is KALEMBASLANGIC plus the item index, and the field's
                 // *Y setting is passed as its width, not a row.
-                if (STOKKOD) sayfayaboyluyerlestir(STOKKODX, KALEMBASLANGIC + t2, STOKKODY, dr["STOKKOD"].ToString());
+                if (STOKKOD) sayfayaboyluyerlestir(STOKKODX, KALEMBASLANGIC + kalemno, STOKKODY, dr["STOKKOD"].ToString());
                 if (STOKISIM)
                 {
                     if (mainfrm.URUNKISAISIMAYAR_CIKTI == 1)
                     {
                         if (CYREVAN.lib.LTMFieldA(dr, "KISAISIM") == "")
                         {
-                            sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + t2, STOKISIMY, dr["STOKISIM"].ToString());
+                            sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + kalemno, STOKISIMY, dr["STOKISIM"].ToString());
                         }
                         else
                         {
-                            sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + t2, STOKISIMY, dr["KISAISIM"].ToString());
+                            sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + kalemno, STOKISIMY, dr["KISAISIM"].ToString());
                         }
                     }
                     else
                     {
-                        sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + t2, STOKISIMY, dr["STOKISIM"].ToString());
+                        sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + kalemno, STOKISIMY, dr["STOKISIM"].ToString());
                     }
                 }
-                if (BIRIM) sayfayaboyluyerlestir(BIRIMX, KALEMBASLANGIC + t2, BIRIMY, dr["BIRIM2"].ToString());
+                if (BIRIM) sayfayaboyluyerlestir(BIRIMX, KALEMBASLANGIC + kalemno, BIRIMY, dr["BIRIM2"].ToString());
                 // Quantity strings come from mstrgetir, which already uses a comma as the decimal
                 // sign.
-                if (MIKTAR) sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + t2, MIKTARY, mstrgetir(Convert.ToDouble(dr["MIKTAR2"])).Replace(".000", "    "));
-                if (TEMELBIRIM) sayfayaboyluyerlestir(TEMELBIRIMX, KALEMBASLANGIC + t2, TEMELBIRIMY, dr["BIRIM"].ToString());
-                if (TEMELMIKTAR) sayfayaayarliyerlestir(TEMELMIKTARX, KALEMBASLANGIC + t2, TEMELMIKTARY, mstrgetir(Convert.ToDouble(dr["MIKTAR"])).Replace(".000", "    "));
+                if (MIKTAR) sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + kalemno, MIKTARY, mstrgetir(Convert.ToDouble(dr["MIKTAR2"])).Replace(".000", "    "));
+                if (TEMELBIRIM) sayfayaboyluyerlestir(TEMELBIRIMX, KALEMBASLANGIC + kalemno, TEMELBIRIMY, dr["BIRIM"].ToString());
+                if (TEMELMIKTAR) sayfayaayarliyerlestir(TEMELMIKTARX, KALEMBASLANGIC + kalemno, TEMELMIKTARY, mstrgetir(Convert.ToDouble(dr["MIKTAR"])).Replace(".000", "    "));
                 // The packaging unit and count are printed only for lines with a positive
                 // packaging quantity.
                 if (Convert.ToDouble(dr["MIKTARAMBALAJ"]) > 0)
                 {
-                    if (BIRIMAMBALAJ) sayfayaboyluyerlestir(BIRIMAMBALAJX, KALEMBASLANGIC + t2, BIRIMAMBALAJY, dr["BIRIMAMBALAJ"].ToString());
-                    if (MIKTARAMBALAJ) sayfayaayarliyerlestir(MIKTARAMBALAJX, KALEMBASLANGIC + t2, MIKTARAMBALAJY, String.Format("{0:0}", Convert.ToDouble(dr["MIKTARAMBALAJ"].ToString()), 3));
+                    if (BIRIMAMBALAJ) sayfayaboyluyerlestir(BIRIMAMBALAJX, KALEMBASLANGIC + kalemno, BIRIMAMBALAJY, dr["BIRIMAMBALAJ"].ToString());
+                    if (MIKTARAMBALAJ) sayfayaayarliyerlestir(MIKTARAMBALAJX, KALEMBASLANGIC + kalemno, MIKTARAMBALAJY, String.Format("{0:0}", Convert.ToDouble(dr["MIKTARAMBALAJ"].ToString()), 3));
                 }
                 // Price and amount stay blank when no price column is chosen.
                 if (mainfrm.FIYATKRITER >= 0)
                 {
                     if (fiyatstok > 0)
                     {
-                        if (FIYAT) sayfayaayarliyerlestir(FIYATX, KALEMBASLANGIC + t2, FIYATY, fiyatstok.ToString());
-                        if (TUTAR) sayfayaayarliyerlestir(TUTARX, KALEMBASLANGIC + t2, TUTARY, tutar.ToString("0.00"));
+                        if (FIYAT) sayfayaayarliyerlestir(FIYATX, KALEMBASLANGIC + kalemno, FIYATY, fiyatstok.ToString());
+                        if (TUTAR) sayfayaayarliyerlestir(TUTARX, KALEMBASLANGIC + kalemno, TUTARY, tutar.ToString("0.00"));
                     }
                 }
                 if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
                 {
-                    if (n > 0)
+                    if (miktargramaj > 0)
                     {
                         // Attribute rows use kalemsayisi, which is incremented at the end of each
-                        // pass, so it matches t2 here.
-                        if (MIKTARGRAMAJ) sayfayaayarliyerlestir(MIKTARGRAMAJX, KALEMBASLANGIC + kalemsayisi, MIKTARGRAMAJY, n.ToString());
-                        if (BIRIMGRAMAJ) sayfayaboyluyerlestir(BIRIMGRAMAJX, KALEMBASLANGIC + kalemsayisi, BIRIMGRAMAJY, u);
-                        alttoplam_miktargramaj += n;
+                        // pass, so it matches kalemno here.
+                        if (MIKTARGRAMAJ) sayfayaayarliyerlestir(MIKTARGRAMAJX, KALEMBASLANGIC + kalemsayisi, MIKTARGRAMAJY, miktargramaj.ToString());
+                        if (BIRIMGRAMAJ) sayfayaboyluyerlestir(BIRIMGRAMAJX, KALEMBASLANGIC + kalemsayisi, BIRIMGRAMAJY, gramajbirim);
+                        alttoplam_miktargramaj += miktargramaj;
                     }
-                    if (o > 0)
+                    if (miktarbrutgramaj > 0)
                     {
-                        if (MIKTARBRUTGRAMAJ) sayfayaayarliyerlestir(MIKTARBRUTGRAMAJX, KALEMBASLANGIC + kalemsayisi, MIKTARBRUTGRAMAJY, o.ToString());
-                        if (BIRIMBRUTGRAMAJ) sayfayaboyluyerlestir(BIRIMBRUTGRAMAJX, KALEMBASLANGIC + kalemsayisi, BIRIMBRUTGRAMAJY, v);
-                        alttoplam_miktarbrutgramaj += o;
+                        if (MIKTARBRUTGRAMAJ) sayfayaayarliyerlestir(MIKTARBRUTGRAMAJX, KALEMBASLANGIC + kalemsayisi, MIKTARBRUTGRAMAJY, miktarbrutgramaj.ToString());
+                        if (BIRIMBRUTGRAMAJ) sayfayaboyluyerlestir(BIRIMBRUTGRAMAJX, KALEMBASLANGIC + kalemsayisi, BIRIMBRUTGRAMAJY, brutgramajbirim);
+                        alttoplam_miktarbrutgramaj += miktarbrutgramaj;
                     }
-                    if (p > 0)
+                    if (miktaruzunluk > 0)
                     {
-                        if (MIKTARUZUNLUK) sayfayaayarliyerlestir(MIKTARUZUNLUKX, KALEMBASLANGIC + kalemsayisi, MIKTARUZUNLUKY, p.ToString());
-                        if (BIRIMUZUNLUK) sayfayaboyluyerlestir(BIRIMUZUNLUKX, KALEMBASLANGIC + kalemsayisi, BIRIMUZUNLUKY, w);
-                        alttoplam_miktaruzunluk += p;
+                        if (MIKTARUZUNLUK) sayfayaayarliyerlestir(MIKTARUZUNLUKX, KALEMBASLANGIC + kalemsayisi, MIKTARUZUNLUKY, miktaruzunluk.ToString());
+                        if (BIRIMUZUNLUK) sayfayaboyluyerlestir(BIRIMUZUNLUKX, KALEMBASLANGIC + kalemsayisi, BIRIMUZUNLUKY, uzunlukbirim);
+                        alttoplam_miktaruzunluk += miktaruzunluk;
                     }
-                    if (r > 0)
+                    if (miktaralan > 0)
                     {
-                        if (MIKTARALAN) sayfayaayarliyerlestir(MIKTARALANX, KALEMBASLANGIC + kalemsayisi, MIKTARALANY, r.ToString());
-                        if (BIRIMALAN) sayfayaboyluyerlestir(BIRIMALANX, KALEMBASLANGIC + kalemsayisi, BIRIMALANY, x);
-                        alttoplam_miktaralan += r;
+                        if (MIKTARALAN) sayfayaayarliyerlestir(MIKTARALANX, KALEMBASLANGIC + kalemsayisi, MIKTARALANY, miktaralan.ToString());
+                        if (BIRIMALAN) sayfayaboyluyerlestir(BIRIMALANX, KALEMBASLANGIC + kalemsayisi, BIRIMALANY, alanbirim);
+                        alttoplam_miktaralan += miktaralan;
                     }
-                    if (s > 0)
+                    if (miktarhacim > 0)
                     {
-                        if (MIKTARHACIM) sayfayaayarliyerlestir(MIKTARHACIMX, KALEMBASLANGIC + kalemsayisi, MIKTARHACIMY, s.ToString());
-                        if (BIRIMHACIM) sayfayaboyluyerlestir(BIRIMHACIMX, KALEMBASLANGIC + kalemsayisi, BIRIMHACIMY, y);
-                        alttoplam_miktarhacim += s;
+                        if (MIKTARHACIM) sayfayaayarliyerlestir(MIKTARHACIMX, KALEMBASLANGIC + kalemsayisi, MIKTARHACIMY, miktarhacim.ToString());
+                        if (BIRIMHACIM) sayfayaboyluyerlestir(BIRIMHACIMX, KALEMBASLANGIC + kalemsayisi, BIRIMHACIMY, hacimbirim);
+                        alttoplam_miktarhacim += miktarhacim;
                     }
-                    if (t > 0)
+                    if (miktarsivihacim > 0)
                     {
-                        if (MIKTARSIVIHACIM) sayfayaayarliyerlestir(MIKTARSIVIHACIMX, KALEMBASLANGIC + kalemsayisi, MIKTARSIVIHACIMY, t.ToString());
-                        if (BIRIMSIVIHACIM) sayfayaboyluyerlestir(BIRIMSIVIHACIMX, KALEMBASLANGIC + kalemsayisi, BIRIMSIVIHACIMY, z);
-                        alttoplam_miktarsivihacim += t;
+                        if (MIKTARSIVIHACIM) sayfayaayarliyerlestir(MIKTARSIVIHACIMX, KALEMBASLANGIC + kalemsayisi, MIKTARSIVIHACIMY, miktarsivihacim.ToString());
+                        if (BIRIMSIVIHACIM) sayfayaboyluyerlestir(BIRIMSIVIHACIMX, KALEMBASLANGIC + kalemsayisi, BIRIMSIVIHACIMY, sivihacimbirim);
+                        alttoplam_miktarsivihacim += miktarsivihacim;
                     }
-                    if (q > 0)
+                    if (miktareknitelik > 0)
                     {
-                        if (MIKTAREKNITELIK) sayfayaayarliyerlestir(MIKTAREKNITELIKX, KALEMBASLANGIC + kalemsayisi, MIKTAREKNITELIKY, q.ToString());
-                        if (BIRIMEKNITELIK) sayfayaboyluyerlestir(BIRIMEKNITELIKX, KALEMBASLANGIC + kalemsayisi, BIRIMEKNITELIKY, aa0);
+                        if (MIKTAREKNITELIK) sayfayaayarliyerlestir(MIKTAREKNITELIKX, KALEMBASLANGIC + kalemsayisi, MIKTAREKNITELIKY, miktareknitelik.ToString());
+                        if (BIRIMEKNITELIK) sayfayaboyluyerlestir(BIRIMEKNITELIKX, KALEMBASLANGIC + kalemsayisi, BIRIMEKNITELIKY, eknitelikbirim);
                     }
                 }
                 kalemsayisi++;
