@@ -562,21 +562,21 @@ namespace SelroTia
 			dataGrid1.DataSource=mainfrm.m.aracyuklemegecici;
 			dataGrid1.RowHeadersVisible=false;
 
-			double tambarta,tamambarta;
+			double miktartoplam,ambalajtoplam;
 			int cnt;
 
-			tamambarta=0;
-			tambarta=0;
+			ambalajtoplam=0;
+			miktartoplam=0;
 			for (cnt=0;cnt<mainfrm.m.aracyuklemegecici.Rows.Count;cnt++)
 			{
-				tamambarta=tamambarta+Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[cnt]["MIKTARAMBALAJ"]);
-				tambarta=tambarta+Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[cnt]["MIKTAR"]);
+				ambalajtoplam=ambalajtoplam+Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[cnt]["MIKTARAMBALAJ"]);
+				miktartoplam=miktartoplam+Convert.ToDouble(mainfrm.m.aracyuklemegecici.Rows[cnt]["MIKTAR"]);
 			}
 
 			// The package total has no decimals and the quantity total has three, so lines of 2.5
 			// and 1.25 show as 3.750.
-			ambalajtoplamlabel.Text=String.Format("{0:0}",tamambarta);
-			miktartoplamlabel.Text=String.Format("{0:0.000}",tambarta);
+			ambalajtoplamlabel.Text=String.Format("{0:0}",ambalajtoplam);
+			miktartoplamlabel.Text=String.Format("{0:0.000}",miktartoplam);
 
 			if (alttoplampanel.Visible==true)
 				alttoplamlisteduzenle();
@@ -775,23 +775,23 @@ namespace SelroTia
 			}
 			else
 			{
-				double mm,mma;
+				double yenimiktar,yeniambalaj;
 				
 				// Merging adds to the existing totals and recomputes MIKTAR2 from the merged
 				// MIKTAR. The status line still shows only the amount just entered.
-				mm=Math.Round(miktar+Convert.ToDouble(r["MIKTAR"]),3);
+				yenimiktar=Math.Round(miktar+Convert.ToDouble(r["MIKTAR"]),3);
 
-				mma=Math.Round(miktarambalaj+Convert.ToDouble(r["MIKTARAMBALAJ"]),0);
+				yeniambalaj=Math.Round(miktarambalaj+Convert.ToDouble(r["MIKTARAMBALAJ"]),0);
 
 				kaydetilid=Convert.ToInt32(r["ID"]);
-				mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR"]=mm;
-				mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTARAMBALAJ"]=mma;
+				mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR"]=yenimiktar;
+				mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTARAMBALAJ"]=yeniambalaj;
 				if (gorunenbirim!="")
 					mainfrm.m.aracyuklemegecici.Rows[rowid]["BIRIM2"]=gorunenbirim;
 				if (gorunenbirimcarpan>0)
-					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=mm/gorunenbirimcarpan;
+					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=yenimiktar/gorunenbirimcarpan;
 				else
-					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=mm*(gorunenbirimcarpan*-1);
+					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=yenimiktar*(gorunenbirimcarpan*-1);
 
 				sonbarkod.Text=stokisim+" - "+Math.Round(miktar,3).ToString()+" "+birim;
 
@@ -809,7 +809,6 @@ namespace SelroTia
 		void kalemikaydetazalt(int stokid,string stokisim,string birim,double miktar,string birimambalaj,double miktarambalaj,string gorunenbirim,double gorunenbirimcarpan)
 		{
 			DataRow r;
-			int kaydetilid;
 
 			r=urundahaoncekaydedilmismi(stokid,gorunenbirim,birimambalaj);
 			if (r==null)
@@ -817,24 +816,23 @@ namespace SelroTia
 			}
 			else
 			{
-				double mm,mma;
+				double yenimiktar,yeniambalaj;
 				
-				mm=Math.Round(Convert.ToDouble(r["MIKTAR"])-miktar,3);
-				mma=Math.Round(Convert.ToDouble(r["MIKTARAMBALAJ"])-miktarambalaj,0);
+				yenimiktar=Math.Round(Convert.ToDouble(r["MIKTAR"])-miktar,3);
+				yeniambalaj=Math.Round(Convert.ToDouble(r["MIKTARAMBALAJ"])-miktarambalaj,0);
 
-				if (mm>0)
+				if (yenimiktar>0)
 				{
-					kaydetilid=Convert.ToInt32(r["ID"]);
-					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR"]=mm;
-					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTARAMBALAJ"]=mma;
+					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR"]=yenimiktar;
+					mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTARAMBALAJ"]=yeniambalaj;
 
 
 					if (gorunenbirim!="")
 						mainfrm.m.aracyuklemegecici.Rows[rowid]["BIRIM2"]=gorunenbirim;
 					if (gorunenbirimcarpan>0)
-						mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=mm/gorunenbirimcarpan;
+						mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=yenimiktar/gorunenbirimcarpan;
 					else
-						mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=mm*(gorunenbirimcarpan*-1);
+						mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR2"]=yenimiktar*(gorunenbirimcarpan*-1);
 
 					dataGrid1.CurrentRowIndex=rowid;
 					dataGrid1.Select(dataGrid1.CurrentRowIndex);
@@ -936,13 +934,8 @@ namespace SelroTia
 	private string barkod(string b)
 	{
 		int miktar;
-		string bs;
-		bs="";
-		string rohs;
-		string tarih;
 		int terazi; //terazi==1 -> terazi barkodu
-		string sayim;
-		bool limitkontrol;
+		bool b1secili;
 		string kod;
 		double tartilanmiktar;
 		DataRow r;
@@ -964,50 +957,47 @@ namespace SelroTia
 			miktar=1;
 		}
 
-		rohs="";
-		tarih="";
 		terazi=0;
-		sayim="";
 		tartilanmiktar=0;
-		limitkontrol=true;
+		b1secili=true;
 		if (kod.Length<2)
 			return "Gecersiz";
 
 		//onemli satir
-		int his=0;
+		int barkodtipi=0;
 		double tartilanmktarikincikontrol=0;
 
-		// his reports which barcode of the card matched: 0 none, 1 the B1 fields, 2 the B2 fields,
-		// 3 and 4 the DETAYBARKOD fields. tartilanmiktar and tartilanmktarikincikontrol come back
-		// by ref and seed the quantity and package amount.
-		r=mainfrm.m.stoktanimkartgetir2(kod,ref tartilanmiktar,ref his,ref tartilanmktarikincikontrol);
+		// barkodtipi reports which barcode of the card matched: 0 none, 1 the B1 fields, 2 the B2
+		// fields, 3 and 4 the DETAYBARKOD fields. tartilanmiktar and tartilanmktarikincikontrol come
+		// back by ref and seed the quantity and package amount.
+		r=mainfrm.m.stoktanimkartgetir2(kod,ref tartilanmiktar,ref barkodtipi,ref tartilanmktarikincikontrol);
 
-			if (his==0)
+			if (barkodtipi==0)
 				return "Barkod bulunamadı";
-			if (his==1)
-				limitkontrol=true;
-			if (his==2)
-				limitkontrol=false;
+			if (barkodtipi==1)
+				b1secili=true;
+			if (barkodtipi==2)
+				b1secili=false;
 
 			int stokid; string stokisim;string birim;
-			double birimsatisfiyat;
+			double okunanmiktar;
 
 			stokid=Convert.ToInt32(r["ID"]);
 			stokisim=r["STOKISIM"].ToString();
 			birim=r["BIRIM"].ToString();
-			birimsatisfiyat=tartilanmiktar;
+			okunanmiktar=tartilanmiktar;
 			
-			double amb_birimsatisfiyat;
+			double okunanambalaj;
 			bool ambalajli;
 			string ambalajbirim="";
-			amb_birimsatisfiyat=tartilanmktarikincikontrol;
+			okunanambalaj=tartilanmktarikincikontrol;
 
 			ambalajli=CYREVAN.lib.LTMFieldB(r,"AMBALAJLI");
 
-			int birimestrarf=0;
+			int barkodbirimno=0;
 			if (ambalajli==true)
 			{
-				if (limitkontrol==true)
+				if (b1secili==true)
 					ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 				else
 					ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
@@ -1020,39 +1010,39 @@ namespace SelroTia
 			{
 				if (CYREVAN.lib.LTMFieldB(r,"AMBALAJBIRIMESIKVAR")==true)
 				{
-					double amb1,amb2;
+					double esik1,esik2;
 
-					amb1=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK1");
-					amb2=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK2");
+					esik1=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK1");
+					esik2=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK2");
 					// With thresholds on, the quantity picks the field set. Above
 					// AMBALAJBIRIMESIK1 means B1, otherwise B2. AMBALAJBIRIMESIK2 is tested
 					// afterwards and wins, with above it meaning B2. With only threshold 1 set to
 					// 5, a quantity of 7 uses B1.
-					if (amb1 > 0 )
+					if (esik1 > 0 )
 					{
-						if (birimsatisfiyat > amb1 )
-							limitkontrol=true;
+						if (okunanmiktar > esik1 )
+							b1secili=true;
 						else
-							limitkontrol=false;
+							b1secili=false;
 					}
 
-					if (amb2 > 0 )
+					if (esik2 > 0 )
 					{
-						if (birimsatisfiyat > amb2 )
-							limitkontrol=false;
+						if (okunanmiktar > esik2 )
+							b1secili=false;
 						else
-							limitkontrol=true;
+							b1secili=true;
 					}
 				}
 
 
-				if (limitkontrol==true)
+				if (b1secili==true)
 				{
 					if (CYREVAN.lib.LTMFieldN(r,"B1AMBALAJBIRIM")==0)
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 					else
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
-					amb_birimsatisfiyat=CYREVAN.lib.LTMFieldF(r,"B1AMBALAJCARPAN");
+					okunanambalaj=CYREVAN.lib.LTMFieldF(r,"B1AMBALAJCARPAN");
 				}
 				else
 				{
@@ -1060,13 +1050,13 @@ namespace SelroTia
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 					else
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
-					amb_birimsatisfiyat=CYREVAN.lib.LTMFieldF(r,"B2AMBALAJCARPAN");
+					okunanambalaj=CYREVAN.lib.LTMFieldF(r,"B2AMBALAJCARPAN");
 				}
 			}
 			else
 			{
 				
-				amb_birimsatisfiyat=0;
+				okunanambalaj=0;
 				ambalajbirim="";
 			}
 
@@ -1075,10 +1065,10 @@ namespace SelroTia
 			if (mainfrm.STOKEKNITELIKLERKULLANILIYOR==true)
 			{
 				//geri kalan degerleri al
-				if(his==1)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"B1BIRIMNO");
-				if(his==2)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"B2BIRIMNO");
-				if(his==3)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD1BIRIMNO");
-				if(his==4)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD2BIRIMNO");
+				if(barkodtipi==1)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"B1BIRIMNO");
+				if(barkodtipi==2)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"B2BIRIMNO");
+				if(barkodtipi==3)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD1BIRIMNO");
+				if(barkodtipi==4)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD2BIRIMNO");
 
 				mainfrm.m.br_temelbirim=CYREVAN.lib.LTMFieldA(r,"BIRIM");
 				mainfrm.m.br_birim2var=CYREVAN.lib.LTMFieldB(r,"BIRIM2KULLANILIYOR");
@@ -1099,8 +1089,8 @@ namespace SelroTia
 
 			// Detail barcodes keep the package amount from the lookup instead of the B1/B2
 			// multiplier.
-			if(his==3)		amb_birimsatisfiyat=tartilanmktarikincikontrol;
-			if(his==4)		amb_birimsatisfiyat=tartilanmktarikincikontrol;
+			if(barkodtipi==3)		okunanambalaj=tartilanmktarikincikontrol;
+			if(barkodtipi==4)		okunanambalaj=tartilanmktarikincikontrol;
 
 			if (CYREVAN.lib.LTMFieldB(r,"AMBALAJLI")==true)
 				mainfrm.m.bramb_secili=1;
@@ -1114,7 +1104,7 @@ namespace SelroTia
 
 			// A code that brings no quantity asks for one. -1 from the prompt is a cancel and
 			// returns "X", which the callers do not report.
-			if (birimsatisfiyat==0)
+			if (okunanmiktar==0)
 			{
 
 						if (birim==mainfrm.m.br_birim4)
@@ -1134,9 +1124,9 @@ namespace SelroTia
 
 					miktarsecfrm m;
 					m=new miktarsecfrm();
-					birimsatisfiyat=m.sec("Miktar",stokisim,birim,0);
+					okunanmiktar=m.sec("Miktar",stokisim,birim,0);
 
-					if (birimsatisfiyat==-1)
+					if (okunanmiktar==-1)
 					{
 						btext.Text="";
 						btext.Focus();
@@ -1144,11 +1134,11 @@ namespace SelroTia
 						return "X";
 					}
 
-					amb_birimsatisfiyat=0;
+					okunanambalaj=0;
 					if (ambalajli==true)
 					{
-						amb_birimsatisfiyat=m.sec("AmbalajMiktar",stokisim,ambalajbirim,0);
-						if (amb_birimsatisfiyat==-1)
+						okunanambalaj=m.sec("AmbalajMiktar",stokisim,ambalajbirim,0);
+						if (okunanambalaj==-1)
 						{
 							btext.Text="";
 							btext.Focus();
@@ -1173,58 +1163,58 @@ namespace SelroTia
 				// base unit. A positive divisor takes precedence over the multiplier and is stored
 				// negated: with BIRIM2BOLEN 12, an amount of 12 becomes 1 and the carpan becomes
 				// -12.
-				if(birimestrarf==1)
+				if(barkodbirimno==1)
 				{
 					if (mainfrm.m.br_birim2bolen>0)
 					{
-						birimsatisfiyat=birimsatisfiyat/mainfrm.m.br_birim2bolen;
+						okunanmiktar=okunanmiktar/mainfrm.m.br_birim2bolen;
 						gorunenbirimcarpan=(-1)*mainfrm.m.br_birim2bolen;
 					}
 					else
 					{
-						birimsatisfiyat=birimsatisfiyat*mainfrm.m.br_birim2carpan;
+						okunanmiktar=okunanmiktar*mainfrm.m.br_birim2carpan;
 						gorunenbirimcarpan=mainfrm.m.br_birim2carpan;
 					}
 
 					gorunenbirim=mainfrm.m.br_birim2;
 				}
-				if(birimestrarf==2)
+				if(barkodbirimno==2)
 				{
 					if (mainfrm.m.br_birim3bolen>0)
 					{
-						birimsatisfiyat=birimsatisfiyat/mainfrm.m.br_birim3bolen;
+						okunanmiktar=okunanmiktar/mainfrm.m.br_birim3bolen;
 						gorunenbirimcarpan=(-1)*mainfrm.m.br_birim3bolen;
 					}
 					else
 					{
-						birimsatisfiyat=birimsatisfiyat*mainfrm.m.br_birim3carpan;
+						okunanmiktar=okunanmiktar*mainfrm.m.br_birim3carpan;
 						gorunenbirimcarpan=mainfrm.m.br_birim3carpan;
 					}
 						gorunenbirim=mainfrm.m.br_birim3;
 				}
-				if(birimestrarf==3)
+				if(barkodbirimno==3)
 				{
 					if (mainfrm.m.br_birim4bolen>0)
 					{
-						birimsatisfiyat=birimsatisfiyat/mainfrm.m.br_birim4bolen;
+						okunanmiktar=okunanmiktar/mainfrm.m.br_birim4bolen;
 						gorunenbirimcarpan=(-1)*mainfrm.m.br_birim4bolen;
 					}
 					else
 					{
-						birimsatisfiyat=birimsatisfiyat*mainfrm.m.br_birim4carpan;
+						okunanmiktar=okunanmiktar*mainfrm.m.br_birim4carpan;
 						gorunenbirimcarpan=mainfrm.m.br_birim4carpan;
 					}
 						gorunenbirim=mainfrm.m.br_birim4;
 				}
 			}
 
-			if (limitkontrol==true)
+			if (b1secili==true)
 			{
 				if (CYREVAN.lib.LTMFieldB(r,"B1TERAZIVAR")==true)
 					terazi=1;
 			}
 
-			if (limitkontrol==false)
+			if (b1secili==false)
 			{
 				if (CYREVAN.lib.LTMFieldB(r,"B2TERAZIVAR")==true)
 					terazi=1;
@@ -1254,7 +1244,7 @@ namespace SelroTia
 
 
 			// The N of "N*" is applied here, after unit conversion.
-			kalemikaydet(stokid,stokisim,birim,birimsatisfiyat*miktar,ambalajbirim,amb_birimsatisfiyat*miktar,gorunenbirim,gorunenbirimcarpan);
+			kalemikaydet(stokid,stokisim,birim,okunanmiktar*miktar,ambalajbirim,okunanambalaj*miktar,gorunenbirim,gorunenbirimcarpan);
 			return "Kaydedildi";
 	}
 
@@ -1269,13 +1259,8 @@ namespace SelroTia
 			btext.BackColor=orjinalrenk;
 
 			int miktar;
-			string bs;
-			bs="";
-			string rohs;
-			string tarih;
 			int terazi; //terazi==1 -> terazi barkodu
-			string sayim;
-			bool limitkontrol;
+			bool b1secili;
 			string kod;
 			double tartilanmiktar;
 			DataRow r;
@@ -1297,47 +1282,44 @@ namespace SelroTia
 				miktar=1;
 			}
 
-			rohs="";
-			tarih="";
 			terazi=0;
-			sayim="";
 			tartilanmiktar=0;
-			limitkontrol=true;
+			b1secili=true;
 			if (kod.Length<2)
 				return "Gecersiz";
 
 			//onemli satir
-			int his=0;
+			int barkodtipi=0;
 			double tartilanmktarikincikontrol=0;
 
-			r=mainfrm.m.stoktanimkartgetir2(kod,ref tartilanmiktar,ref his,ref tartilanmktarikincikontrol);
+			r=mainfrm.m.stoktanimkartgetir2(kod,ref tartilanmiktar,ref barkodtipi,ref tartilanmktarikincikontrol);
 
-			if (his==0)
+			if (barkodtipi==0)
 				return "Barkod bulunamadı";
-			if (his==1)
-				limitkontrol=true;
-			if (his==2)
-				limitkontrol=false;
+			if (barkodtipi==1)
+				b1secili=true;
+			if (barkodtipi==2)
+				b1secili=false;
 
 			int stokid; string stokisim;string birim;
-			double birimsatisfiyat;
+			double okunanmiktar;
 
 			stokid=Convert.ToInt32(r["ID"]);
 			stokisim=r["STOKISIM"].ToString();
 			birim=r["BIRIM"].ToString();
-			birimsatisfiyat=tartilanmiktar;
+			okunanmiktar=tartilanmiktar;
 			
-			double amb_birimsatisfiyat;
+			double okunanambalaj;
 			bool ambalajli;
 			string ambalajbirim="";
-			amb_birimsatisfiyat=tartilanmktarikincikontrol;
+			okunanambalaj=tartilanmktarikincikontrol;
 
 			ambalajli=CYREVAN.lib.LTMFieldB(r,"AMBALAJLI");
 
-			int birimestrarf=0;
+			int barkodbirimno=0;
 			if (ambalajli==true)
 			{
-				if (limitkontrol==true)
+				if (b1secili==true)
 					ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 				else
 					ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
@@ -1350,35 +1332,35 @@ namespace SelroTia
 			{
 				if (CYREVAN.lib.LTMFieldB(r,"AMBALAJBIRIMESIKVAR")==true)
 				{
-					double amb1,amb2;
+					double esik1,esik2;
 
-					amb1=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK1");
-					amb2=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK2");
-					if (amb1 > 0 )
+					esik1=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK1");
+					esik2=CYREVAN.lib.LTMFieldF(r,"AMBALAJBIRIMESIK2");
+					if (esik1 > 0 )
 					{
-						if (birimsatisfiyat > amb1 )
-							limitkontrol=true;
+						if (okunanmiktar > esik1 )
+							b1secili=true;
 						else
-							limitkontrol=false;
+							b1secili=false;
 					}
 
-					if (amb2 > 0 )
+					if (esik2 > 0 )
 					{
-						if (birimsatisfiyat > amb2 )
-							limitkontrol=false;
+						if (okunanmiktar > esik2 )
+							b1secili=false;
 						else
-							limitkontrol=true;
+							b1secili=true;
 					}
 				}
 
 
-				if (limitkontrol==true)
+				if (b1secili==true)
 				{
 					if (CYREVAN.lib.LTMFieldN(r,"B1AMBALAJBIRIM")==0)
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 					else
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
-					amb_birimsatisfiyat=CYREVAN.lib.LTMFieldF(r,"B1AMBALAJCARPAN");
+					okunanambalaj=CYREVAN.lib.LTMFieldF(r,"B1AMBALAJCARPAN");
 				}
 				else
 				{
@@ -1386,13 +1368,13 @@ namespace SelroTia
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 					else
 						ambalajbirim=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
-					amb_birimsatisfiyat=CYREVAN.lib.LTMFieldF(r,"B2AMBALAJCARPAN");
+					okunanambalaj=CYREVAN.lib.LTMFieldF(r,"B2AMBALAJCARPAN");
 				}
 			}
 			else
 			{
 				
-				amb_birimsatisfiyat=0;
+				okunanambalaj=0;
 				ambalajbirim="";
 			}
 
@@ -1401,10 +1383,10 @@ namespace SelroTia
 			if (mainfrm.STOKEKNITELIKLERKULLANILIYOR==true)
 			{
 				//geri kalan degerleri al
-				if(his==1)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"B1BIRIMNO");
-				if(his==2)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"B2BIRIMNO");
-				if(his==3)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD1BIRIMNO");
-				if(his==4)		birimestrarf=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD2BIRIMNO");
+				if(barkodtipi==1)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"B1BIRIMNO");
+				if(barkodtipi==2)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"B2BIRIMNO");
+				if(barkodtipi==3)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD1BIRIMNO");
+				if(barkodtipi==4)		barkodbirimno=CYREVAN.lib.LTMFieldN(r,"DETAYBARKOD2BIRIMNO");
 
 				mainfrm.m.br_temelbirim=CYREVAN.lib.LTMFieldA(r,"BIRIM");
 				mainfrm.m.br_birim2var=CYREVAN.lib.LTMFieldB(r,"BIRIM2KULLANILIYOR");
@@ -1423,8 +1405,8 @@ namespace SelroTia
 			mainfrm.m.bramb_1=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 			mainfrm.m.bramb_2=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
 
-			if(his==3)		amb_birimsatisfiyat=tartilanmktarikincikontrol;
-			if(his==4)		amb_birimsatisfiyat=tartilanmktarikincikontrol;
+			if(barkodtipi==3)		okunanambalaj=tartilanmktarikincikontrol;
+			if(barkodtipi==4)		okunanambalaj=tartilanmktarikincikontrol;
 
 			if (CYREVAN.lib.LTMFieldB(r,"AMBALAJLI")==true)
 				mainfrm.m.bramb_secili=1;
@@ -1436,13 +1418,13 @@ namespace SelroTia
 
 
 
-			if (birimsatisfiyat==0)
+			if (okunanmiktar==0)
 			{
 				miktarsecfrm m;
 				m=new miktarsecfrm();
-				birimsatisfiyat=m.sec("Miktar",stokisim,birim,0);
+				okunanmiktar=m.sec("Miktar",stokisim,birim,0);
 
-				if (birimsatisfiyat==-1)
+				if (okunanmiktar==-1)
 				{
 					btext.Text="";
 					btext.Focus();
@@ -1450,11 +1432,11 @@ namespace SelroTia
 					return "X";
 				}
 
-				amb_birimsatisfiyat=0;
+				okunanambalaj=0;
 				if (ambalajli==true)
 				{
-					amb_birimsatisfiyat=m.sec("AmbalajMiktar",stokisim,ambalajbirim,0);
-					if (amb_birimsatisfiyat==-1)
+					okunanambalaj=m.sec("AmbalajMiktar",stokisim,ambalajbirim,0);
+					if (okunanambalaj==-1)
 					{
 						btext.Text="";
 						btext.Focus();
@@ -1475,58 +1457,58 @@ namespace SelroTia
 			gorunenbirim=birim;
 			if(mainfrm.STOKEKNITELIKLERKULLANILIYOR==true)
 			{
-				if(birimestrarf==1)
+				if(barkodbirimno==1)
 				{
 					if (mainfrm.m.br_birim2bolen>0)
 					{
-						birimsatisfiyat=birimsatisfiyat/mainfrm.m.br_birim2bolen;
+						okunanmiktar=okunanmiktar/mainfrm.m.br_birim2bolen;
 						gorunenbirimcarpan=(-1)*mainfrm.m.br_birim2bolen;
 					}
 					else
 					{
-						birimsatisfiyat=birimsatisfiyat*mainfrm.m.br_birim2carpan;
+						okunanmiktar=okunanmiktar*mainfrm.m.br_birim2carpan;
 						gorunenbirimcarpan=mainfrm.m.br_birim2carpan;
 					}
 
 					gorunenbirim=mainfrm.m.br_birim2;
 				}
-				if(birimestrarf==2)
+				if(barkodbirimno==2)
 				{
 					if (mainfrm.m.br_birim3bolen>0)
 					{
-						birimsatisfiyat=birimsatisfiyat/mainfrm.m.br_birim3bolen;
+						okunanmiktar=okunanmiktar/mainfrm.m.br_birim3bolen;
 						gorunenbirimcarpan=(-1)*mainfrm.m.br_birim3bolen;
 					}
 					else
 					{
-						birimsatisfiyat=birimsatisfiyat*mainfrm.m.br_birim3carpan;
+						okunanmiktar=okunanmiktar*mainfrm.m.br_birim3carpan;
 						gorunenbirimcarpan=mainfrm.m.br_birim3carpan;
 					}
 					gorunenbirim=mainfrm.m.br_birim3;
 				}
-				if(birimestrarf==3)
+				if(barkodbirimno==3)
 				{
 					if (mainfrm.m.br_birim4bolen>0)
 					{
-						birimsatisfiyat=birimsatisfiyat/mainfrm.m.br_birim4bolen;
+						okunanmiktar=okunanmiktar/mainfrm.m.br_birim4bolen;
 						gorunenbirimcarpan=(-1)*mainfrm.m.br_birim4bolen;
 					}
 					else
 					{
-						birimsatisfiyat=birimsatisfiyat*mainfrm.m.br_birim4carpan;
+						okunanmiktar=okunanmiktar*mainfrm.m.br_birim4carpan;
 						gorunenbirimcarpan=mainfrm.m.br_birim4carpan;
 					}
 					gorunenbirim=mainfrm.m.br_birim4;
 				}
 			}
 
-			if (limitkontrol==true)
+			if (b1secili==true)
 			{
 				if (CYREVAN.lib.LTMFieldB(r,"B1TERAZIVAR")==true)
 					terazi=1;
 			}
 
-			if (limitkontrol==false)
+			if (b1secili==false)
 			{
 				if (CYREVAN.lib.LTMFieldB(r,"B2TERAZIVAR")==true)
 					terazi=1;
@@ -1535,7 +1517,7 @@ namespace SelroTia
 			mainfrm.m.bramb_1=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM1");
 			mainfrm.m.bramb_2=CYREVAN.lib.LTMFieldA(r,"AMBALAJBIRIM2");
 			
-			kalemikaydetazalt(stokid,stokisim,birim,birimsatisfiyat*miktar,ambalajbirim,amb_birimsatisfiyat*miktar,gorunenbirim,gorunenbirimcarpan);
+			kalemikaydetazalt(stokid,stokisim,birim,okunanmiktar*miktar,ambalajbirim,okunanambalaj*miktar,gorunenbirim,gorunenbirimcarpan);
 			return "Kaydedildi";
 		}
 
@@ -2121,10 +2103,10 @@ namespace SelroTia
 		{
 			int cnt=0;
 			string tek=barkod.Substring(0,barkod.Length-1);
-			double t1=0,t2=0; int his=0;
+			double t1=0,t2=0; int barkodtipi=0;
 			if (tek.IndexOf("A")>=0)
-				mainfrm.m.stoktanimkartgetir2(barkodcarpim(tek)?mainfrm.param(tek,2,"*"):tek,ref t1,ref his,ref t2);
-			if (his>0)
+				mainfrm.m.stoktanimkartgetir2(barkodcarpim(tek)?mainfrm.param(tek,2,"*"):tek,ref t1,ref barkodtipi,ref t2);
+			if (barkodtipi>0)
 				return this.barkod(tek);
 			string[] parcalar=barkod.Split(new char[]{'A'},StringSplitOptions.RemoveEmptyEntries);
 			cnt=parcalar.Length;
@@ -2134,11 +2116,11 @@ namespace SelroTia
 			if (cnt>1)
 			{
 				bool hatavar=false;
-				string srt;
+				string sonuc;
 				for (int c=0;c<cnt;c++)
 				{
-					srt=this.barkod(parcalar[c]);
-					if ((srt=="Gecersiz") || (srt=="Barkod bulunamadı"))
+					sonuc=this.barkod(parcalar[c]);
+					if ((sonuc=="Gecersiz") || (sonuc=="Barkod bulunamadı"))
 						hatavar=true;
 				}
 
