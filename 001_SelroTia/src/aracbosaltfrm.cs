@@ -450,20 +450,20 @@ namespace SelroTia
         {
             int i;
             int suankiid = 0;
-            DataRow bir = null;
+            DataRow bulunansatir = null;
             for (i = 0; i < mainfrm.m.aracyuklemegecici.Rows.Count; i++)
             {
                 if (Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[i]["STOKID"])==stokid && 
                     CYREVAN.lib.LTMFieldA(mainfrm.m.aracyuklemegecici.Rows[i],"BIRIM2")==gorunenbirim &&
                     CYREVAN.lib.LTMFieldA(mainfrm.m.aracyuklemegecici.Rows[i], "BIRIMAMBALAJ") == birimambalaj)
                 {
-                    bir = mainfrm.m.aracyuklemegecici.Rows[i];
+                    bulunansatir = mainfrm.m.aracyuklemegecici.Rows[i];
                     rowid = i;
                 }
                 if (Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[i]["ID"]) > suankiid) suankiid = Convert.ToInt32(mainfrm.m.aracyuklemegecici.Rows[i]["ID"]);
             }
             enbuyukid = suankiid + 1;
-            return bir;
+            return bulunansatir;
         }
 
         /// <summary>
@@ -541,22 +541,22 @@ namespace SelroTia
         private void eskidenyukle()
         {
             mainfrm.m.aracyuklemegecici.Rows.Clear();
-            DataRow yeniWdr;
-            DataTable dtx = null;
+            DataRow yenisatir;
+            DataTable dtkayit = null;
             mainfrm.m.ONLINE_KAYITEVRAKID = 0;
             mainfrm.m.ONLINE_DURUM = 0;
             if (yuklemeid == -1)
             {
                 // All-rows mode takes the document number, online id, status and depot from the
                 // first row only.
-                dtx = CYREVAN.lib.LTM_sqlsorgugetir("select s.*,st.STOKISIM from bosaltma s,stoktanim st where (st.ID=s.STOKID)");
-                if (dtx.Rows.Count > 0) myevrakno = CYREVAN.lib.LTMFieldA(dtx, 0, "EVRAKNO"); else myevrakno = "";
-                mainfrm.m.ONLINE_KAYITEVRAKID = CYREVAN.lib.LTMFieldN(dtx, 0, "ONLINE_KAYITEVRAKID");
-                mainfrm.m.ONLINE_DURUM = CYREVAN.lib.LTMFieldN(dtx, 0, "ONLINE_DURUM");
-                mainfrm.m.aracbosaltmadepoid = CYREVAN.lib.LTMFieldN(dtx, 0, "DEPOID");
+                dtkayit = CYREVAN.lib.LTM_sqlsorgugetir("select s.*,st.STOKISIM from bosaltma s,stoktanim st where (st.ID=s.STOKID)");
+                if (dtkayit.Rows.Count > 0) myevrakno = CYREVAN.lib.LTMFieldA(dtkayit, 0, "EVRAKNO"); else myevrakno = "";
+                mainfrm.m.ONLINE_KAYITEVRAKID = CYREVAN.lib.LTMFieldN(dtkayit, 0, "ONLINE_KAYITEVRAKID");
+                mainfrm.m.ONLINE_DURUM = CYREVAN.lib.LTMFieldN(dtkayit, 0, "ONLINE_DURUM");
+                mainfrm.m.aracbosaltmadepoid = CYREVAN.lib.LTMFieldN(dtkayit, 0, "DEPOID");
                 mytarih = DateTime.Today;
             }
-            // A new document starts empty, with today's date and no depot chosen. Here dtx stays
+            // A new document starts empty, with today's date and no depot chosen. Here dtkayit stays
             // null and no rows are copied.
             if (yuklemeid == 0)
             {
@@ -568,33 +568,33 @@ namespace SelroTia
             {
                 if (yuklemeid > 0)
                 {
-                    dtx = CYREVAN.lib.LTM_sqlsorgugetir("select s.*,st.STOKISIM from bosaltma s,stoktanim st where (st.ID=s.STOKID) and (s.ISLEMID=" + yuklemeid.ToString() + ")");
-                    if (dtx.Rows.Count > 0) myevrakno = CYREVAN.lib.LTMFieldA(dtx, 0, "EVRAKNO"); else myevrakno = "";
-                    if (dtx.Rows.Count > 0)
-                        try { mytarih = Convert.ToDateTime(dtx.Rows[0]["TARIH"]); } catch { mytarih = DateTime.Today; }
+                    dtkayit = CYREVAN.lib.LTM_sqlsorgugetir("select s.*,st.STOKISIM from bosaltma s,stoktanim st where (st.ID=s.STOKID) and (s.ISLEMID=" + yuklemeid.ToString() + ")");
+                    if (dtkayit.Rows.Count > 0) myevrakno = CYREVAN.lib.LTMFieldA(dtkayit, 0, "EVRAKNO"); else myevrakno = "";
+                    if (dtkayit.Rows.Count > 0)
+                        try { mytarih = Convert.ToDateTime(dtkayit.Rows[0]["TARIH"]); } catch { mytarih = DateTime.Today; }
                     else mytarih = DateTime.Today;
-                    mainfrm.m.ONLINE_KAYITEVRAKID = CYREVAN.lib.LTMFieldN(dtx, 0, "ONLINE_KAYITEVRAKID");
-                    mainfrm.m.ONLINE_DURUM = CYREVAN.lib.LTMFieldN(dtx, 0, "ONLINE_DURUM");
-                    mainfrm.m.aracbosaltmadepoid = CYREVAN.lib.LTMFieldN(dtx, 0, "DEPOID");
+                    mainfrm.m.ONLINE_KAYITEVRAKID = CYREVAN.lib.LTMFieldN(dtkayit, 0, "ONLINE_KAYITEVRAKID");
+                    mainfrm.m.ONLINE_DURUM = CYREVAN.lib.LTMFieldN(dtkayit, 0, "ONLINE_DURUM");
+                    mainfrm.m.aracbosaltmadepoid = CYREVAN.lib.LTMFieldN(dtkayit, 0, "DEPOID");
                 }
                 // With no stored rows the working table stays empty.
-                if (dtx.Rows.Count == 0) return;
+                if (dtkayit.Rows.Count == 0) return;
 
-                for (int i = 0; i < dtx.Rows.Count; i++)
+                for (int i = 0; i < dtkayit.Rows.Count; i++)
                 {
-                    yeniWdr = mainfrm.m.aracyuklemegecici.NewRow();
+                    yenisatir = mainfrm.m.aracyuklemegecici.NewRow();
                     // Working IDs are renumbered 1..n on load. They are not the database IDs,
                     // which are assigned fresh on save.
-                    yeniWdr["ID"] = (int)(i + 1);
-                    yeniWdr["STOKID"] = Convert.ToInt32(dtx.Rows[i]["STOKID"]);
-                    yeniWdr["STOKISIM"] = dtx.Rows[i]["STOKISIM"].ToString();
-                    yeniWdr["BIRIM"] = dtx.Rows[i]["BIRIM"].ToString();
-                    yeniWdr["MIKTAR"] = Convert.ToDouble(dtx.Rows[i]["MIKTAR"]);
-                    yeniWdr["BIRIMAMBALAJ"] = dtx.Rows[i]["BIRIMAMBALAJ"].ToString();
-                    yeniWdr["MIKTARAMBALAJ"] = Convert.ToDouble(dtx.Rows[i]["MIKTARAMBALAJ"]);
-                    yeniWdr["BIRIM2"] = CYREVAN.lib.LTMFieldA(dtx.Rows[i], "BIRIM2");
-                    yeniWdr["MIKTAR2"] = CYREVAN.lib.LTMFieldF(dtx.Rows[i], "MIKTAR2");
-                    mainfrm.m.aracyuklemegecici.Rows.Add(yeniWdr);
+                    yenisatir["ID"] = i + 1;
+                    yenisatir["STOKID"] = Convert.ToInt32(dtkayit.Rows[i]["STOKID"]);
+                    yenisatir["STOKISIM"] = dtkayit.Rows[i]["STOKISIM"].ToString();
+                    yenisatir["BIRIM"] = dtkayit.Rows[i]["BIRIM"].ToString();
+                    yenisatir["MIKTAR"] = Convert.ToDouble(dtkayit.Rows[i]["MIKTAR"]);
+                    yenisatir["BIRIMAMBALAJ"] = dtkayit.Rows[i]["BIRIMAMBALAJ"].ToString();
+                    yenisatir["MIKTARAMBALAJ"] = Convert.ToDouble(dtkayit.Rows[i]["MIKTARAMBALAJ"]);
+                    yenisatir["BIRIM2"] = CYREVAN.lib.LTMFieldA(dtkayit.Rows[i], "BIRIM2");
+                    yenisatir["MIKTAR2"] = CYREVAN.lib.LTMFieldF(dtkayit.Rows[i], "MIKTAR2");
+                    mainfrm.m.aracyuklemegecici.Rows.Add(yenisatir);
                 }
             }
         }
@@ -638,8 +638,8 @@ namespace SelroTia
             }
             // Package total has no decimals and quantity total has three. For example, 2.5 + 1.25
             // shows as "3.750".
-            ambalajtoplamlabel.Text = String.Format("{0:0}", (double)miktarambalajtoplam);
-            miktartoplamlabel.Text = String.Format("{0:0.000}", (double)miktartoplam);
+            ambalajtoplamlabel.Text = String.Format("{0:0}", miktarambalajtoplam);
+            miktartoplamlabel.Text = String.Format("{0:0.000}", miktartoplam);
 
             // The subtotal list is only rebuilt while it is visible. Opening it rebuilds it in
             // alttoplambtn_Click_1.
@@ -688,21 +688,21 @@ namespace SelroTia
             DataRow varmi = urundahaoncekaydedilmismi(stokid,gorunenbirim, birimambalaj);
             if (varmi == null)
             {
-                int wid = enbuyukid;
-                DataRow wdr = mainfrm.m.aracyuklemegecici.NewRow();
-                wdr["ID"] = wid;
-                wdr["STOKID"] = stokid;
-                wdr["STOKISIM"] = stokisim;
-                wdr["BIRIM"] = birim;
-                wdr["MIKTAR"] = Math.Round(miktar, 3);
-                wdr["BIRIMAMBALAJ"] = birimambalaj;
-                wdr["MIKTARAMBALAJ"] = Math.Round(miktarambalaj, 0);
-                wdr["BIRIM2"] = gorunenbirim;
+                int yeniid = enbuyukid;
+                DataRow yenisatir = mainfrm.m.aracyuklemegecici.NewRow();
+                yenisatir["ID"] = yeniid;
+                yenisatir["STOKID"] = stokid;
+                yenisatir["STOKISIM"] = stokisim;
+                yenisatir["BIRIM"] = birim;
+                yenisatir["MIKTAR"] = Math.Round(miktar, 3);
+                yenisatir["BIRIMAMBALAJ"] = birimambalaj;
+                yenisatir["MIKTARAMBALAJ"] = Math.Round(miktarambalaj, 0);
+                yenisatir["BIRIM2"] = gorunenbirim;
 
                 // A multiplier of zero takes the else branch, and multiplying by -0 stores MIKTAR2
                 // as 0.
-                if (gorunenbirimcarpan > 0) wdr["MIKTAR2"] = (Math.Round(miktar,3) / gorunenbirimcarpan); else wdr["MIKTAR2"] = (Math.Round(miktar,3) * (gorunenbirimcarpan * -1));
-                mainfrm.m.aracyuklemegecici.Rows.Add(wdr);
+                if (gorunenbirimcarpan > 0) yenisatir["MIKTAR2"] = (Math.Round(miktar,3) / gorunenbirimcarpan); else yenisatir["MIKTAR2"] = (Math.Round(miktar,3) * (gorunenbirimcarpan * -1));
+                mainfrm.m.aracyuklemegecici.Rows.Add(yenisatir);
 
                 // The last-scan line shows the amount just added, not the new row total.
                 sonbarkod.Text = stokisim + " - " + Math.Round(miktar,3).ToString() + " " + birim;
@@ -713,7 +713,6 @@ namespace SelroTia
                 // gives 5.
                 double anamiktar = Math.Round(miktar + Convert.ToDouble(varmi["MIKTAR"]),3);
                 double anaambalaj = Math.Round(miktarambalaj + Convert.ToDouble(varmi["MIKTARAMBALAJ"]),0);
-                int wid = Convert.ToInt32(varmi["ID"]);
                 mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR"] = anamiktar;
                 mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTARAMBALAJ"] = anaambalaj;
                 if (gorunenbirim != "") mainfrm.m.aracyuklemegecici.Rows[rowid]["BIRIM2"] = gorunenbirim;
@@ -741,7 +740,6 @@ namespace SelroTia
                 double anaambalaj = Math.Round((Convert.ToDouble(varmi["MIKTARAMBALAJ"]) - miktarambalaj),0);
                 if (anamiktar > 0)
                 {
-                    int wid = Convert.ToInt32(varmi["ID"]);
                     mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTAR"] = anamiktar;
                     mainfrm.m.aracyuklemegecici.Rows[rowid]["MIKTARAMBALAJ"] = anaambalaj;
                     if (gorunenbirim != "") mainfrm.m.aracyuklemegecici.Rows[rowid]["BIRIM2"] = gorunenbirim;
@@ -793,23 +791,23 @@ namespace SelroTia
         /// compared literally by the key and button handlers, so their wording must stay in step.
         /// "X" means the user cancelled a quantity dialog and gets no message.
         /// </summary>
-        private string barkod(string g)
+        private string barkod(string kod)
         {
-            string okunanbarkod = g;
+            string okunanbarkod = kod;
             int carpan;
-            if (barkodcarpim(g))
+            if (barkodcarpim(kod))
             {
                 try
                 {
                     // "3*ABC" gives a count of 3 for the barcode ABC. A prefix that is not a whole
                     // number counts as 1.
-                    carpan = Convert.ToInt32(mainfrm.param(g, 1, "*"));
+                    carpan = Convert.ToInt32(mainfrm.param(kod, 1, "*"));
                 }
                 catch
                 {
                     carpan = 1;
                 }
-                g = mainfrm.param(g, 2, "*");
+                kod = mainfrm.param(kod, 2, "*");
             }
             else
             {
@@ -820,34 +818,34 @@ namespace SelroTia
             bool ambalajvar = false;
             string bambalajbirim = "";
             string bozelbirim = "";
-            double bkatsayi = 0;
-            bool hesapamb1 = true;
+            double okunanmiktar = 0;
+            bool b1secili = true;
             int barkodtipi = 0;
             // The length check is applied after the "count*" prefix has been removed.
-            if (g.Length < 2) return ("Gecersiz");
+            if (kod.Length < 2) return ("Gecersiz");
             double malzemeagirlik = 0;
             
-            // The lookup returns the barcode's own quantity in bkatsayi, its kind in barkodtipi
+            // The lookup returns the barcode's own quantity in okunanmiktar, its kind in barkodtipi
             // and a weight in malzemeagirlik. Kind 0 means no match. Kinds 1 and 2 pick the first
             // or second package setup. Kinds 3 and 4 are detail barcodes whose weight becomes the
             // package amount.
-            DataRow r = mainfrm.m.stoktanimkartgetir2(g, ref bkatsayi, ref barkodtipi, ref malzemeagirlik);
+            DataRow r = mainfrm.m.stoktanimkartgetir2(kod, ref okunanmiktar, ref barkodtipi, ref malzemeagirlik);
             if (barkodtipi == 0) return ("Barkod bulunamadı");
             int bstokid;
-            if (barkodtipi == 1) hesapamb1 = true;
-            if (barkodtipi == 2) hesapamb1 = false;
+            if (barkodtipi == 1) b1secili = true;
+            if (barkodtipi == 2) b1secili = false;
             
           
             bstokid = Convert.ToInt32(r["ID"]);
             bstokisim = r["STOKISIM"].ToString();
             bbirim = r["BIRIM"].ToString();
-            double wmiktarcarpani = bkatsayi;
-            double attarti = malzemeagirlik;
+            double wmiktarcarpani = okunanmiktar;
+            double okunanambalaj = malzemeagirlik;
             ambalajvar = CYREVAN.lib.LTMFieldB(r, "AMBALAJLI");
-            int wbirimno = 0;
+            int barkodbirimno = 0;
             if (ambalajvar)
             {
-                if (hesapamb1) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
+                if (b1secili) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
             }
             else
                 bambalajbirim = "";
@@ -856,36 +854,36 @@ namespace SelroTia
             // 2. When ESIK2 is set, it is checked last and overrides ESIK1.
             if (ambalajvar)
             {
-                bool esikolduburu = CYREVAN.lib.LTMFieldB(r, "AMBALAJBIRIMESIKVAR");
-                if (esikolduburu)
+                bool esikvar = CYREVAN.lib.LTMFieldB(r, "AMBALAJBIRIMESIKVAR");
+                if (esikvar)
                 {
-                    double ka1 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK1");
-                    double ka2 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK2");
-                    if (ka1 > 0)
+                    double esik1 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK1");
+                    double esik2 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK2");
+                    if (esik1 > 0)
                     {
-                        if (wmiktarcarpani > ka1) hesapamb1 = true; else hesapamb1 = false;
+                        if (wmiktarcarpani > esik1) b1secili = true; else b1secili = false;
                     }
-                    if (ka2 > 0)
+                    if (esik2 > 0)
                     {
-                        if (wmiktarcarpani > ka2) hesapamb1 = false; else hesapamb1 = true;
+                        if (wmiktarcarpani > esik2) b1secili = false; else b1secili = true;
                     }
                 }
-                if (hesapamb1)
+                if (b1secili)
                 {
                     // The B1/B2 AMBALAJBIRIM flag chooses which of the two package unit names this
                     // setup uses: 0 means AMBALAJBIRIM1, anything else AMBALAJBIRIM2.
                     if (CYREVAN.lib.LTMFieldN(r, "B1AMBALAJBIRIM") == 0) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
-                    attarti = CYREVAN.lib.LTMFieldF(r, "B1AMBALAJCARPAN");
+                    okunanambalaj = CYREVAN.lib.LTMFieldF(r, "B1AMBALAJCARPAN");
                 }
                 else
                 {
                     if (CYREVAN.lib.LTMFieldN(r, "B2AMBALAJBIRIM") == 0) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
-                    attarti = CYREVAN.lib.LTMFieldF(r, "B2AMBALAJCARPAN");
+                    okunanambalaj = CYREVAN.lib.LTMFieldF(r, "B2AMBALAJCARPAN");
                 }
             }
             else
             {
-                attarti = 0;
+                okunanambalaj = 0;
                 bambalajbirim = "";
             }
             // The unit table is copied to the shared mainfrm.m fields. This method reads them back
@@ -893,13 +891,13 @@ namespace SelroTia
             if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
             {
                 if (barkodtipi == 1)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "B1BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "B1BIRIMNO");
                 if (barkodtipi == 2)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "B2BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "B2BIRIMNO");
                 if (barkodtipi == 3)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD1BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD1BIRIMNO");
                 if (barkodtipi == 4)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD2BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD2BIRIMNO");
 
                 mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(r, "BIRIM");
                 mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(r, "BIRIM2KULLANILIYOR");
@@ -920,9 +918,9 @@ namespace SelroTia
             // Detail barcodes take their package amount from the scanned weight, even after a
             // package setup has been applied.
             if (barkodtipi == 3)
-                attarti = malzemeagirlik;
+                okunanambalaj = malzemeagirlik;
             if (barkodtipi == 4)
-                attarti = malzemeagirlik;
+                okunanambalaj = malzemeagirlik;
             if (CYREVAN.lib.LTMFieldB(r, "AMBALAJLI"))
             {
                 mainfrm.m.bramb_secili = 1;
@@ -934,7 +932,7 @@ namespace SelroTia
             // A zero quantity means the barcode carries none, so the user is asked for it. Units
             // are tested from BIRIM4 down to the base unit. If two unit names are equal, the
             // higher number wins.
-            if (bkatsayi == 0)
+            if (okunanmiktar == 0)
             {
                 if (bbirim == mainfrm.m.br_birim4) mainfrm.m.br_secilibirim = 3;
                 else
@@ -945,8 +943,8 @@ namespace SelroTia
                             if (bbirim == mainfrm.m.br_temelbirim) mainfrm.m.br_secilibirim = 0; else mainfrm.m.br_secilibirim = 0;
 
                 miktarsecfrm sfrm = new miktarsecfrm();
-                bkatsayi = sfrm.sec("Miktar", bstokisim, bbirim,0);
-                if (bkatsayi == -1)
+                okunanmiktar = sfrm.sec("Miktar", bstokisim, bbirim,0);
+                if (okunanmiktar == -1)
                 {
                     btext.Text = "";
                     btext.Focus();
@@ -955,11 +953,11 @@ namespace SelroTia
                 }
                 // The package amount from the barcode is dropped. It is asked for only when the
                 // stock is packaged, and otherwise stays 0.
-                attarti = 0;
+                okunanambalaj = 0;
                 if (ambalajvar)
                 {
-                    attarti = sfrm.sec("AmbalajMiktar", bstokisim, bambalajbirim,0);
-                    if (attarti == -1)
+                    okunanambalaj = sfrm.sec("AmbalajMiktar", bstokisim, bambalajbirim,0);
+                    if (okunanambalaj == -1)
                     {
                         btext.Text = "";
                         btext.Focus();
@@ -977,44 +975,44 @@ namespace SelroTia
             double snormalcarpan = 1;
             if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
             {
-                if (wbirimno == 1)
+                if (barkodbirimno == 1)
                 {
                     if (mainfrm.m.br_birim2bolen > 0)
                     {
-                        bkatsayi = bkatsayi / mainfrm.m.br_birim2bolen;
+                        okunanmiktar = okunanmiktar / mainfrm.m.br_birim2bolen;
                         snormalcarpan = mainfrm.m.br_birim2bolen * -1;
                     }
                     else
                     {
-                        bkatsayi = bkatsayi * mainfrm.m.br_birim2carpan;
+                        okunanmiktar = okunanmiktar * mainfrm.m.br_birim2carpan;
                         snormalcarpan = mainfrm.m.br_birim2carpan;
                     }
                     snormalbirim = mainfrm.m.br_birim2;
                 }
-                if (wbirimno == 2)
+                if (barkodbirimno == 2)
                 {
                     if (mainfrm.m.br_birim3bolen > 0)
                     {
-                        bkatsayi = bkatsayi / mainfrm.m.br_birim3bolen;
+                        okunanmiktar = okunanmiktar / mainfrm.m.br_birim3bolen;
                         snormalcarpan = mainfrm.m.br_birim3bolen * -1;
                     }
                     else
                     {
-                        bkatsayi = bkatsayi * mainfrm.m.br_birim3carpan;
+                        okunanmiktar = okunanmiktar * mainfrm.m.br_birim3carpan;
                         snormalcarpan = mainfrm.m.br_birim3carpan;
                     }
                     snormalbirim = mainfrm.m.br_birim3;
                 }
-                if (wbirimno == 3)
+                if (barkodbirimno == 3)
                 {
                     if (mainfrm.m.br_birim4bolen > 0)
                     {
-                        bkatsayi = bkatsayi / mainfrm.m.br_birim4bolen;
+                        okunanmiktar = okunanmiktar / mainfrm.m.br_birim4bolen;
                         snormalcarpan = mainfrm.m.br_birim4bolen * -1;
                     }
                     else
                     {
-                        bkatsayi = bkatsayi * mainfrm.m.br_birim4carpan;
+                        okunanmiktar = okunanmiktar * mainfrm.m.br_birim4carpan;
                         snormalcarpan = mainfrm.m.br_birim4carpan;
                     }
                     snormalbirim = mainfrm.m.br_birim4;
@@ -1022,11 +1020,11 @@ namespace SelroTia
             }
             // A scale flag on the chosen setup marks the barcode as weighed. After this point
             // ambalajvar only decides whether the repeat-scan warning below applies.
-            if (hesapamb1)
+            if (b1secili)
             {
                 if (CYREVAN.lib.LTMFieldB(r, "B1TERAZIVAR")) ambalajvar = true;
             }
-            if (!hesapamb1)
+            if (!b1secili)
             {
                 if (CYREVAN.lib.LTMFieldB(r, "B2TERAZIVAR")) ambalajvar = true;
             }
@@ -1054,7 +1052,7 @@ namespace SelroTia
             }
             // The "count*" prefix multiplies both amounts. For example, "3*" on a barcode worth 2
             // adds 6.
-            kalemikaydet(bstokid, bstokisim, bbirim, bkatsayi * carpan, bambalajbirim, attarti * carpan, snormalbirim, snormalcarpan);
+            kalemikaydet(bstokid, bstokisim, bbirim, okunanmiktar * carpan, bambalajbirim, okunanambalaj * carpan, snormalbirim, snormalcarpan);
             // This is only updated after a successful save, so a declined repeat or a cancelled
             // dialog keeps the previous value.
             okunansonbarkod = okunanbarkod;
@@ -1066,22 +1064,22 @@ namespace SelroTia
         /// switched off at the start, so each removal needs "9" to be entered again. The input is
         /// not split on "A", so only one barcode is handled per entry.
         /// </summary>
-        private string silbarkod(string g)
+        private string silbarkod(string kod)
         {
             silmemodu = false;
             btext.BackColor = orjinalrenk;
             int carpan;
-            if (barkodcarpim(g))
+            if (barkodcarpim(kod))
             {
                 try
                 {
-                    carpan = Convert.ToInt32(mainfrm.param(g, 1, "*"));
+                    carpan = Convert.ToInt32(mainfrm.param(kod, 1, "*"));
                 }
                 catch
                 {
                     carpan = 1;
                 }
-                g = mainfrm.param(g, 2, "*");
+                kod = mainfrm.param(kod, 2, "*");
             }
             else
             {
@@ -1092,72 +1090,72 @@ namespace SelroTia
             bool ambalajvar = false;
             string bambalajbirim = "";
             string bozelbirim = "";
-            double bkatsayi = 0;
-            bool hesapamb1 = true;
+            double okunanmiktar = 0;
+            bool b1secili = true;
             int barkodtipi = 0;
-            if (g.Length < 2) return ("Gecersiz");
+            if (kod.Length < 2) return ("Gecersiz");
             double malzemeagirlik = 0;
             
-            DataRow r = mainfrm.m.stoktanimkartgetir2(g, ref bkatsayi, ref barkodtipi, ref malzemeagirlik);
+            DataRow r = mainfrm.m.stoktanimkartgetir2(kod, ref okunanmiktar, ref barkodtipi, ref malzemeagirlik);
             if (barkodtipi == 0) return ("Barkod bulunamadı");
             int bstokid;
-            if (barkodtipi == 1) hesapamb1 = true;
-            if (barkodtipi == 2) hesapamb1 = false;
+            if (barkodtipi == 1) b1secili = true;
+            if (barkodtipi == 2) b1secili = false;
             bstokid = Convert.ToInt32(r["ID"]);
             bstokisim = r["STOKISIM"].ToString();
             bbirim = r["BIRIM"].ToString();
-            double wmiktarcarpani = bkatsayi;
-            double attarti = malzemeagirlik;
+            double wmiktarcarpani = okunanmiktar;
+            double okunanambalaj = malzemeagirlik;
             ambalajvar = CYREVAN.lib.LTMFieldB(r, "AMBALAJLI");
-            int wbirimno = 0;
+            int barkodbirimno = 0;
             if (ambalajvar)
             {
-                if (hesapamb1) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
+                if (b1secili) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
             }
             else
                 bambalajbirim = "";
             if (ambalajvar)
             {
-                bool esikolduburu = CYREVAN.lib.LTMFieldB(r, "AMBALAJBIRIMESIKVAR");
-                if (esikolduburu)
+                bool esikvar = CYREVAN.lib.LTMFieldB(r, "AMBALAJBIRIMESIKVAR");
+                if (esikvar)
                 {
-                    double ka1 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK1");
-                    double ka2 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK2");
-                    if (ka1 > 0)
+                    double esik1 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK1");
+                    double esik2 = CYREVAN.lib.LTMFieldF(r, "AMBALAJBIRIMESIK2");
+                    if (esik1 > 0)
                     {
-                        if (wmiktarcarpani > ka1) hesapamb1 = true; else hesapamb1 = false;
+                        if (wmiktarcarpani > esik1) b1secili = true; else b1secili = false;
                     }
-                    if (ka2 > 0)
+                    if (esik2 > 0)
                     {
-                        if (wmiktarcarpani > ka2) hesapamb1 = false; else hesapamb1 = true;
+                        if (wmiktarcarpani > esik2) b1secili = false; else b1secili = true;
                     }
                 }
-                if (hesapamb1)
+                if (b1secili)
                 {
                     if (CYREVAN.lib.LTMFieldN(r, "B1AMBALAJBIRIM") == 0) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
-                    attarti = CYREVAN.lib.LTMFieldF(r, "B1AMBALAJCARPAN");
+                    okunanambalaj = CYREVAN.lib.LTMFieldF(r, "B1AMBALAJCARPAN");
                 }
                 else
                 {
                     if (CYREVAN.lib.LTMFieldN(r, "B2AMBALAJBIRIM") == 0) bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1"); else bambalajbirim = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
-                    attarti = CYREVAN.lib.LTMFieldF(r, "B2AMBALAJCARPAN");
+                    okunanambalaj = CYREVAN.lib.LTMFieldF(r, "B2AMBALAJCARPAN");
                 }
             }
             else
             {
-                attarti = 0;
+                okunanambalaj = 0;
                 bambalajbirim = "";
             }
             if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
             {
                 if (barkodtipi == 1)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "B1BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "B1BIRIMNO");
                 if (barkodtipi == 2)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "B2BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "B2BIRIMNO");
                 if (barkodtipi == 3)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD1BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD1BIRIMNO");
                 if (barkodtipi == 4)
-                    wbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD2BIRIMNO");
+                    barkodbirimno = CYREVAN.lib.LTMFieldN(r, "DETAYBARKOD2BIRIMNO");
 
                 mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(r, "BIRIM");
                 mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(r, "BIRIM2KULLANILIYOR");
@@ -1176,9 +1174,9 @@ namespace SelroTia
             mainfrm.m.bramb_1 = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1");
             mainfrm.m.bramb_2 = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
             if (barkodtipi == 3)
-                attarti = malzemeagirlik;
+                okunanambalaj = malzemeagirlik;
             if (barkodtipi == 4)
-                attarti = malzemeagirlik;
+                okunanambalaj = malzemeagirlik;
             if (CYREVAN.lib.LTMFieldB(r, "AMBALAJLI"))
             {
                 mainfrm.m.bramb_secili = 1;
@@ -1188,22 +1186,22 @@ namespace SelroTia
             if (((mainfrm.m.bramb_1 == "") && (mainfrm.m.bramb_2 == ""))) mainfrm.m.bramb_secili = 0;
 
             // Unlike barkod, this does not set br_secilibirim before the quantity dialog.
-            if (bkatsayi == 0)
+            if (okunanmiktar == 0)
             {
                 miktarsecfrm sfrm = new miktarsecfrm();
-                bkatsayi = sfrm.sec("Miktar", bstokisim, bbirim, 0);
-                if (bkatsayi == -1)
+                okunanmiktar = sfrm.sec("Miktar", bstokisim, bbirim, 0);
+                if (okunanmiktar == -1)
                 {
                     btext.Text = "";
                     btext.Focus();
                     sfrm.Dispose();
                     return "X";
                 }
-                attarti = 0;
+                okunanambalaj = 0;
                 if (ambalajvar)
                 {
-                    attarti = sfrm.sec("AmbalajMiktar", bstokisim, bambalajbirim, 0);
-                    if (attarti == -1)
+                    okunanambalaj = sfrm.sec("AmbalajMiktar", bstokisim, bambalajbirim, 0);
+                    if (okunanambalaj == -1)
                     {
                         btext.Text = "";
                         btext.Focus();
@@ -1217,60 +1215,60 @@ namespace SelroTia
             double snormalcarpan = 1;
             if (mainfrm.STOKEKNITELIKLERKULLANILIYOR)
             {
-                if (wbirimno == 1)
+                if (barkodbirimno == 1)
                 {
                     if (mainfrm.m.br_birim2bolen > 0)
                     {
-                        bkatsayi = bkatsayi / mainfrm.m.br_birim2bolen;
+                        okunanmiktar = okunanmiktar / mainfrm.m.br_birim2bolen;
                         snormalcarpan = mainfrm.m.br_birim2bolen * -1;
                     }
                     else
                     {
-                        bkatsayi = bkatsayi * mainfrm.m.br_birim2carpan;
+                        okunanmiktar = okunanmiktar * mainfrm.m.br_birim2carpan;
                         snormalcarpan = mainfrm.m.br_birim2carpan;
                     }
                     snormalbirim = mainfrm.m.br_birim2;
                 }
-                if (wbirimno == 2)
+                if (barkodbirimno == 2)
                 {
                     if (mainfrm.m.br_birim3bolen > 0)
                     {
-                        bkatsayi = bkatsayi / mainfrm.m.br_birim3bolen;
+                        okunanmiktar = okunanmiktar / mainfrm.m.br_birim3bolen;
                         snormalcarpan = mainfrm.m.br_birim3bolen * -1;
                     }
                     else
                     {
-                        bkatsayi = bkatsayi * mainfrm.m.br_birim3carpan;
+                        okunanmiktar = okunanmiktar * mainfrm.m.br_birim3carpan;
                         snormalcarpan = mainfrm.m.br_birim3carpan;
                     }
                     snormalbirim = mainfrm.m.br_birim3;
                 }
-                if (wbirimno == 3)
+                if (barkodbirimno == 3)
                 {
                     if (mainfrm.m.br_birim4bolen > 0)
                     {
-                        bkatsayi = bkatsayi / mainfrm.m.br_birim4bolen;
+                        okunanmiktar = okunanmiktar / mainfrm.m.br_birim4bolen;
                         snormalcarpan = mainfrm.m.br_birim4bolen * -1;
                     }
                     else
                     {
-                        bkatsayi = bkatsayi * mainfrm.m.br_birim4carpan;
+                        okunanmiktar = okunanmiktar * mainfrm.m.br_birim4carpan;
                         snormalcarpan = mainfrm.m.br_birim4carpan;
                     }
                     snormalbirim = mainfrm.m.br_birim4;
                 }
             }
-            if (hesapamb1)
+            if (b1secili)
             {
                 if (CYREVAN.lib.LTMFieldB(r, "B1TERAZIVAR")) ambalajvar = true;
             }
-            if (!hesapamb1)
+            if (!b1secili)
             {
                 if (CYREVAN.lib.LTMFieldB(r, "B2TERAZIVAR")) ambalajvar = true;
             }
             mainfrm.m.bramb_1 = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM1");
             mainfrm.m.bramb_2 = CYREVAN.lib.LTMFieldA(r, "AMBALAJBIRIM2");
-            kalemikaydetazalt(bstokid, bstokisim, bbirim, bkatsayi * carpan, bambalajbirim, attarti * carpan, snormalbirim, snormalcarpan);
+            kalemikaydetazalt(bstokid, bstokisim, bbirim, okunanmiktar * carpan, bambalajbirim, okunanambalaj * carpan, snormalbirim, snormalcarpan);
             return ("Kaydedildi");
         }
 
