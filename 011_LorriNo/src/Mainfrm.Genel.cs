@@ -297,12 +297,12 @@ namespace LorriNo
 		}
 		public static double bizimround(double deger,int level)
 		{
-			double th=System.Math.Pow(10,level);
-			double x=deger*th;
-			double x2=System.Math.Floor(x);
-			double sayi=x-x2;
-			if (sayi>=0.5) x2+=1;
-			return x2/th;
+			double carpan=System.Math.Pow(10,level);
+			double olceklideger=deger*carpan;
+			double tamkisim=System.Math.Floor(olceklideger);
+			double kesir=olceklideger-tamkisim;
+			if (kesir>=0.5) tamkisim+=1;
+			return tamkisim/carpan;
 		}
 		public void kmpanelayar(bool goster)
 		{
@@ -339,12 +339,12 @@ namespace LorriNo
 			}
 			int saat=System.DateTime.Now.Hour;
 			int dakika=System.DateTime.Now.Minute;
-			int saat1=okunangpszaman.Hour;
-			int dakika1=okunangpszaman.Minute;
-			int x=saat*60+dakika;
-			int x1=saat1*60+dakika1;
-			int y=x-x1;
-			if(y==0)
+			int gpssaat=okunangpszaman.Hour;
+			int gpsdakika=okunangpszaman.Minute;
+			int simdidakika=saat*60+dakika;
+			int gpsdakikasi=gpssaat*60+gpsdakika;
+			int gecendakika=simdidakika-gpsdakikasi;
+			if(gecendakika==0)
 			{
 				if(FENLATIA.lib.LTM_onay("Okunan GPS Verisi Güncel. ("+"X:"+okunangpsx.ToString()+"-Y:"+okunangpsy.ToString()+") Müşteriye Etikenlensin mi?")==false) return -1;
 			}
@@ -352,18 +352,18 @@ namespace LorriNo
 			{
 				if(lang.CURRENTLANG=="TUR")
 				{
-					if(FENLATIA.lib.LTM_onay("Dikkat! Okunan GPS Verisi "+y.ToString()+" dakika önce alınmış. Şimdi Müşteriye Etiketlensin mi?")==false) return -1;
+					if(FENLATIA.lib.LTM_onay("Dikkat! Okunan GPS Verisi "+gecendakika.ToString()+" dakika önce alınmış. Şimdi Müşteriye Etiketlensin mi?")==false) return -1;
 				}
 				else
 				{
-					if(FENLATIA.lib.LTM_onay(lang.LANG("Dikkat! Okunan GPS Verisi @DAKIKA dakika önce alınmış. Şimdi Müşteriye Etiketlensin mi?").Replace("@DAKIKA",y.ToString()))==false) return -1;
+					if(FENLATIA.lib.LTM_onay(lang.LANG("Dikkat! Okunan GPS Verisi @DAKIKA dakika önce alınmış. Şimdi Müşteriye Etiketlensin mi?").Replace("@DAKIKA",gecendakika.ToString()))==false) return -1;
 				}
 			}
-			string ua;
-			ua="Update chtanim SET GPSBOYLAM="+okunangpsx.ToString()+",GPSENLEM="+okunangpsy.ToString();
-			ua+=",GPSGUNCELLENDI=1,GPSAKTARILDI=0";
-			ua+=" where ID="+chid.ToString();
-			CYREVAN.lib.LTM_sqlsorgucalistir(ua);
+			string sql;
+			sql="Update chtanim SET GPSBOYLAM="+okunangpsx.ToString()+",GPSENLEM="+okunangpsy.ToString();
+			sql+=",GPSGUNCELLENDI=1,GPSAKTARILDI=0";
+			sql+=" where ID="+chid.ToString();
+			CYREVAN.lib.LTM_sqlsorgucalistir(sql);
 			mesaj(lang.LANG("GPS Başarıyla Etiketlendi"));			
 			return 1;
 		}
