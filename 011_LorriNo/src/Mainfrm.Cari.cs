@@ -698,21 +698,21 @@ namespace LorriNo
 			int rakamuz=0;
 			for (a=0;a<evrakno.Length;a++)
 			{
-				string s1=evrakno.Substring(a,1);
-				if ((s1=="0")||
-					(s1=="1")||
-					(s1=="2")||
-					(s1=="3")||
-					(s1=="4")||
-					(s1=="5")||
-					(s1=="6")||
-					(s1=="7")||
-					(s1=="8")||
-					(s1=="9")
+				string karakter=evrakno.Substring(a,1);
+				if ((karakter=="0")||
+					(karakter=="1")||
+					(karakter=="2")||
+					(karakter=="3")||
+					(karakter=="4")||
+					(karakter=="5")||
+					(karakter=="6")||
+					(karakter=="7")||
+					(karakter=="8")||
+					(karakter=="9")
 					)
-					rakamlarbas+=s1;
+					rakamlarbas+=karakter;
 				else
-					sonharfler+=s1;
+					sonharfler+=karakter;
 			}
 			if (rakamlarbas=="") rakamlarbas="0";
 			rakamuz=rakamlarbas.Length;
@@ -721,8 +721,8 @@ namespace LorriNo
 			if (rakamuz>rakamuz2)
 			{
 				// The zero padding allows up to 38 digits.
-				string tersc="00000000000000000000000000000000000000";
-				rakam=tersc.Substring(0,rakamuz-rakamuz2)+rakam;
+				string sifirlar="00000000000000000000000000000000000000";
+				rakam=sifirlar.Substring(0,rakamuz-rakamuz2)+rakam;
 			}
 			return sonharfler+rakam;
 		}
@@ -816,12 +816,12 @@ namespace LorriNo
 				}
 				string bl=borcalacak2;
 				sonuc=bakiye2;
-				string s2="UPDATE chtanim SET BAKIYE="+
+				string sql="UPDATE chtanim SET BAKIYE="+
 					ConvertToDoubleString(sonuc,2)+
 					",BORCALACAK='"+
 					bl+
 					"' WHERE ID="+cid.ToString();
-				CYREVAN.lib.LTM_sqlsorgucalistir(s2);
+				CYREVAN.lib.LTM_sqlsorgucalistir(sql);
 
 			
 			}
@@ -850,39 +850,39 @@ namespace LorriNo
 			{
 				if (GPSETIKETLEMECH==3)
 				{
-					int xx=0,yy=0;
+					int enlem=0,boylam=0;
 					try 
 					{
-						xx=Convert.ToInt32(dr["GPSENLEM"]);
-						yy=Convert.ToInt32(dr["GPSBOYLAM"]);
+						enlem=Convert.ToInt32(dr["GPSENLEM"]);
+						boylam=Convert.ToInt32(dr["GPSBOYLAM"]);
 					} 
 					catch 
 					{
-						xx=0;
-						yy=0;
+						enlem=0;
+						boylam=0;
 					};
-					if ((xx==0)||(yy==0))
+					if ((enlem==0)||(boylam==0))
 					{
 						Cursor.Current=Cursors.Default;
 						Cursor.Hide();
 						if (FENLATIA.lib.LTM_onay("Müşteri ile çalışmaya başlamak için GPS etiketlemek zorundasınız. Şimdi etiketlensin mi?"))
 						{
 							// gps_etiketle works on chid and chunvan, so these are switched to the
-							// picked customer and restored afterwards. snc -1 aborts the
-							// selection, and snc 1 copies the new position into the row.
-							int trchid=chid;
-							string trchunvan=chunvan;
+							// picked customer and restored afterwards. gpssonuc -1 aborts the
+							// selection, and gpssonuc 1 copies the new position into the row.
+							int eskichid=chid;
+							string eskichunvan=chunvan;
 							chid=Convert.ToInt32(dr["ID"]);
-							chunvan=((dr["CHUNVAN"]).ToString());
-							int snc=gps_etiketle();
-							chid=trchid;
-							chunvan=trchunvan;
-							if (snc==-1)
+							chunvan=dr["CHUNVAN"].ToString();
+							int gpssonuc=gps_etiketle();
+							chid=eskichid;
+							chunvan=eskichunvan;
+							if (gpssonuc==-1)
 							{
 								button1.Enabled=true;
 								return;
 							}
-							if (snc==1)
+							if (gpssonuc==1)
 							{
 								dr["GPSBOYLAM"]=okunangpsx;
 								dr["GPSENLEM"]=okunangpsy;
