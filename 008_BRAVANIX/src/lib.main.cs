@@ -232,7 +232,7 @@ namespace BRAVANIX
                 return false; // Early out
             // Prepare the info for the connection
             ci.cbSize = (UInt32)Marshal.SizeOf(ci);
-            ci.dwParams = CONNMGR_FLAG_PROXY_HTTP;
+            ci.dwParams = CONNMGR_PARAM_GUIDDESTNET;
             ci.dwFlags = CONNMGR_FLAG_PROXY_HTTP;
             ci.dwPriority = CONNMGR_PRIORITY_USERINTERACTIVE;
             ci.bExclusive = 0;
