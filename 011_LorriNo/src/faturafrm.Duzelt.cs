@@ -25,13 +25,13 @@ namespace LorriNo
                     dataGrid1.Select(dataGrid1.CurrentRowIndex);
                 }
 
-                int KMPID = 0;
+                int kampanyaid = 0;
                 try
                 {
-                    // If KAMPANYAID is missing or can't be converted, KMPID stays 0. The line is
+                    // If KAMPANYAID is missing or can't be converted, kampanyaid stays 0. The line is
                     // then treated as a non-campaign line, so the campaign lock below does not
                     // block it.
-                    KMPID = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["KAMPANYAID"]);
+                    kampanyaid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["KAMPANYAID"]);
                 }
                 catch { }
 
@@ -56,25 +56,25 @@ namespace LorriNo
 
                     // The line's ID is captured now. Every later update targets the line by this
                     // ID, not by its grid index.
-                    int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                    int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
                     // Runs before the picker opens, so the balance figures passed to the picker
                     // relate to this line's stock.
                     stokunbakiyesinigetir(System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]));
 
                     miktarsecfrm mf = new miktarsecfrm();
 
-                    System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
+                    System.Data.DataTable dtstok = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
                     // Rows[0] throws if the stock record no longer exists. The code has no
                     // fallback for a missing stock.
-                    System.Data.DataRow dr2 = dt2.Rows[0];
+                    System.Data.DataRow drstok = dtstok.Rows[0];
 
-                    Mainfrm.m.bramb_1 = CYREVAN.lib.LTMFieldA(dr2, "AMBALAJBIRIM1");
-                    Mainfrm.m.bramb_2 = CYREVAN.lib.LTMFieldA(dr2, "AMBALAJBIRIM2");
+                    Mainfrm.m.bramb_1 = CYREVAN.lib.LTMFieldA(drstok, "AMBALAJBIRIM1");
+                    Mainfrm.m.bramb_2 = CYREVAN.lib.LTMFieldA(drstok, "AMBALAJBIRIM2");
                     // bramb_secili is set to one of three values. 0 means the stock has no
                     // packaging. 1 means the line uses packaging unit 1. 2 means the line's
                     // KOLIKASABIRIM equals packaging unit 2. The value decides which unit name is
                     // written back with the new count.
-                    if (CYREVAN.lib.LTMFieldB(dr2, "AMBALAJ") == true)
+                    if (CYREVAN.lib.LTMFieldB(drstok, "AMBALAJ") == true)
                     {
                         Mainfrm.m.bramb_secili = 1;
                         if (CYREVAN.lib.LTMFieldA(dt.Rows[dataGrid1.CurrentRowIndex], "KOLIKASABIRIM") == Mainfrm.m.bramb_2)
@@ -85,17 +85,17 @@ namespace LorriNo
                         Mainfrm.m.bramb_secili = 0;
                     }
 
-                    double qqs4 = mf.sec("KoliKasa", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASABIRIM"].ToString(), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASA"]), 0, bulunanmiktarambalaj);
+                    double yenikolikasa = mf.sec("KoliKasa", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASABIRIM"].ToString(), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASA"]), 0, bulunanmiktarambalaj);
                     // A negative result from the picker means the rep cancelled. Zero is a valid
                     // packaging count and is applied.
-                    if (qqs4 >= 0)
+                    if (yenikolikasa >= 0)
                     {
                         if (Mainfrm.m.bramb_secili == 0)
-                            miktarambalajduzelt(secilirow2, qqs4, "");
+                            miktarambalajduzelt(secilisatirid, yenikolikasa, "");
                         if (Mainfrm.m.bramb_secili == 1)
-                            miktarambalajduzelt(secilirow2, qqs4, Mainfrm.m.bramb_1);
+                            miktarambalajduzelt(secilisatirid, yenikolikasa, Mainfrm.m.bramb_1);
                         if (Mainfrm.m.bramb_secili == 2)
-                            miktarambalajduzelt(secilirow2, qqs4, Mainfrm.m.bramb_2);
+                            miktarambalajduzelt(secilisatirid, yenikolikasa, Mainfrm.m.bramb_2);
                     }
                     // The picker is disposed on both the cancel path and the apply path.
                     mf.Dispose();
@@ -114,22 +114,22 @@ namespace LorriNo
                         return;
                     }
 
-                    int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
-                    double qqs6a2 = 0;
+                    int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                    double eskikdvyuzde = 0;
                     try
                     {
                         // If KDVYUZDE is null or unreadable, the picker opens with 0% instead of
                         // throwing.
-                        qqs6a2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
+                        eskikdvyuzde = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KDVYUZDE"]);
                     }
                     catch { }
                     miktarsecfrm mf = new miktarsecfrm();
-                    double qqs6 = mf.sec("KdvYuzde", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", qqs6a2, -1, 0);
+                    double yenikdvyuzde = mf.sec("KdvYuzde", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", eskikdvyuzde, -1, 0);
                     // Zero is accepted as a rate, so a line can be set to 0% VAT. Only a negative
                     // result, which means cancel, is ignored.
-                    if (qqs6 >= 0)
+                    if (yenikdvyuzde >= 0)
                     {
-                        kdvduzelt(secilirow2, qqs6);
+                        kdvduzelt(secilisatirid, yenikdvyuzde);
                     }
                     mf.Dispose();
                 }
@@ -137,7 +137,7 @@ namespace LorriNo
                 {
                     // Campaign lines cannot be edited here. The only way to change one is to
                     // cancel the whole line.
-                    if (KMPID > 0)
+                    if (kampanyaid > 0)
                     {
                         FENLATIA.lib.LTM_mesaj("Kampanya Satırında Değişiklik Yapamazsınız.Satırı İptal Etmeyi Deneyin");
                         return;
@@ -159,9 +159,9 @@ namespace LorriNo
                         }
                     }
 
-                    int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                    int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
 
-                    Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
+                    Double satirfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
 
                     stokunbakiyesinigetir(System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]));
 
@@ -172,22 +172,22 @@ namespace LorriNo
                     Mainfrm.m.br_gorunenbirimcarpan = 1;
                     if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR == true)
                     {
-                        System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
-                        System.Data.DataRow dr2 = dt2.Rows[0];
+                        System.Data.DataTable dtstok = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
+                        System.Data.DataRow drstok = dtstok.Rows[0];
 
-                        Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(dr2, "BIRIM");
-                        Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM2KULLANILIYOR");
-                        Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM2");
-                        Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2CARPAN");
-                        Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2BOLEN");
-                        Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM3KULLANILIYOR");
-                        Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM3");
-                        Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3CARPAN");
-                        Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3BOLEN");
-                        Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM4KULLANILIYOR");
-                        Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM4");
-                        Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4CARPAN");
-                        Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4BOLEN");
+                        Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(drstok, "BIRIM");
+                        Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM2KULLANILIYOR");
+                        Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM2");
+                        Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2CARPAN");
+                        Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2BOLEN");
+                        Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM3KULLANILIYOR");
+                        Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM3");
+                        Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3CARPAN");
+                        Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3BOLEN");
+                        Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM4KULLANILIYOR");
+                        Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM4");
+                        Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4CARPAN");
+                        Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4BOLEN");
 
                         // These values start from "base unit". Each match below overwrites
                         // br_secilibirim. If two alternate units share a name, the later check
@@ -208,12 +208,12 @@ namespace LorriNo
                     miktarsecfrm mf = new miktarsecfrm();
                     // The picker opens on MIKTAR2, the quantity in the line's shown unit, with 0
                     // as the lower bound and the stock balance as the last argument.
-                    Double miktar1 = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR2"]), 0, bulunanmiktar);
+                    Double yenimiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR2"]), 0, bulunanmiktar);
 
                     // Only -1 or below counts as cancel. A quantity of 0 is passed on to
                     // miktarfiyatduzelt. The line's existing price is kept.
-                    if (miktar1 > -1)
-                        miktarfiyatduzelt(secilirow2, miktar1, fiyat2, Mainfrm.m.br_gorunenbirim, Mainfrm.m.br_gorunenbirimcarpan);
+                    if (yenimiktar > -1)
+                        miktarfiyatduzelt(secilisatirid, yenimiktar, satirfiyat, Mainfrm.m.br_gorunenbirim, Mainfrm.m.br_gorunenbirimcarpan);
 
                     mf.Dispose();
 
@@ -224,7 +224,7 @@ namespace LorriNo
                     bool yetkbool = true;
 
 
-                    if (KMPID > 0)
+                    if (kampanyaid > 0)
                     {
                         FENLATIA.lib.LTM_mesaj("Kampanya Satırında Değişiklik Yapamazsınız.Satırı İptal Etmeyi Deneyin");
                         return;
@@ -258,9 +258,9 @@ namespace LorriNo
                         // For example, BIRIM2CARPAN 0 with BIRIM2BOLEN 12 gives -12. With no
                         // alternate unit the factor is 1.
                         Double birimcarpan01 = 1;
-                        int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
-                        Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
-                        Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
+                        int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                        Double satirmiktar = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
+                        Double satirfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
                         string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
                         string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
@@ -274,26 +274,26 @@ namespace LorriNo
                         Double stokiskonto2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO2"]);
                         Double stokiskonto3 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO3"]);
                         Double stokkolikasa = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["KOLIKASA"]);
-                        Double fatmiktar = 0;
+                        Double ayrilanmiktar = 0;
 
                         if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR == true)
                         {
-                            System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
-                            System.Data.DataRow dr2 = dt2.Rows[0];
+                            System.Data.DataTable dtstok = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
+                            System.Data.DataRow drstok = dtstok.Rows[0];
 
-                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(dr2, "BIRIM");
-                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM2KULLANILIYOR");
-                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM2");
-                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2CARPAN");
-                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2BOLEN");
-                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM3KULLANILIYOR");
-                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM3");
-                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3CARPAN");
-                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3BOLEN");
-                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM4KULLANILIYOR");
-                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM4");
-                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4CARPAN");
-                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4BOLEN");
+                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(drstok, "BIRIM");
+                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM2KULLANILIYOR");
+                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM2");
+                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2CARPAN");
+                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2BOLEN");
+                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM3KULLANILIYOR");
+                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM3");
+                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3CARPAN");
+                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3BOLEN");
+                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM4KULLANILIYOR");
+                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM4");
+                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4CARPAN");
+                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4BOLEN");
 
                             Mainfrm.m.br_secilibirim = 0;
                             Mainfrm.m.br_carpan = 0;
@@ -336,8 +336,8 @@ namespace LorriNo
                         // The price picker has no lower bound (-1) and no balance cap (0). -1 is
                         // the cancel result, so a typed price of -1 cannot be told apart from
                         // cancelling.
-                        Double miktar1 = mf.sec("Fiyat", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "TL", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]), -1, 0);
-                        if (miktar1 == -1)
+                        Double yenifiyat = mf.sec("Fiyat", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "TL", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]), -1, 0);
+                        if (yenifiyat == -1)
                         {
                             mf.Dispose();
                             return;
@@ -348,7 +348,7 @@ namespace LorriNo
                         // current values fill the rest. The customer-level invoice discounts are
                         // included so the limits are judged on the combined result.
                         bool boolsonuc = Mainfrm.m.stokmaxminfiyatiskontokontrol(CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID")
-                                                           , 0, miktar1
+                                                           , 0, yenifiyat
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO1")
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO2")
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO3")
@@ -367,7 +367,7 @@ namespace LorriNo
                             {
 
                                 boolsonuc = Mainfrm.m.stokminfiyatyuzdekontrol(CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID")
-                                                                   , miktar1
+                                                                   , yenifiyat
                                                                    , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO1")
                                                                    , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO2")
                                                                    , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO3")
@@ -384,10 +384,10 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM2"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
-                            if (fatmiktar == -1) return;
+                            ayrilanmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM2"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            if (ayrilanmiktar == -1) return;
 
-                            if (miktar1 == -1) return;
+                            if (yenifiyat == -1) return;
 
                             // When the chosen part is smaller than the line's quantity, the line
                             // is split. The original line keeps the rest at its old price. A new
@@ -395,12 +395,12 @@ namespace LorriNo
                             // rounded to 2 decimals. For example, with MIKTAR 10, part 4 and new
                             // price 5.5, the original line keeps 6 at the old price and the new
                             // line is 4 × 5.5 = 22.00.
-                            if (miktar2 - fatmiktar > 0)
+                            if (satirmiktar - ayrilanmiktar > 0)
                             {
-                                miktarfiyatduzelt(secilirow2, miktar2 - fatmiktar, fiyat2, "", birimcarpan01);
+                                miktarfiyatduzelt(secilisatirid, satirmiktar - ayrilanmiktar, satirfiyat, "", birimcarpan01);
                                 // The new line copies the stock, its unit and all three discounts
                                 // from the original. Only quantity, price and amount differ.
-                                kalemikaydet(stokid, stokisim, stokbirim, fatmiktar, miktar1, Mainfrm.bizimround(fatmiktar * miktar1,2), stokkdv
+                                kalemikaydet(stokid, stokisim, stokbirim, ayrilanmiktar, yenifiyat, Mainfrm.bizimround(ayrilanmiktar * yenifiyat,2), stokkdv
                                              , stokiskonto1, stokiskonto2, stokiskonto3, 0, "", -1, -1, true
                                              , Mainfrm.m.br_gorunenbirimcarpan, Mainfrm.m.br_gorunenbirim
                                     , 0, "", "", "","");
@@ -409,9 +409,9 @@ namespace LorriNo
                             {
                                 // When the part equals the whole quantity (or exceeds it), no
                                 // split is needed and the whole line takes the new price.
-                                miktarfiyatduzelt(secilirow2
-                                                   , miktar2
-                                                   , miktar1
+                                miktarfiyatduzelt(secilisatirid
+                                                   , satirmiktar
+                                                   , yenifiyat
                                                    , ""
                                                      , birimcarpan01);
 
@@ -421,11 +421,11 @@ namespace LorriNo
                         {
                             // Without a part quantity, the new price applies to the whole line at
                             // its current quantity, using the unit factor found above.
-                            if (miktar1 > -1)
+                            if (yenifiyat > -1)
                             {
-                                miktarfiyatduzelt(secilirow2
-                                                  , miktar2
-                                                  , miktar1
+                                miktarfiyatduzelt(secilisatirid
+                                                  , satirmiktar
+                                                  , yenifiyat
                                                   , ""
                                                   , birimcarpan01);
                             }
@@ -451,7 +451,7 @@ namespace LorriNo
                         return;
                     }
 
-                    if (KMPID > 0)
+                    if (kampanyaid > 0)
                     {
                         FENLATIA.lib.LTM_mesaj("Kampanya Satırında Değişiklik Yapamazsınız.Satırı İptal Etmeyi Deneyin");
                         return;
@@ -479,11 +479,11 @@ namespace LorriNo
 
                     if (yetkbool == true)
                     {
-                        Double fatmiktar = 0;
+                        Double ayrilanmiktar = 0;
                         Double birimcarpan01 = 1;
-                        int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
-                        Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
-                        Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
+                        int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                        Double satirmiktar = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
+                        Double satirfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
                         string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
                         string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
@@ -496,22 +496,22 @@ namespace LorriNo
 
                         if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR == true)
                         {
-                            System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
-                            System.Data.DataRow dr2 = dt2.Rows[0];
+                            System.Data.DataTable dtstok = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
+                            System.Data.DataRow drstok = dtstok.Rows[0];
 
-                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(dr2, "BIRIM");
-                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM2KULLANILIYOR");
-                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM2");
-                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2CARPAN");
-                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2BOLEN");
-                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM3KULLANILIYOR");
-                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM3");
-                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3CARPAN");
-                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3BOLEN");
-                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM4KULLANILIYOR");
-                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM4");
-                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4CARPAN");
-                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4BOLEN");
+                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(drstok, "BIRIM");
+                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM2KULLANILIYOR");
+                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM2");
+                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2CARPAN");
+                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2BOLEN");
+                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM3KULLANILIYOR");
+                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM3");
+                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3CARPAN");
+                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3BOLEN");
+                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM4KULLANILIYOR");
+                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM4");
+                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4CARPAN");
+                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4BOLEN");
 
                             Mainfrm.m.br_secilibirim = 0;
                             Mainfrm.m.br_carpan = 0;
@@ -540,8 +540,8 @@ namespace LorriNo
                         miktarsecfrm mf = new miktarsecfrm();
                         // The discount picker opens on the current ISKONTO1 with no bounds. -1 is
                         // the cancel result.
-                        Double miktar1 = mf.sec("İskonto 1", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]), -1, 0);
-                        if (miktar1 == -1)
+                        Double yeniiskonto = mf.sec("İskonto 1", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO1"]), -1, 0);
+                        if (yeniiskonto == -1)
                         {
                             mf.Dispose();
                             return;
@@ -552,7 +552,7 @@ namespace LorriNo
                         bool boolsonuc = Mainfrm.m.stokmaxminfiyatiskontokontrol(CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID")
                                                            , 1
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "FIYAT")
-                                                           , miktar1
+                                                           , yeniiskonto
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO2")
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO3")
                                                            , Mainfrm.m.faturacariiskonto1
@@ -566,7 +566,7 @@ namespace LorriNo
 
                                 boolsonuc = Mainfrm.m.stokminfiyatyuzdekontrol(CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID")
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "FIYAT")
-                                                                 , miktar1
+                                                                 , yeniiskonto
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO2")
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO3")
                                                                  , Mainfrm.m.faturacariiskonto1
@@ -579,23 +579,23 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
-                            if (fatmiktar == -1) return;
+                            ayrilanmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            if (ayrilanmiktar == -1) return;
 
-                            if (miktar1 == -1) return;
+                            if (yeniiskonto == -1) return;
 
                             // This is the same split as for price. Here the remainder keeps the
                             // old discount 1. The new line uses the stock price from the original
                             // and carries the new discount 1 with the original discounts 2 and 3.
-                            if (miktar2 - fatmiktar > 0)
+                            if (satirmiktar - ayrilanmiktar > 0)
                             {
 
-                                miktarfiyatduzelt(secilirow2, miktar2 - fatmiktar, fiyat2, "", birimcarpan01);
+                                miktarfiyatduzelt(secilisatirid, satirmiktar - ayrilanmiktar, satirfiyat, "", birimcarpan01);
 
                                 // The new line's amount is quantity times price before discount,
                                 // rounded to 2 decimals. For example, 4 × 12.35 = 49.40.
-                                kalemikaydet(stokid, stokisim, stokbirim, fatmiktar, stokfiyat, Mainfrm.bizimround(fatmiktar * stokfiyat, 2), stokkdv
-                                             , miktar1, stokiskonto2, stokiskonto3, 0, "", -1, -1, true
+                                kalemikaydet(stokid, stokisim, stokbirim, ayrilanmiktar, stokfiyat, Mainfrm.bizimround(ayrilanmiktar * stokfiyat, 2), stokkdv
+                                             , yeniiskonto, stokiskonto2, stokiskonto3, 0, "", -1, -1, true
                                              , Mainfrm.m.br_gorunenbirimcarpan, Mainfrm.m.br_gorunenbirim
                                     , 0, "", "", "", "");
                             }
@@ -603,14 +603,14 @@ namespace LorriNo
                             {
                                 // When the part covers the whole line, only discount 1 is
                                 // rewritten in place. Quantity and price are unchanged.
-                                iskontoduzelt(secilirow2, 1, miktar1);
+                                iskontoduzelt(secilisatirid, 1, yeniiskonto);
                             }
                         }
                         else
                         {
                             // Without a part quantity, discount 1 is rewritten on the whole line.
-                            if (miktar1 > -1)
-                                iskontoduzelt(secilirow2, 1, miktar1);
+                            if (yeniiskonto > -1)
+                                iskontoduzelt(secilisatirid, 1, yeniiskonto);
                         }
                         mf.Dispose();
                     }
@@ -630,7 +630,7 @@ namespace LorriNo
                         return;
                     }
 
-                    if (KMPID > 0)
+                    if (kampanyaid > 0)
                     {
                         FENLATIA.lib.LTM_mesaj("Kampanya Satırında Değişiklik Yapamazsınız.Satırı İptal Etmeyi Deneyin");
                         return;
@@ -655,11 +655,11 @@ namespace LorriNo
 
                     if (yetkbool == true)
                     {
-                        Double fatmiktar = 0;
+                        Double ayrilanmiktar = 0;
                         Double birimcarpan01 = 1;
-                        int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
-                        Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
-                        Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
+                        int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                        Double satirmiktar = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
+                        Double satirfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
                         string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
                         string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
@@ -672,22 +672,22 @@ namespace LorriNo
 
                         if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR == true)
                         {
-                            System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
-                            System.Data.DataRow dr2 = dt2.Rows[0];
+                            System.Data.DataTable dtstok = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
+                            System.Data.DataRow drstok = dtstok.Rows[0];
 
-                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(dr2, "BIRIM");
-                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM2KULLANILIYOR");
-                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM2");
-                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2CARPAN");
-                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2BOLEN");
-                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM3KULLANILIYOR");
-                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM3");
-                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3CARPAN");
-                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3BOLEN");
-                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM4KULLANILIYOR");
-                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM4");
-                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4CARPAN");
-                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4BOLEN");
+                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(drstok, "BIRIM");
+                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM2KULLANILIYOR");
+                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM2");
+                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2CARPAN");
+                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2BOLEN");
+                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM3KULLANILIYOR");
+                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM3");
+                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3CARPAN");
+                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3BOLEN");
+                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM4KULLANILIYOR");
+                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM4");
+                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4CARPAN");
+                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4BOLEN");
 
                             Mainfrm.m.br_secilibirim = 0;
                             Mainfrm.m.br_carpan = 0;
@@ -714,8 +714,8 @@ namespace LorriNo
                         }
 
                         miktarsecfrm mf = new miktarsecfrm();
-                        Double miktar1 = mf.sec("İskonto 2", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO2"]), -1, 0);
-                        if (miktar1 == -1)
+                        Double yeniiskonto = mf.sec("İskonto 2", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO2"]), -1, 0);
+                        if (yeniiskonto == -1)
                         {
                             mf.Dispose();
                             return;
@@ -726,7 +726,7 @@ namespace LorriNo
                         bool boolsonuc = Mainfrm.m.stokmaxminfiyatiskontokontrol(CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID")
                                                            , 2, CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "FIYAT")
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO1")
-                                                           , miktar1
+                                                           , yeniiskonto
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO3")
                                                            , Mainfrm.m.faturacariiskonto1
                                                            , Mainfrm.m.faturacariiskonto2);
@@ -740,7 +740,7 @@ namespace LorriNo
                                 boolsonuc = Mainfrm.m.stokminfiyatyuzdekontrol(CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID")
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "FIYAT")
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO1")
-                                                                 , miktar1
+                                                                 , yeniiskonto
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO3")
                                                                  , Mainfrm.m.faturacariiskonto1
                                                                  , Mainfrm.m.faturacariiskonto2);
@@ -752,21 +752,21 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
-                            if (fatmiktar == -1) return;
+                            ayrilanmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            if (ayrilanmiktar == -1) return;
 
-                            if (miktar1 == -1) return;
+                            if (yeniiskonto == -1) return;
 
                             // In a split, the new line carries the new discount 2 with the
                             // original discounts 1 and 3. The remainder stays on the original line
                             // unchanged apart from its quantity.
-                            if (miktar2 - fatmiktar > 0)
+                            if (satirmiktar - ayrilanmiktar > 0)
                             {
 
-                                miktarfiyatduzelt(secilirow2, miktar2 - fatmiktar, fiyat2, "", birimcarpan01);
+                                miktarfiyatduzelt(secilisatirid, satirmiktar - ayrilanmiktar, satirfiyat, "", birimcarpan01);
 
-                                kalemikaydet(stokid, stokisim, stokbirim, fatmiktar, stokfiyat, Mainfrm.bizimround(fatmiktar * stokfiyat, 2), stokkdv
-                                             , stokiskonto1, miktar1, stokiskonto3, 0, "", -1, -1, true
+                                kalemikaydet(stokid, stokisim, stokbirim, ayrilanmiktar, stokfiyat, Mainfrm.bizimround(ayrilanmiktar * stokfiyat, 2), stokkdv
+                                             , stokiskonto1, yeniiskonto, stokiskonto3, 0, "", -1, -1, true
                                              , Mainfrm.m.br_gorunenbirimcarpan, Mainfrm.m.br_gorunenbirim
                                     , 0, "", "", "", "");
                             }
@@ -775,13 +775,13 @@ namespace LorriNo
 
                                 // When the part covers the whole line, only discount 2 is updated
                                 // in place.
-                                iskontoduzelt(secilirow2, 2, miktar1);
+                                iskontoduzelt(secilisatirid, 2, yeniiskonto);
                             }
                         }
                         else
                         {
-                            if (miktar1 > -1)
-                                iskontoduzelt(secilirow2, 2, miktar1);
+                            if (yeniiskonto > -1)
+                                iskontoduzelt(secilisatirid, 2, yeniiskonto);
                         }
                         mf.Dispose();
 
@@ -801,7 +801,7 @@ namespace LorriNo
                         return;
                     }
 
-                    if (KMPID > 0)
+                    if (kampanyaid > 0)
                     {
                         FENLATIA.lib.LTM_mesaj("Kampanya Satırında Değişiklik Yapamazsınız.Satırı İptal Etmeyi Deneyin");
                         return;
@@ -827,11 +827,11 @@ namespace LorriNo
 
                     if (yetkbool == true)
                     {
-                        Double fatmiktar = 0;
+                        Double ayrilanmiktar = 0;
                         Double birimcarpan01 = 1;
-                        int secilirow2 = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
-                        Double miktar2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
-                        Double fiyat2 = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
+                        int secilisatirid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["ID"]);
+                        Double satirmiktar = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]);
+                        Double satirfiyat = System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["FIYAT"]);
                         int stokid = System.Convert.ToInt32(dt.Rows[dataGrid1.CurrentRowIndex]["STOKID"]);
                         string stokisim = dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString();
                         string stokbirim = dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString();
@@ -844,22 +844,22 @@ namespace LorriNo
 
                         if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR == true)
                         {
-                            System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
-                            System.Data.DataRow dr2 = dt2.Rows[0];
+                            System.Data.DataTable dtstok = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(dt.Rows[dataGrid1.CurrentRowIndex], "STOKID").ToString());
+                            System.Data.DataRow drstok = dtstok.Rows[0];
 
-                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(dr2, "BIRIM");
-                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM2KULLANILIYOR");
-                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM2");
-                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2CARPAN");
-                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM2BOLEN");
-                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM3KULLANILIYOR");
-                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM3");
-                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3CARPAN");
-                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM3BOLEN");
-                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(dr2, "BIRIM4KULLANILIYOR");
-                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(dr2, "BIRIM4");
-                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4CARPAN");
-                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(dr2, "BIRIM4BOLEN");
+                            Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(drstok, "BIRIM");
+                            Mainfrm.m.br_birim2var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM2KULLANILIYOR");
+                            Mainfrm.m.br_birim2 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM2");
+                            Mainfrm.m.br_birim2carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2CARPAN");
+                            Mainfrm.m.br_birim2bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM2BOLEN");
+                            Mainfrm.m.br_birim3var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM3KULLANILIYOR");
+                            Mainfrm.m.br_birim3 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM3");
+                            Mainfrm.m.br_birim3carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3CARPAN");
+                            Mainfrm.m.br_birim3bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM3BOLEN");
+                            Mainfrm.m.br_birim4var = CYREVAN.lib.LTMFieldB(drstok, "BIRIM4KULLANILIYOR");
+                            Mainfrm.m.br_birim4 = CYREVAN.lib.LTMFieldA(drstok, "BIRIM4");
+                            Mainfrm.m.br_birim4carpan = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4CARPAN");
+                            Mainfrm.m.br_birim4bolen = CYREVAN.lib.LTMFieldF(drstok, "BIRIM4BOLEN");
 
                             Mainfrm.m.br_secilibirim = 0;
                             Mainfrm.m.br_carpan = 0;
@@ -886,8 +886,8 @@ namespace LorriNo
                         }
 
                         miktarsecfrm mf = new miktarsecfrm();
-                        Double miktar1 = mf.sec("İskonto 3", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO3"]), -1, 0);
-                        if (miktar1 == -1)
+                        Double yeniiskonto = mf.sec("İskonto 3", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), "%", System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["ISKONTO3"]), -1, 0);
+                        if (yeniiskonto == -1)
                         {
                             mf.Dispose();
                             return;
@@ -900,7 +900,7 @@ namespace LorriNo
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "FIYAT")
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO1")
                                                            , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO2")
-                                                           , miktar1
+                                                           , yeniiskonto
                                                            , Mainfrm.m.faturacariiskonto1
                                                            , Mainfrm.m.faturacariiskonto2);
                         if (boolsonuc == false) return;
@@ -914,7 +914,7 @@ namespace LorriNo
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "FIYAT")
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO1")
                                                                  , CYREVAN.lib.LTMFieldF(dt.Rows[dataGrid1.CurrentRowIndex], "ISKONTO2")
-                                                                 , miktar1
+                                                                 , yeniiskonto
                                                                  , Mainfrm.m.faturacariiskonto1
                                                                  , Mainfrm.m.faturacariiskonto2);
                                 if (boolsonuc == false) return;
@@ -925,19 +925,19 @@ namespace LorriNo
                         {
                             mf.Dispose();
                             mf = new miktarsecfrm();
-                            fatmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
-                            if (fatmiktar == -1) return;
+                            ayrilanmiktar = mf.sec("Miktar", dt.Rows[dataGrid1.CurrentRowIndex]["STOKISIM"].ToString(), dt.Rows[dataGrid1.CurrentRowIndex]["BIRIM"].ToString(), 0, System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]), System.Convert.ToDouble(dt.Rows[dataGrid1.CurrentRowIndex]["MIKTAR"]));
+                            if (ayrilanmiktar == -1) return;
 
-                            if (miktar1 == -1) return;
+                            if (yeniiskonto == -1) return;
 
                             // In a split, the new line carries the new discount 3 with the
                             // original discounts 1 and 2.
-                            if (miktar2 - fatmiktar > 0)
+                            if (satirmiktar - ayrilanmiktar > 0)
                             {
-                                miktarfiyatduzelt(secilirow2, miktar2 - fatmiktar, fiyat2, "", birimcarpan01);
+                                miktarfiyatduzelt(secilisatirid, satirmiktar - ayrilanmiktar, satirfiyat, "", birimcarpan01);
 
-                                kalemikaydet(stokid, stokisim, stokbirim, fatmiktar, stokfiyat, Mainfrm.bizimround(fatmiktar * stokfiyat, 2), stokkdv
-                                             , stokiskonto1, stokiskonto2, miktar1, 0, "", -1, -1, true
+                                kalemikaydet(stokid, stokisim, stokbirim, ayrilanmiktar, stokfiyat, Mainfrm.bizimround(ayrilanmiktar * stokfiyat, 2), stokkdv
+                                             , stokiskonto1, stokiskonto2, yeniiskonto, 0, "", -1, -1, true
                                                 , Mainfrm.m.br_gorunenbirimcarpan, Mainfrm.m.br_gorunenbirim
                             , 0, "", "", "", "");
                             }
@@ -945,13 +945,13 @@ namespace LorriNo
                             {
                                 // When the part covers the whole line, only discount 3 is updated
                                 // in place.
-                                iskontoduzelt(secilirow2, 3, miktar1);
+                                iskontoduzelt(secilisatirid, 3, yeniiskonto);
                             }
                         }
                         else
                         {
-                            if (miktar1 > -1)
-                                iskontoduzelt(secilirow2, 3, miktar1);
+                            if (yeniiskonto > -1)
+                                iskontoduzelt(secilisatirid, 3, yeniiskonto);
                         }
                         mf.Dispose();
 
