@@ -33,10 +33,10 @@ namespace LorriNo
       // Type 5 rows carry customer (cari) discounts and type 7 rows carry line discounts; the loop
       // below handles only these two types.
       CYREVAN.lib.LTM_kodekle("and ((kk.TIP=5) or (kk.TIP=7))");
-      DataTable tmpdt = CYREVAN.lib.LTM_sqlsorgugetir();
+      DataTable dtkampanya = CYREVAN.lib.LTM_sqlsorgugetir();
 
       // With no type 5 or 7 rows the method skips the whole block and returns "".
-      if (CYREVAN.lib.LTMRecCount(tmpdt) > 0)
+      if (CYREVAN.lib.LTMRecCount(dtkampanya) > 0)
       {
         int filtrelenmisdepoid = 0;
 
@@ -84,11 +84,11 @@ namespace LorriNo
         }
 
 
-        // index3 and index4 are parallel "|"-separated lists. Entry k of index3 is a row number in
-        // tmpdt, and entry k of index4 is the amount that row qualified with. They must always be
+        // uygunsatirlar and uyguntutarlar are parallel "|"-separated lists. Entry k of uygunsatirlar is a row number in
+        // dtkampanya, and entry k of uyguntutarlar is the amount that row qualified with. They must always be
         // appended together, or the lookup by position further down reads the wrong amount.
-        String index3 = "";
-        String index4 = "";
+        String uygunsatirlar = "";
+        String uyguntutarlar = "";
         double toplamsatirtutari = 0;
         double toplamsatirtutarisonracariiskonto = 0;
         double toplamsatirtutarisonrakdv = 0;
@@ -158,26 +158,26 @@ namespace LorriNo
       
         // toplamsatirtutarifiyat is reset for each promotion row. The stock-selected branches add
         // to it, so leaving out the reset would carry one promotion's total into the next.
-        for (int i=0; i<tmpdt.Rows.Count; i=i+1)
+        for (int i=0; i<dtkampanya.Rows.Count; i=i+1)
         {        
           toplamsatirtutarifiyat=0;
 
-          int CK3SEC=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "K3STOKSECIM");
-          int CK4SEC=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "K4STOKSECIM");
-          int CK3TPLKRTR=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "K3TOPLAMKRITERI");
-          int CK4TPLKRTR=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "K4TOPLAMKRITERI");
-          int CK4ISKUYGULAMA=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "K4ISKONTOUYGULAMASEKLI");
+          int CK3SEC=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "K3STOKSECIM");
+          int CK4SEC=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "K4STOKSECIM");
+          int CK3TPLKRTR=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "K3TOPLAMKRITERI");
+          int CK4TPLKRTR=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "K4TOPLAMKRITERI");
+          int CK4ISKUYGULAMA=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "K4ISKONTOUYGULAMASEKLI");
 
-          double maxtutar=CYREVAN.lib.LTMFieldF(tmpdt.Rows[i], "MAXTUTAR");
-          double mintutar=CYREVAN.lib.LTMFieldF(tmpdt.Rows[i], "MINTUTAR");
-          int kampid=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "ID");
-          int tip=CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "TIP");
+          double maxtutar=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[i], "MAXTUTAR");
+          double mintutar=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[i], "MINTUTAR");
+          int kampid=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "ID");
+          int tip=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "TIP");
 
           // A promotion tied to a depot (DEPOID > 0) is skipped only when a specific depot was
           // chosen and it differs. Promotions with DEPOID 0 always pass.
           if ( (filtrelenmisdepoid>0) && 
-                    (CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "DEPOID")>0) && 
-                    (CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "DEPOID")!=filtrelenmisdepoid))
+                    (CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "DEPOID")>0) && 
+                    (CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "DEPOID")!=filtrelenmisdepoid))
           {
                 continue;
           }
@@ -289,30 +289,30 @@ namespace LorriNo
             {
               if (toplamsatirtutarifiyat>=mintutar && toplamsatirtutarifiyat<maxtutar)
               {
-                index3=index3+i.ToString()+"|";
-                index4=index4+toplamsatirtutarifiyat.ToString()+"|";
+                uygunsatirlar=uygunsatirlar+i.ToString()+"|";
+                uyguntutarlar=uyguntutarlar+toplamsatirtutarifiyat.ToString()+"|";
               }
             }
             if (mintutar==-1 && maxtutar>=0)
             {
               if (toplamsatirtutarifiyat<maxtutar)
               {
-                index3=index3+i.ToString()+"|";
-                index4=index4+toplamsatirtutarifiyat.ToString()+"|";
+                uygunsatirlar=uygunsatirlar+i.ToString()+"|";
+                uyguntutarlar=uyguntutarlar+toplamsatirtutarifiyat.ToString()+"|";
               }
             }
             if (mintutar>=0 && maxtutar==-1)
             {
               if (toplamsatirtutarifiyat>=mintutar)
               {
-                index3=index3+i.ToString()+"|";
-                index4=index4+toplamsatirtutarifiyat.ToString()+"|";
+                uygunsatirlar=uygunsatirlar+i.ToString()+"|";
+                uyguntutarlar=uyguntutarlar+toplamsatirtutarifiyat.ToString()+"|";
               }
             }
             if (mintutar==-1 && maxtutar==-1)
             {
-              index3=index3+i.ToString()+"|";
-              index4=index4+toplamsatirtutarifiyat.ToString()+"|";
+              uygunsatirlar=uygunsatirlar+i.ToString()+"|";
+              uyguntutarlar=uyguntutarlar+toplamsatirtutarifiyat.ToString()+"|";
             }
           }
           
@@ -445,7 +445,7 @@ namespace LorriNo
               if (CK4ISKUYGULAMA==3 || CK4ISKUYGULAMA==4)
               {
                 //fazlalik skontosuna bak, eger 0 ise uygulama
-                if (toplukampanyaurununtutarinigetir(CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "STOKID"), CK4TPLKRTR)==0)
+                if (toplukampanyaurununtutarinigetir(CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "STOKID"), CK4TPLKRTR)==0)
                 {
                   tmpbulundu=false;
                 }
@@ -453,18 +453,18 @@ namespace LorriNo
             }
             if (tmpbulundu)
             {
-              index3=index3+i.ToString()+"|";
+              uygunsatirlar=uygunsatirlar+i.ToString()+"|";
               if (CK4ISKUYGULAMA==3 || CK4ISKUYGULAMA==4)
               {
-                // In modes 3 and 4, index4 stores that product amount instead of the invoice
+                // In modes 3 and 4, uyguntutarlar stores that product amount instead of the invoice
                 // total. kampanya4ilemalfazlasiuygula later receives this value as
                 // kampanyaanitutari.
-                tmpposintutari=toplukampanyaurununtutarinigetir(CYREVAN.lib.LTMFieldN(tmpdt.Rows[i], "STOKID"), CK4TPLKRTR);
-                index4=index4+tmpposintutari.ToString()+"|";
+                tmpposintutari=toplukampanyaurununtutarinigetir(CYREVAN.lib.LTMFieldN(dtkampanya.Rows[i], "STOKID"), CK4TPLKRTR);
+                uyguntutarlar=uyguntutarlar+tmpposintutari.ToString()+"|";
               }
               else
               {
-                index4=index4+toplamsatirtutarifiyat.ToString()+"|";
+                uyguntutarlar=uyguntutarlar+toplamsatirtutarifiyat.ToString()+"|";
               }
             }
           }
@@ -472,7 +472,7 @@ namespace LorriNo
         
         //fiyati hesaplandi
 
-        int filtereliscedistoplam=CYREVAN.lib.LTMParamCount(index3,"|");
+        int filtereliscedistoplam=CYREVAN.lib.LTMParamCount(uygunsatirlar,"|");
         // Nothing qualified, so "" is returned without showing any list.
         if (filtereliscedistoplam==0)
         {
@@ -485,9 +485,9 @@ namespace LorriNo
         double yenicariiskonto1=Mainfrm.m.faturacariiskonto1;
         double yenicariiskonto2=Mainfrm.m.faturacariiskonto2;
         int kalaneliscedistoplam=filtereliscedistoplam;
-        int[] inddx=new int[filtereliscedistoplam];
-        String[] ismi=new String[filtereliscedistoplam];
-        String[] acikl=new String[filtereliscedistoplam];
+        int[] kampanyakalemid=new int[filtereliscedistoplam];
+        String[] kampanyaisim=new String[filtereliscedistoplam];
+        String[] kampanyaaciklama=new String[filtereliscedistoplam];
         double[] chisk1=new double[filtereliscedistoplam];
         double[] chisk2=new double[filtereliscedistoplam];
         bool[] chisk1ek=new bool[filtereliscedistoplam];
@@ -499,58 +499,58 @@ namespace LorriNo
         bool[] isk2ek=new bool[filtereliscedistoplam];
         bool[] isk3ek=new bool[filtereliscedistoplam];
         int[] stokid=new int[filtereliscedistoplam];        
-        int[] tiip=new int[filtereliscedistoplam];
-        int[] kisko=new int[filtereliscedistoplam];
+        int[] kampanyatip=new int[filtereliscedistoplam];
+        int[] iskontouygulamasekli=new int[filtereliscedistoplam];
         double[] kampanyaanitutari=new double[filtereliscedistoplam];
         bool[] bilgicekildi=new bool[filtereliscedistoplam];
 
         // This unpacks the parallel lists into per-candidate arrays. Position bi in every array
-        // describes the same promotion row, tmpdt.Rows[indoks].
+        // describes the same promotion row, dtkampanya.Rows[kampanyasatiri].
         for (int bi=0; bi<filtereliscedistoplam; bi=bi+1)
         {
-          int indoks=CYREVAN.lib.LTMParamN(index3, bi+1, "|");
+          int kampanyasatiri=CYREVAN.lib.LTMParamN(uygunsatirlar, bi+1, "|");
 
           // KKID, the promotion item ID, is the value the choice dialog returns. That is how a
           // picked entry is matched back to its arrays.
-          inddx[bi]=CYREVAN.lib.LTMFieldN(tmpdt.Rows[indoks], "KKID");
+          kampanyakalemid[bi]=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[kampanyasatiri], "KKID");
           
           // When the item is tied to a stock, its stock name is put in front of the promotion name
           // and the description, so the user can tell apart several items of one promotion.
-          if (CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "STOKISIM")=="")
+          if (CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "STOKISIM")=="")
           {
-            ismi[bi]=CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "ISIM");  
+            kampanyaisim[bi]=CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "ISIM");  
           }
           else
           {
-            ismi[bi]=CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "STOKISIM")+"-"+CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "ISIM");  
+            kampanyaisim[bi]=CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "STOKISIM")+"-"+CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "ISIM");  
           }
 
-          if (CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "STOKISIM")=="")
+          if (CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "STOKISIM")=="")
           {
-            acikl[bi]=CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "ACIKLAMA");  
+            kampanyaaciklama[bi]=CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "ACIKLAMA");  
           }
           else
           {
-            acikl[bi]=CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "STOKISIM")+"-"+CYREVAN.lib.LTMFieldA(tmpdt.Rows[indoks], "ACIKLAMA");  
+            kampanyaaciklama[bi]=CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "STOKISIM")+"-"+CYREVAN.lib.LTMFieldA(dtkampanya.Rows[kampanyasatiri], "ACIKLAMA");  
           }
          
-          chisk1[bi]=CYREVAN.lib.LTMFieldF(tmpdt.Rows[indoks], "CHISKONTO1");  
-          chisk2[bi]=CYREVAN.lib.LTMFieldF(tmpdt.Rows[indoks], "CHISKONTO2");
-          chisk1ek[bi]=CYREVAN.lib.LTMFieldB(tmpdt.Rows[indoks], "CHISKONTO1EK");
-          chisk2ek[bi]=CYREVAN.lib.LTMFieldB(tmpdt.Rows[indoks], "CHISKONTO2EK");
+          chisk1[bi]=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[kampanyasatiri], "CHISKONTO1");  
+          chisk2[bi]=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[kampanyasatiri], "CHISKONTO2");
+          chisk1ek[bi]=CYREVAN.lib.LTMFieldB(dtkampanya.Rows[kampanyasatiri], "CHISKONTO1EK");
+          chisk2ek[bi]=CYREVAN.lib.LTMFieldB(dtkampanya.Rows[kampanyasatiri], "CHISKONTO2EK");
 
-          isk1[bi]=CYREVAN.lib.LTMFieldF(tmpdt.Rows[indoks], "ISKONTO1");
-          isk2[bi]=CYREVAN.lib.LTMFieldF(tmpdt.Rows[indoks], "ISKONTO2");
-          isk3[bi]=CYREVAN.lib.LTMFieldF(tmpdt.Rows[indoks], "ISKONTO3");
-          isk1ek[bi]=CYREVAN.lib.LTMFieldB(tmpdt.Rows[indoks], "ISKONTO1EK");
-          isk2ek[bi]=CYREVAN.lib.LTMFieldB(tmpdt.Rows[indoks], "ISKONTO2EK");
-          isk3ek[bi]=CYREVAN.lib.LTMFieldB(tmpdt.Rows[indoks], "ISKONTO3EK");
+          isk1[bi]=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[kampanyasatiri], "ISKONTO1");
+          isk2[bi]=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[kampanyasatiri], "ISKONTO2");
+          isk3[bi]=CYREVAN.lib.LTMFieldF(dtkampanya.Rows[kampanyasatiri], "ISKONTO3");
+          isk1ek[bi]=CYREVAN.lib.LTMFieldB(dtkampanya.Rows[kampanyasatiri], "ISKONTO1EK");
+          isk2ek[bi]=CYREVAN.lib.LTMFieldB(dtkampanya.Rows[kampanyasatiri], "ISKONTO2EK");
+          isk3ek[bi]=CYREVAN.lib.LTMFieldB(dtkampanya.Rows[kampanyasatiri], "ISKONTO3EK");
 
-          stokid[bi]=CYREVAN.lib.LTMFieldN(tmpdt.Rows[indoks], "STOKID");           
-          tiip[bi]=CYREVAN.lib.LTMFieldN(tmpdt.Rows[indoks], "TIP");
-          kisko[bi]=CYREVAN.lib.LTMFieldN(tmpdt.Rows[indoks], "K4ISKONTOUYGULAMASEKLI");
+          stokid[bi]=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[kampanyasatiri], "STOKID");           
+          kampanyatip[bi]=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[kampanyasatiri], "TIP");
+          iskontouygulamasekli[bi]=CYREVAN.lib.LTMFieldN(dtkampanya.Rows[kampanyasatiri], "K4ISKONTOUYGULAMASEKLI");
           
-          kampanyaanitutari[bi]=Convert.ToDouble(CYREVAN.lib.LTMParam(index4,bi+1,"|"));
+          kampanyaanitutari[bi]=Convert.ToDouble(CYREVAN.lib.LTMParam(uyguntutarlar,bi+1,"|"));
           
           bilgicekildi[bi]=false;
 
@@ -571,9 +571,9 @@ namespace LorriNo
           {
             if (bilgicekildi[bi])
             {continue;}
-            inddxtb[kalaneliscedistoplamtb]=inddx[bi];
-            ismitb[kalaneliscedistoplamtb]=ismi[bi];
-            acikltb[kalaneliscedistoplamtb]=acikl[bi];
+            inddxtb[kalaneliscedistoplamtb]=kampanyakalemid[bi];
+            ismitb[kalaneliscedistoplamtb]=kampanyaisim[bi];
+            acikltb[kalaneliscedistoplamtb]=kampanyaaciklama[bi];
             kalaneliscedistoplamtb=kalaneliscedistoplamtb+1;
           }
           int nasileskikockaydi=FENLATIA.lib.LTM_idsec_yoksecenekli(inddxtb, ismitb, acikltb,-1,
@@ -600,7 +600,7 @@ namespace LorriNo
 
             for (int bi=0; bi<filtereliscedistoplam; bi=bi+1)
             {
-              if (inddx[bi]==nasileskikockaydi)
+              if (kampanyakalemid[bi]==nasileskikockaydi)
               {
                 String tmpstr="";
 
@@ -609,20 +609,20 @@ namespace LorriNo
 
                 // Each discount is asked about separately, and a value below 0 means the promotion
                 // does not set that discount.
-                if (tiip[bi]==5)
+                if (kampanyatip[bi]==5)
                 {
                                 
                   if (chisk1[bi] >= 0)
                   {
                     if (chisk1ek[bi])
                     {
-                      tmpstr = ismi[bi] +
+                      tmpstr = kampanyaisim[bi] +
                         " kampanyası ile %" + chisk1[bi].ToString() +
                         " EK Cari İskonto 1 uygulansın m?";
                     }
                     else
                     {
-                      tmpstr = ismi[bi] +
+                      tmpstr = kampanyaisim[bi] +
                         " kampanyası ile %" + chisk1[bi].ToString() +
                         " Cari İskonto 1 uygulansın m?";
                     }
@@ -654,13 +654,13 @@ namespace LorriNo
                   {
                     if (chisk2ek[bi])
                     {
-                      tmpstr = ismi[bi] +
+                      tmpstr = kampanyaisim[bi] +
                         " kampanyası ile %" + chisk2[bi].ToString() +
                         " EK Cari İskonto 2 uygulansın m?";
                     }
                     else
                     {
-                      tmpstr = ismi[bi] +
+                      tmpstr = kampanyaisim[bi] +
                         " kampanyası ile %" + chisk2[bi].ToString() +
                         " Cari İskonto 2 uygulansın m?";
                     }
@@ -684,7 +684,7 @@ namespace LorriNo
                   }
                 }//5
                 
-                if (tiip[bi]==7)
+                if (kampanyatip[bi]==7)
                 {    
                   // -1 tells kampanya4ilemalfazlasiuygula that this discount was not set by the
                   // promotion.
@@ -697,50 +697,50 @@ namespace LorriNo
                     // In application mode 0, the line discount is written straight into the first
                     // invoice line with the promotion's STOKID. Other modes pass the rate on to
                     // kampanya4ilemalfazlasiuygula instead.
-                    if (kisko[bi]==0)
+                    if (iskontouygulamasekli[bi]==0)
                     {
-                      for (int voy = 0; voy < dt.Rows.Count; voy = voy + 1)
+                      for (int kalemno = 0; kalemno < dt.Rows.Count; kalemno = kalemno + 1)
                       {
-                        if (CYREVAN.lib.LTMFieldN(dt.Rows[voy], "STOKID") == stokid[bi])
+                        if (CYREVAN.lib.LTMFieldN(dt.Rows[kalemno], "STOKID") == stokid[bi])
                         {
                           if (isk1ek[bi])
                           {
-                            tmpstr = ismi[bi] + " kampanyası ile "
-                              + dt.Rows[voy]["STOKISIM"].ToString()
+                            tmpstr = kampanyaisim[bi] + " kampanyası ile "
+                              + dt.Rows[kalemno]["STOKISIM"].ToString()
                               + " ürününe %" +isk1[bi].ToString()+ " EK Kalem İskonto 1 uygulansın m?";
                           }
                           else
                           {
-                            tmpstr = ismi[bi] + " kampanyası ile "
-                              + dt.Rows[voy]["STOKISIM"].ToString()
+                            tmpstr = kampanyaisim[bi] + " kampanyası ile "
+                              + dt.Rows[kalemno]["STOKISIM"].ToString()
                               + " ürününe %" + isk1[bi].ToString()+ " Kalem İskonto 1 uygulansın m?";
                           }
 
                           if (FENLATIA.lib.LTM_onay(tmpstr))
                           {
-                            double tmp1=0;
-                            double tmp2=0;
+                            double mevcutiskonto=0;
+                            double yeniiskonto=0;
 
                             if (isk1ek[bi])
                             {
                               // EK line discounts stack on the line's current ISKONTO1, in the
                               // same way as the customer discount above.
-                              tmp1 = CYREVAN.lib.LTMFieldF(dt.Rows[voy], "ISKONTO1");
-                              tmp2 = Mainfrm.
+                              mevcutiskonto = CYREVAN.lib.LTMFieldF(dt.Rows[kalemno], "ISKONTO1");
+                              yeniiskonto = Mainfrm.
                                 bizimround(
-                                (1 - (1 - tmp1 * 0.01) *
+                                (1 - (1 - mevcutiskonto * 0.01) *
                                 (1 - (isk1[bi] * 0.01))) * 100, 2);
                             }
                             else
                             {
-                              tmp2 = Mainfrm.
+                              yeniiskonto = Mainfrm.
                                 bizimround(
                                 (isk1[bi]), 2);
                             }
 
-                            dt.Rows[voy].BeginEdit();
-                            dt.Rows[voy]["ISKONTO1"] = tmp2;
-                            dt.Rows[voy].EndEdit();
+                            dt.Rows[kalemno].BeginEdit();
+                            dt.Rows[kalemno]["ISKONTO1"] = yeniiskonto;
+                            dt.Rows[kalemno].EndEdit();
                           }
                           // Only the first line with a matching STOKID is asked about and changed,
                           // whether the user accepts or not.
@@ -756,48 +756,48 @@ namespace LorriNo
 
                   if (isk2[bi] >= 0)
                   {
-                    if (kisko[bi]==0)
+                    if (iskontouygulamasekli[bi]==0)
                     {
-                      for (int voy = 0; voy < dt.Rows.Count; voy = voy + 1)
+                      for (int kalemno = 0; kalemno < dt.Rows.Count; kalemno = kalemno + 1)
                       {
-                        if (CYREVAN.lib.LTMFieldN(dt.Rows[voy], "STOKID") == stokid[bi])
+                        if (CYREVAN.lib.LTMFieldN(dt.Rows[kalemno], "STOKID") == stokid[bi])
                         {
                           if (isk2ek[bi])
                           {
-                            tmpstr =ismi[bi] + " kampanyası ile "
-                              + dt.Rows[voy]["STOKISIM"].ToString()
+                            tmpstr =kampanyaisim[bi] + " kampanyası ile "
+                              + dt.Rows[kalemno]["STOKISIM"].ToString()
                               + " ürününe %" +isk2[bi].ToString()+ " EK Kalem İskonto 2 uygulansın m?";
                           }
                           else
                           {
-                            tmpstr = ismi[bi] + " kampanyası ile "
-                              + dt.Rows[voy]["STOKISIM"].ToString()
+                            tmpstr = kampanyaisim[bi] + " kampanyası ile "
+                              + dt.Rows[kalemno]["STOKISIM"].ToString()
                               + " ürününe %" + isk2[bi].ToString() + " Kalem İskonto 2 uygulansın m?";
                           }
 
                           if (FENLATIA.lib.LTM_onay(tmpstr))
                           {
-                            double tmp1=0;
-                            double tmp2=0;
+                            double mevcutiskonto=0;
+                            double yeniiskonto=0;
 
                             if (isk2ek[bi])
                             {
-                              tmp1 = CYREVAN.lib.LTMFieldF(dt.Rows[voy], "ISKONTO2");
-                              tmp2 = Mainfrm.
+                              mevcutiskonto = CYREVAN.lib.LTMFieldF(dt.Rows[kalemno], "ISKONTO2");
+                              yeniiskonto = Mainfrm.
                                 bizimround(
-                                (1 - (1 - tmp1 * 0.01) *
+                                (1 - (1 - mevcutiskonto * 0.01) *
                                 (1 - (isk2[bi] * 0.01))) * 100, 2);
                             }
                             else
                             {
-                              tmp2 = Mainfrm.
+                              yeniiskonto = Mainfrm.
                                 bizimround(
                                 (isk2[bi]), 2);
                             }
 
-                            dt.Rows[voy].BeginEdit();
-                            dt.Rows[voy]["ISKONTO2"] = tmp2;
-                            dt.Rows[voy].EndEdit();
+                            dt.Rows[kalemno].BeginEdit();
+                            dt.Rows[kalemno]["ISKONTO2"] = yeniiskonto;
+                            dt.Rows[kalemno].EndEdit();
                           }
                           break;
                         }
@@ -811,48 +811,48 @@ namespace LorriNo
 
                   if (isk3[bi] >= 0)
                   {
-                    if (kisko[bi]==0)
+                    if (iskontouygulamasekli[bi]==0)
                     {
-                      for (int voy = 0; voy < dt.Rows.Count; voy = voy + 1)
+                      for (int kalemno = 0; kalemno < dt.Rows.Count; kalemno = kalemno + 1)
                       {
-                        if (CYREVAN.lib.LTMFieldN(dt.Rows[voy], "STOKID") == stokid[bi])
+                        if (CYREVAN.lib.LTMFieldN(dt.Rows[kalemno], "STOKID") == stokid[bi])
                         {
                           if (isk3ek[bi])
                           {
-                            tmpstr = ismi[bi] + " kampanyası ile "
-                              + dt.Rows[voy]["STOKISIM"].ToString()
+                            tmpstr = kampanyaisim[bi] + " kampanyası ile "
+                              + dt.Rows[kalemno]["STOKISIM"].ToString()
                               + " ürününe %" +isk3[bi].ToString()+ " EK Kalem İskonto 3 uygulansın m?";
                           }
                           else
                           {
-                            tmpstr =ismi[bi] + " kampanyası ile "
-                              + dt.Rows[voy]["STOKISIM"].ToString()
+                            tmpstr =kampanyaisim[bi] + " kampanyası ile "
+                              + dt.Rows[kalemno]["STOKISIM"].ToString()
                               + " ürününe %" + isk3[bi].ToString()+ " Kalem İskonto 3 uygulansın m?";
                           }
 
                           if (FENLATIA.lib.LTM_onay(tmpstr))
                           {
-                            double tmp1=0;
-                            double tmp2=0;
+                            double mevcutiskonto=0;
+                            double yeniiskonto=0;
 
                             if (isk3ek[bi])
                             {
-                              tmp1 = CYREVAN.lib.LTMFieldF(dt.Rows[voy], "ISKONTO3");
-                              tmp2 = Mainfrm.
+                              mevcutiskonto = CYREVAN.lib.LTMFieldF(dt.Rows[kalemno], "ISKONTO3");
+                              yeniiskonto = Mainfrm.
                                 bizimround(
-                                (1 - (1 - tmp1 * 0.01) *
+                                (1 - (1 - mevcutiskonto * 0.01) *
                                 (1 - (isk3[bi] * 0.01))) * 100, 2);
                             }
                             else
                             {
-                              tmp2 = Mainfrm.
+                              yeniiskonto = Mainfrm.
                                 bizimround(
                                 (isk3[bi]), 2);
                             }
 
-                            dt.Rows[voy].BeginEdit();
-                            dt.Rows[voy]["ISKONTO3"] = tmp2;
-                            dt.Rows[voy].EndEdit();
+                            dt.Rows[kalemno].BeginEdit();
+                            dt.Rows[kalemno]["ISKONTO3"] = yeniiskonto;
+                            dt.Rows[kalemno].EndEdit();
                           }
                           break;
                         }
@@ -868,10 +868,10 @@ namespace LorriNo
                   // This is called for every chosen type 7 promotion. In mode 0 all three rates
                   // stay -1, because they were already applied to the line.
                   kampanya4ilemalfazlasiuygula(
-                    inddx[bi], 
-                    ismi[bi],
+                    kampanyakalemid[bi], 
+                    kampanyaisim[bi],
                     kampanyaanitutari[bi],
-                    kisko[bi],  
+                    iskontouygulamasekli[bi],  
                     stokid[bi],                  
                     tmpisk1,
                     tmpisk2,
