@@ -458,11 +458,11 @@ namespace LorriNo
         }
         /// <summary>
         /// Works one invoice line down through five percentage discounts, then VAT. The three line
-        /// discounts (ki1, ki2, ki3) come first, then the two account discounts (i1, i2), each on
-        /// what the previous one left. Example: tutar 100, ki1 10, i1 5, kdv 18, kdvdahil false
+        /// discounts (ki1, ki2, ki3) come first, then the two account discounts (cariiskonto1, cariiskonto2), each on
+        /// what the previous one left. Example: tutar 100, ki1 10, cariiskonto1 5, kdv 18, kdvdahil false
         /// gives 100 → 90 → 85.5, VAT 15.39, total 100.89.
         /// </summary>
-        public double st_faturasatirindanbilgigetir(int getirilecekbilgi, bool kdvdahil, double tutar, double kdv, double i1, double i2, double ki1, double ki2, double ki3, double tevkifat)
+        public double st_faturasatirindanbilgigetir(int getirilecekbilgi, bool kdvdahil, double tutar, double kdv, double cariiskonto1, double cariiskonto2, double ki1, double ki2, double ki3, double tevkifat)
         {
             double mtutar;
             mtutar = tutar;
@@ -472,56 +472,56 @@ namespace LorriNo
             double kk3;
             double kk4;
             double kk5;
-            double uc;
+            double kdvorani;
 
             double kdvsiztutar;
             double kdvlitutar;
             double kdvtutari;
 
-            double ua;
-            double ub;
-            double ud;
-            double ue;
-            double uf;
+            double kalemisk1tutari;
+            double kalemisk2tutari;
+            double kalemisk3tutari;
+            double cariisk1tutari;
+            double cariisk2tutari;
 
 
             // Discount rates are rounded to two decimals before use, so 12.345 acts as 12.35 here.
-            kk1 = (100 - Mainfrm.bizimround(i1, 2)) / 100;
-            kk2 = (100 - Mainfrm.bizimround(i2, 2)) / 100;
+            kk1 = (100 - Mainfrm.bizimround(cariiskonto1, 2)) / 100;
+            kk2 = (100 - Mainfrm.bizimround(cariiskonto2, 2)) / 100;
             kk3 = (100 - Mainfrm.bizimround(ki1, 2)) / 100;
             kk4 = (100 - Mainfrm.bizimround(ki2, 2)) / 100;
             kk5 = (100 - Mainfrm.bizimround(ki3, 2)) / 100;
 
 
-            uc = (kdv / 100);
+            kdvorani = (kdv / 100);
 
             kktutar = mtutar;
             // Each step takes its cut from the running amount, not from the original tutar. This
             // is why the order of the five steps matters.
-            ua = kktutar - kktutar * kk3;//urun iskonto havuzu
-            kktutar -= ua;
-            ub = kktutar - kktutar * kk4;//urun iskonto havuzu
-            kktutar -= ub;
-            ud = kktutar - kktutar * kk5;//urun iskonto havuzu
-            kktutar -= ud;
-            ue = kktutar - kktutar * kk1;
-            kktutar -= ue;
-            uf = kktutar - kktutar * kk2;
-            kktutar -= uf;
+            kalemisk1tutari = kktutar - kktutar * kk3;//urun iskonto havuzu
+            kktutar -= kalemisk1tutari;
+            kalemisk2tutari = kktutar - kktutar * kk4;//urun iskonto havuzu
+            kktutar -= kalemisk2tutari;
+            kalemisk3tutari = kktutar - kktutar * kk5;//urun iskonto havuzu
+            kktutar -= kalemisk3tutari;
+            cariisk1tutari = kktutar - kktutar * kk1;
+            kktutar -= cariisk1tutari;
+            cariisk2tutari = kktutar - kktutar * kk2;
+            kktutar -= cariisk2tutari;
 
             // With kdvdahil false, tutar is taken as net and VAT is added on top. Otherwise tutar
             // already holds VAT, so the net is split out as kktutar / (1 + rate).
             if (kdvdahil==false)
             {
                 kdvsiztutar = kktutar;
-                kdvlitutar = kdvsiztutar + kdvsiztutar * uc;
+                kdvlitutar = kdvsiztutar + kdvsiztutar * kdvorani;
                 kdvtutari = kdvlitutar - kdvsiztutar;
             }
             else
             {
                 kdvlitutar = kktutar;
-                kdvtutari = kktutar - kktutar / (1 + uc);
-                kdvsiztutar = kktutar / (1 + uc);
+                kdvtutari = kktutar - kktutar / (1 + kdvorani);
+                kdvsiztutar = kktutar / (1 + kdvorani);
             }
 
             // Selector 0 returns the VAT-inclusive amount, 1 the net amount, 2 the VAT amount. Any
@@ -564,7 +564,7 @@ namespace LorriNo
                      if (toplamkriteri==1)
                      {
 
-                         // The account discounts are passed as i1 and i2 and the line discounts as
+                         // The account discounts are passed as cariiskonto1 and cariiskonto2 and the line discounts as
                          // ki1 to ki3, so the line discounts are applied first. Tevkifat is passed
                          // as 0.
                          tutar += st_faturasatirindanbilgigetir(0, kdvdahil, kdvsiztutar, kdvyuzde, cariiskonto1, cariiskonto2, iskonto1, iskonto2, iskonto3,0);
