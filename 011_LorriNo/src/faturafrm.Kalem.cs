@@ -39,11 +39,9 @@ namespace LorriNo
             string isim = "";
             string birim = "";
             bool terazivarmi = false;
-            string b1amb = "";
-            string b2amb = "";
             double fiyat1 = 0;
             int barkodtipi = 0;
-            bool b1mi = true;
+            bool b1secili = true;
             int barkodbirimno = 0;
             
             if (barkod.Length < 2) return "Gecersiz";
@@ -60,20 +58,20 @@ namespace LorriNo
             rw = Mainfrm.m.stoktanimkartgetir(barkod, ref fiyat1, ref barkodtipi, ref Mainfrm.m.bramb_secili, kullanicbm);
             // Type 0 means no match. Types 1 and 2 take the unit number and TERAZIVAR from the B1
             // or B2 fields; types 3 and 4 take the unit number from the detail barcode fields and
-            // leave b1mi true.
+            // leave b1secili true.
             if (barkodtipi == 0) return "Barkod bulunamadı";
             
-            if (barkodtipi == 1) b1mi = true;
-            if (barkodtipi == 2) b1mi = false;
+            if (barkodtipi == 1) b1secili = true;
+            if (barkodtipi == 2) b1secili = false;
             
             if ((barkodtipi == 1) || (barkodtipi == 2))
             {
-                if (b1mi)
+                if (b1secili)
                     barkodbirimno = CYREVAN.lib.LTMFieldN(rw,"B1BIRIMNO");
                 else
                     barkodbirimno = CYREVAN.lib.LTMFieldN(rw,"B2BIRIMNO");
                 
-                if (b1mi)
+                if (b1secili)
                     terazivarmi = CYREVAN.lib.LTMFieldB(rw,"B1TERAZIVAR");
                 else
                     terazivarmi = CYREVAN.lib.LTMFieldB(rw,"B2TERAZIVAR");
@@ -113,7 +111,7 @@ namespace LorriNo
                     }
                     if (Convert.ToBoolean(rw["AMBALAJ"]))
                     {
-                        if (b1mi)
+                        if (b1secili)
                             kolikasa = Convert.ToInt32(Mainfrm.bizimround(frm.sec("KoliKasa",rw["STOKISIM"].ToString(),rw["AMBALAJBIRIM1"].ToString(),0,0,0),0));
                         else
                             kolikasa = Convert.ToInt32(Mainfrm.bizimround(frm.sec("KoliKasa",rw["STOKISIM"].ToString(),rw["AMBALAJBIRIM2"].ToString(),0,0,0),0));
@@ -135,7 +133,7 @@ namespace LorriNo
             
             int sid = Convert.ToInt32(rw["ID"]);
             string stokisim = rw["STOKISIM"].ToString();
-            string b1 = rw["BIRIM"].ToString();
+            string stokbirim = rw["BIRIM"].ToString();
 
             
             double miktar_hesaplanan = miktar;
@@ -212,23 +210,23 @@ namespace LorriNo
                 if (ab1esik > 0)
                 {
                     if (miktar_hesaplanan > ab1esik)
-                        b1mi = true;
+                        b1secili = true;
                     else
-                        b1mi = false;
+                        b1secili = false;
                 }
                 
                 if (ab2esik > 0)
                 {
                     if (miktar_hesaplanan > ab2esik)
-                        b1mi = false;
+                        b1secili = false;
                     else
-                        b1mi = true;
+                        b1secili = true;
                 }
             }
 
             // A B1AMBALAJBIRIM or B2AMBALAJBIRIM of 0 selects the first packaging unit, any other
             // value the second.
-            if (b1mi)
+            if (b1secili)
             {
                 if (CYREVAN.lib.LTMFieldN(rw,"B1AMBALAJBIRIM") == 0)
                     ambalajbirim = Mainfrm.m.bramb_1;
@@ -243,7 +241,7 @@ namespace LorriNo
                     ambalajbirim = Mainfrm.m.bramb_2;
             }
             
-            if (b1mi)
+            if (b1secili)
                 ambalajmiktar = CYREVAN.lib.LTMFieldN(rw,"B1AMBALAJCARPAN");
             else
                 ambalajmiktar = CYREVAN.lib.LTMFieldN(rw,"B2AMBALAJCARPAN");
@@ -294,7 +292,7 @@ namespace LorriNo
             double mevcutbakiye = Convert.ToDouble(rw["MIKTAR"]);
             double mevcutbakiyeambalaj = Convert.ToDouble(rw["KOLIKASA"]);
             
-            string gorunenbirim = b1;
+            string gorunenbirim = stokbirim;
             double gorunenbirimcarpan = 1;
             double miktar_gercek = miktar;
             // The scanned barcode's unit number picks the conversion: 1 uses BIRIM2, 2 BIRIM3, 3
@@ -352,7 +350,7 @@ namespace LorriNo
 
             // The multiplier scales both the quantity and the carton count: a multiplier of 3 with
             // a converted quantity of 2 removes 6 from the line.
-            kalemikaydetazalt(sid, miktar_gercek * carpan, ambalajmiktar * carpan, ambalajbirim, b1);
+            kalemikaydetazalt(sid, miktar_gercek * carpan, ambalajmiktar * carpan, ambalajbirim, stokbirim);
             // Delete mode and the box colour are reset once the removal has been tried; the
             // earlier returns leave them as they were.
             silmemodu = false;
@@ -361,28 +359,28 @@ namespace LorriNo
         }
         bool kalemikaydetazalt(int stokid, double mik, double ambalajmiktar, string ambalajbirim, string birim)
         {
-            int craw = -1;
-            int wr = 0;
-            while (wr < Mainfrm.m.faturagecici.Rows.Count)
+            int bulunansatir = -1;
+            int satir = 0;
+            while (satir < Mainfrm.m.faturagecici.Rows.Count)
             {
                 // A line matches only with the same stock, carton unit and base unit as computed
                 // for the scan, compared as exact strings; only the first matching row is used.
-                if ((CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[wr],"STOKID")== stokid) && (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[wr],"KOLIKASABIRIM") == ambalajbirim) && (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[wr],"BIRIM") == birim))
+                if ((CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[satir],"STOKID")== stokid) && (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[satir],"KOLIKASABIRIM") == ambalajbirim) && (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[satir],"BIRIM") == birim))
                 {
-                    craw = wr;
+                    bulunansatir = satir;
                     break;
                 }
-                wr++;
+                satir++;
             }
-            if (craw == -1)
+            if (bulunansatir == -1)
             {
                 FENLATIA.lib.LTM_mesaj(lang.LANG("Ürün Evrakta Bulunamadı. (Birim veya Ambalaj Birim değerleri karşılanmıyor olabilir)"));
                 return false;
             }
             else
             {
-                double bakiyemiktar = CYREVAN.lib.LTMFieldF(Mainfrm.m.faturagecici.Rows[craw],"MIKTAR");
-                double bakiyeambalaj =  CYREVAN.lib.LTMFieldF(Mainfrm.m.faturagecici.Rows[craw],"KOLIKASA");
+                double bakiyemiktar = CYREVAN.lib.LTMFieldF(Mainfrm.m.faturagecici.Rows[bulunansatir],"MIKTAR");
+                double bakiyeambalaj =  CYREVAN.lib.LTMFieldF(Mainfrm.m.faturagecici.Rows[bulunansatir],"KOLIKASA");
                 
                 double yenimikbakiye = bakiyemiktar - mik;
                 double yeniambalajbakiye = bakiyeambalaj - ambalajmiktar;
@@ -399,7 +397,7 @@ namespace LorriNo
                 // other types, as kalemisil does.
                 if (yenimikbakiye == 0)
                 {
-                    faturagecici_sil(CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[craw],"ID"));
+                    faturagecici_sil(CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[bulunansatir],"ID"));
                     if ((evraktipi == 1) || (evraktipi == 2) || (evraktipi == 11))
                     {
                         miktaridatasettedegistir(stokid, mik*-1);
@@ -412,16 +410,16 @@ namespace LorriNo
                 }
                 if (yenimikbakiye > 0)
                 {
-                    int kayitid = CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[craw],"ID");
-                    double fiyat = CYREVAN.lib.LTMFieldF(Mainfrm.m.faturagecici.Rows[craw],"FIYAT");
-                    stokunbakiyesinigetir(CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[craw],"STOKID"));
+                    int kayitid = CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[bulunansatir],"ID");
+                    double fiyat = CYREVAN.lib.LTMFieldF(Mainfrm.m.faturagecici.Rows[bulunansatir],"FIYAT");
+                    stokunbakiyesinigetir(CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[bulunansatir],"STOKID"));
 
                     Mainfrm.m.br_gorunenbirim = "";
                     Mainfrm.m.br_gorunenbirimcarpan = 1;
                     if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR)
                     {
                         // Expects the stock card to exist; an empty result throws at Rows[0].
-                        DataTable tb = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[craw],"STOKID").ToString());
+                        DataTable tb = CYREVAN.lib.LTM_sqlsorgugetir("SELECT * from stoktanim where ID=" + CYREVAN.lib.LTMFieldN(Mainfrm.m.faturagecici.Rows[bulunansatir],"STOKID").ToString());
                         DataRow rw = tb.Rows[0];
 
                         Mainfrm.m.br_temelbirim = CYREVAN.lib.LTMFieldA(rw,"BIRIM");
@@ -444,9 +442,9 @@ namespace LorriNo
 
                         // The line's BIRIM2 is compared with units 2, 3 and 4 in that order, so
                         // the last equal name wins; no match leaves 0.
-                        if (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[craw],"BIRIM2") == Mainfrm.m.br_birim2) Mainfrm.m.br_secilibirim = 1;
-                        if (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[craw],"BIRIM2") == Mainfrm.m.br_birim3) Mainfrm.m.br_secilibirim = 2;
-                        if (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[craw],"BIRIM2") == Mainfrm.m.br_birim4) Mainfrm.m.br_secilibirim = 3;
+                        if (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[bulunansatir],"BIRIM2") == Mainfrm.m.br_birim2) Mainfrm.m.br_secilibirim = 1;
+                        if (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[bulunansatir],"BIRIM2") == Mainfrm.m.br_birim3) Mainfrm.m.br_secilibirim = 2;
+                        if (CYREVAN.lib.LTMFieldA(Mainfrm.m.faturagecici.Rows[bulunansatir],"BIRIM2") == Mainfrm.m.br_birim4) Mainfrm.m.br_secilibirim = 3;
                     }
 
                     double miktar_degisti = yenimikbakiye;
@@ -666,7 +664,7 @@ namespace LorriNo
         {
             if (Mainfrm.KAMPANYACALISMASEKLI == 0) return;
             
-            int w;
+            int satir;
             DataTable dttrkmpanyakalem;
             
             //Kampanya Malfazlasi
@@ -685,11 +683,11 @@ namespace LorriNo
             int[] kampanyano = new int[dttrkmpanyakalem.Rows.Count];
             string[] kampanyaismi = new string[dttrkmpanyakalem.Rows.Count];
             string[] kampanyaaciklama = new string[dttrkmpanyakalem.Rows.Count];
-            for (w=0;w<dttrkmpanyakalem.Rows.Count;w++)
+            for (satir=0;satir<dttrkmpanyakalem.Rows.Count;satir++)
             {
-                kampanyano[w] = CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,w,"ID");
-                kampanyaismi[w] = CYREVAN.lib.LTMFieldA(dttrkmpanyakalem,w,"ISIM");
-                kampanyaaciklama[w] = CYREVAN.lib.LTMFieldA(dttrkmpanyakalem,w,"ACIKLAMA");
+                kampanyano[satir] = CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,satir,"ID");
+                kampanyaismi[satir] = CYREVAN.lib.LTMFieldA(dttrkmpanyakalem,satir,"ISIM");
+                kampanyaaciklama[satir] = CYREVAN.lib.LTMFieldA(dttrkmpanyakalem,satir,"ACIKLAMA");
             }
             
             int kampaid = FENLATIA.lib.LTM_idsec(kampanyano, kampanyaismi, kampanyaaciklama, -1, lang.LANG("Ürünle ilgili kampanya seçenekleri belirlenmiştir"));
@@ -698,16 +696,16 @@ namespace LorriNo
             int kkid = -1;
             if (kampaid > 0)
             {
-                for (w=0;w<dttrkmpanyakalem.Rows.Count;w++)
+                for (satir=0;satir<dttrkmpanyakalem.Rows.Count;satir++)
                 {
                     // The first query row with the chosen campaign ID supplies TIP, threshold,
                     // price and discounts; TIP 1 runs the malfazlasi branch and TIP 3 the sabit
                     // fiyat branch.
-                    if (CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,w,"ID") == kampaid)
+                    if (CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,satir,"ID") == kampaid)
                     {
-                        kkid = w;
-                        if (CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,w,"TIP") == 1) kampatip = 0;
-                        if (CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,w,"TIP") == 3) kampatip = 1;
+                        kkid = satir;
+                        if (CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,satir,"TIP") == 1) kampatip = 0;
+                        if (CYREVAN.lib.LTMFieldN(dttrkmpanyakalem,satir,"TIP") == 3) kampatip = 1;
                         break;
                     }
                 }
@@ -718,11 +716,11 @@ namespace LorriNo
             if (kampatip == 0)
             {
                 int temmikwr = -1; //Evraktaki ürünü cekmek için
-                for (w=0;w<CYREVAN.lib.LTMRecCount(dt);w++)
+                for (satir=0;satir<CYREVAN.lib.LTMRecCount(dt);satir++)
                 {
-                    if (CYREVAN.lib.LTMFieldN(dt,w,"ID") == kayitid)
+                    if (CYREVAN.lib.LTMFieldN(dt,satir,"ID") == kayitid)
                     {
-                        temmikwr = w;
+                        temmikwr = satir;
                         break;
                     }
                 }
