@@ -253,7 +253,7 @@ namespace LorriNo
             kalemikaydet(CYREVAN.lib.LTMFieldN(_stoktanim, 0, "STOKID"),
                         kismi, CYREVAN.lib.LTMFieldA(_stoktanim, 0, "BIRIM"), miktar, alfiyat,
                         Mainfrm.bizimround(miktar * alfiyat, 2), kdvyuzde, iskonto1, iskonto2, iskonto3, (int)otviyuzde,
-                        "", otvimiktar, 0, true, (double)1, CYREVAN.lib.LTMFieldA(_stoktanim, 0, "BIRIM"), kampanyaid,
+                        "", otvimiktar, 0, true, 1, CYREVAN.lib.LTMFieldA(_stoktanim, 0, "BIRIM"), kampanyaid,
                         "", "", "", "");
         }
 

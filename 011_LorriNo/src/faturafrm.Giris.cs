@@ -563,7 +563,7 @@ namespace LorriNo
 
                 double tutar;
                 // The total uses the pallet quantity. For example, 10 units at 2.5 gives 25.
-                tutar = ((maxmiktar) * fiyatalis);
+                tutar = maxmiktar * fiyatalis;
 
                 double maxmiktar2 = 1;
 
