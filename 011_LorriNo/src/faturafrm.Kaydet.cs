@@ -340,13 +340,13 @@ namespace LorriNo
                     
 
                     int secilen_id;
-                    int indis = 0;
+                    int secilidepoid = 0;
                     if (Mainfrm.m.faturadepoid > 0)
                     {
-                        // The stored warehouse id is passed as the initial selection index.
-                        indis = Mainfrm.m.faturadepoid;
+                        // The stored warehouse id is the one preselected.
+                        secilidepoid = Mainfrm.m.faturadepoid;
                     }
-                    secilen_id = FENLATIA.lib.LTM_idsec(depoid, depoisim, depoisimler, indis, lang.LANG("Sevkiyat Deposunu Seçin"));
+                    secilen_id = FENLATIA.lib.LTM_idsec(depoid, depoisim, depoisimler, secilidepoid, lang.LANG("Sevkiyat Deposunu Seçin"));
                     // Choosing the default (-1) or cancelling stores 0.
                     if (secilen_id > 0) Mainfrm.m.faturadepoid = secilen_id; else Mainfrm.m.faturadepoid = 0;
                 }
