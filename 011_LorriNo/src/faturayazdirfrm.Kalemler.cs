@@ -141,7 +141,7 @@ namespace LorriNo
 			string TtBIRIMALAN, TtBIRIMHACIM, TtBIRIMSIVIHACIM;
 			string TtBIRIMEKNITELIK;
 
-			double Squantty;
+			double miktar;
 
 			TtMIKTARGRAMAJ = 0;
 			TtMIKTARBRUTGRAMAJ = 0;
@@ -159,7 +159,7 @@ namespace LorriNo
 			TtBIRIMSIVIHACIM = "";
 			TtBIRIMEKNITELIK = "";
 
-			int UgunMikFormat = 2;
+			int ondalikbasamak = 2;
 			int ri = 0;
 
 			// First pass: finds the widest decimal scale among the discounted FIYAT2 prices so
@@ -174,21 +174,21 @@ namespace LorriNo
 				deger3 = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "ISKONTO3");
 
 				deger = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "FIYAT2");
-				Squantty = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "MIKTAR2");
-				deger = fiyatiskontoyansit(deger, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, Squantty);
-				if (scalegetir(deger) > UgunMikFormat) UgunMikFormat = scalegetir(deger);
+				miktar = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "MIKTAR2");
+				deger = fiyatiskontoyansit(deger, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, miktar);
+				if (scalegetir(deger) > ondalikbasamak) ondalikbasamak = scalegetir(deger);
 
 				ri++;
 			}
 			string BIRIMFIYATFORMAT;
 
 			BIRIMFIYATFORMAT = "{0:0.00}";
-			if (UgunMikFormat == 3) BIRIMFIYATFORMAT = "{0:0.000}";
-			if (UgunMikFormat == 4) BIRIMFIYATFORMAT = "{0:0.0000}";
+			if (ondalikbasamak == 3) BIRIMFIYATFORMAT = "{0:0.000}";
+			if (ondalikbasamak == 4) BIRIMFIYATFORMAT = "{0:0.0000}";
 
 			// Second pass does the same for the base price FIYAT with quantity MIKTAR, for the
 			// TEMELFIYAT column.
-			UgunMikFormat = 2;
+			ondalikbasamak = 2;
 			ri = 0;
 			while (ri < _dsKALEM.Tables[0].Rows.Count)
 			{
@@ -199,20 +199,20 @@ namespace LorriNo
 				deger3 = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "ISKONTO3");
 
 				deger = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "FIYAT");
-				Squantty = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "MIKTAR");
-				deger = fiyatiskontoyansit(deger, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, Squantty);
+				miktar = lib.LTMFieldF(_dsKALEM.Tables[0].Rows[ri], "MIKTAR");
+				deger = fiyatiskontoyansit(deger, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, miktar);
 
-				if (scalegetir(deger) > UgunMikFormat) UgunMikFormat = scalegetir(deger);
+				if (scalegetir(deger) > ondalikbasamak) ondalikbasamak = scalegetir(deger);
 
 				ri++;
 			}
 			string BRUTBIRIMFIYATFORMAT;
 
 			BRUTBIRIMFIYATFORMAT = "{0:0.00}";
-			if (UgunMikFormat == 3) BRUTBIRIMFIYATFORMAT = "{0:0.000}";
-			if (UgunMikFormat == 4) BRUTBIRIMFIYATFORMAT = "{0:0.0000}";
+			if (ondalikbasamak == 3) BRUTBIRIMFIYATFORMAT = "{0:0.000}";
+			if (ondalikbasamak == 4) BRUTBIRIMFIYATFORMAT = "{0:0.0000}";
 
-			UgunMikFormat = 0;
+			ondalikbasamak = 0;
 
 			// A negative MIKTARBASAMAK means the quantity decimals are taken from the widest
 			// MIKTAR2 on the invoice. Otherwise the setting is used as is. For example, quantities
@@ -224,27 +224,27 @@ namespace LorriNo
 				while (ri < _dsKALEM.Tables[0].Rows.Count)
 				{
 
-					if (scalegetir(Convert.ToDouble(_dsKALEM.Tables[0].Rows[ri]["MIKTAR2"])) > UgunMikFormat)
-						UgunMikFormat = scalegetir(Convert.ToDouble(_dsKALEM.Tables[0].Rows[ri]["MIKTAR2"]));
+					if (scalegetir(Convert.ToDouble(_dsKALEM.Tables[0].Rows[ri]["MIKTAR2"])) > ondalikbasamak)
+						ondalikbasamak = scalegetir(Convert.ToDouble(_dsKALEM.Tables[0].Rows[ri]["MIKTAR2"]));
 
 					ri++;
 				}
 			}
-			else UgunMikFormat = Mainfrm.MIKTARBASAMAK;
+			else ondalikbasamak = Mainfrm.MIKTARBASAMAK;
 
 			miktarformat = "{0:0}"; ;
 
-			if (UgunMikFormat == 0) miktarformat = "{0:0}";
-			if (UgunMikFormat == 1) miktarformat = "{0:0.0}";
-			if (UgunMikFormat == 2) miktarformat = "{0:0.00}";
-			if (UgunMikFormat == 3) miktarformat = "{0:0.000}";
-			if (UgunMikFormat == 4) miktarformat = "{0:0.0000}";
+			if (ondalikbasamak == 0) miktarformat = "{0:0}";
+			if (ondalikbasamak == 1) miktarformat = "{0:0.0}";
+			if (ondalikbasamak == 2) miktarformat = "{0:0.00}";
+			if (ondalikbasamak == 3) miktarformat = "{0:0.000}";
+			if (ondalikbasamak == 4) miktarformat = "{0:0.0000}";
 
 			kalemsayisi = 0;
 
 			double toplam = 0;
 
-			int ssayi = 0;
+			int sayfakalemsayisi = 0;
 
 			ri = 0;
 
@@ -254,30 +254,30 @@ namespace LorriNo
 			{
 				DataRow _dr = _dsKALEM.Tables[0].Rows[ri];
 				double deger, deger1, deger2, deger3;
-				double deger11, deger22;
-				double KOLIKASAF;
+				double birimfiyat, temelfiyat;
+				double kolikasa;
 
-				double Fval;
-				double Tprice;
+				double kdvyuzde;
+				double temelmiktar;
 
-				string AmbalajBirimClr;
+				string ambalajbirim;
 
-				deger11 = lib.LTMFieldF(_dr, "FIYAT2");
-				deger22 = lib.LTMFieldF(_dr, "FIYAT");
+				birimfiyat = lib.LTMFieldF(_dr, "FIYAT2");
+				temelfiyat = lib.LTMFieldF(_dr, "FIYAT");
 				deger1 = lib.LTMFieldF(_dr, "ISKONTO1");
 				deger2 = lib.LTMFieldF(_dr, "ISKONTO2");
 				deger3 = lib.LTMFieldF(_dr, "ISKONTO3");
-				Fval = lib.LTMFieldF(_dr, "KDVYUZDE");
-				KOLIKASAF = lib.LTMFieldF(_dr, "KOLIKASA");
-				AmbalajBirimClr = Convert.ToString(_dr["AMBALAJBIRIM"]);
+				kdvyuzde = lib.LTMFieldF(_dr, "KDVYUZDE");
+				kolikasa = lib.LTMFieldF(_dr, "KOLIKASA");
+				ambalajbirim = Convert.ToString(_dr["AMBALAJBIRIM"]);
 
-				Squantty = lib.LTMFieldF(_dr, "MIKTAR2");
-				// Tprice holds the base quantity MIKTAR, not a price. It is passed as the quantity
+				miktar = lib.LTMFieldF(_dr, "MIKTAR2");
+				// temelmiktar holds the base quantity MIKTAR, not a price. It is passed as the quantity
 				// for the base-price discount and is multiplied by the per-unit measures.
-				Tprice = lib.LTMFieldF(_dr, "MIKTAR");
+				temelmiktar = lib.LTMFieldF(_dr, "MIKTAR");
 
-				deger11 = fiyatiskontoyansit(deger11, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, Squantty);
-				deger22 = fiyatiskontoyansit(deger22, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, Tprice);
+				birimfiyat = fiyatiskontoyansit(birimfiyat, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, miktar);
+				temelfiyat = fiyatiskontoyansit(temelfiyat, ciskonto1yuzde, ciskonto2yuzde, deger1, deger2, deger3, temelmiktar);
 
 				// These flags zero the line discount rates after they have already been applied to
 				// the prices. That affects only the printed rates and the combined rate below.
@@ -304,7 +304,7 @@ namespace LorriNo
 
 				// The line amount is the discounted unit price times quantity, rounded to 2
 				// decimals. The grand total in figures comes from faturatoplam, not from this sum.
-				TtTUTAR = Mainfrm.bizimround(Squantty * deger11, 2);
+				TtTUTAR = Mainfrm.bizimround(miktar * birimfiyat, 2);
 
 				if (Mainfrm.STOKEKNITELIKLERKULLANILIYOR)
 				{
@@ -318,23 +318,23 @@ namespace LorriNo
 					double BIRIMEKNITELIKBOLEN = lib.LTMFieldF(_dr, "BIRIMEKNITELIKBOLEN");
 
 					// Per-unit measures are scaled by the base quantity and rounded to 3 decimals.
-					TtMIKTARGRAMAJ = Mainfrm.bizimround(TtMIKTARGRAMAJ * Tprice, 3);
-					TtMIKTARBRUTGRAMAJ = Mainfrm.bizimround(TtMIKTARBRUTGRAMAJ * Tprice, 3);
-					TtMIKTARUZUNLUK = Mainfrm.bizimround(TtMIKTARUZUNLUK * Tprice, 3);
-					TtMIKTARALAN = Mainfrm.bizimround(TtMIKTARALAN * Tprice, 3);
-					TtMIKTARHACIM = Mainfrm.bizimround(TtMIKTARHACIM * Tprice, 3);
-					TtMIKTARSIVIHACIM = Mainfrm.bizimround(TtMIKTARSIVIHACIM * Tprice, 3);
+					TtMIKTARGRAMAJ = Mainfrm.bizimround(TtMIKTARGRAMAJ * temelmiktar, 3);
+					TtMIKTARBRUTGRAMAJ = Mainfrm.bizimround(TtMIKTARBRUTGRAMAJ * temelmiktar, 3);
+					TtMIKTARUZUNLUK = Mainfrm.bizimround(TtMIKTARUZUNLUK * temelmiktar, 3);
+					TtMIKTARALAN = Mainfrm.bizimround(TtMIKTARALAN * temelmiktar, 3);
+					TtMIKTARHACIM = Mainfrm.bizimround(TtMIKTARHACIM * temelmiktar, 3);
+					TtMIKTARSIVIHACIM = Mainfrm.bizimround(TtMIKTARSIVIHACIM * temelmiktar, 3);
 
 					// A per-unit attribute value takes priority. Without one, the count is the
 					// quantity divided by the divisor, rounded to whole numbers. For example, 25
 					// with divisor 12 gives 2. A zero divisor gives 0, so there is no division by
 					// zero.
 					if (TtMIKTAREKNITELIK > 0)
-						TtMIKTAREKNITELIK = Mainfrm.bizimround(TtMIKTAREKNITELIK * Tprice, 0);
+						TtMIKTAREKNITELIK = Mainfrm.bizimround(TtMIKTAREKNITELIK * temelmiktar, 0);
 					else
 					{
 						if (BIRIMEKNITELIKBOLEN > 0)
-							TtMIKTAREKNITELIK = Mainfrm.bizimround((Tprice / BIRIMEKNITELIKBOLEN), 0);
+							TtMIKTAREKNITELIK = Mainfrm.bizimround((temelmiktar / BIRIMEKNITELIKBOLEN), 0);
 						else
 							TtMIKTAREKNITELIK = 0;
 					}
@@ -376,26 +376,26 @@ namespace LorriNo
 					TtBIRIMEKNITELIK = lib.LTMFieldA(_dr, "BIRIMEKNITELIKBIRIM");
 				}
 
-				string siki;
+				string stokisim;
 
 				// The short name is used only when the setting is 1 and the short name is not
 				// empty. Otherwise the full stock name is printed.
 				if (Mainfrm.URUNKISAISIMAYAR_CIKTI == 1)
 					if (lib.LTMFieldA(_dr, "KISAISIM") == "")
 					{
-						siki = lib.LTMFieldA(_dr, "STOKISIM");
+						stokisim = lib.LTMFieldA(_dr, "STOKISIM");
 					}
 					else
-						siki = lib.LTMFieldA(_dr, "KISAISIM");
+						stokisim = lib.LTMFieldA(_dr, "KISAISIM");
 				else
 				{
-					siki = lib.LTMFieldA(_dr, "STOKISIM");
+					stokisim = lib.LTMFieldA(_dr, "STOKISIM");
 				}
 				// A negative base quantity marks a return line, and the name is prefixed with
 				// (IADE).
 				if (lib.LTMFieldF(_dr, "MIKTAR") < 0)
 				{
-					siki = "(IADE) " + siki;
+					stokisim = "(IADE) " + stokisim;
 				}
 
 				// Without a detail design, fixed row offsets are used. The narrow layout takes two
@@ -483,13 +483,13 @@ namespace LorriNo
 				{
                         if (STOKISIM_WORDWRAP == false)
                             sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + kalemsayisi + STOKISIM_TOP,
-                                STOKISIMY, siki);
+                                STOKISIMY, stokisim);
                         else
                         {
                             // The name is padded with spaces so that the second slice does not run
                             // past the end for short names. The second slice's length is 2 ×
                             // STOKISIMY, so it needs that much padding beyond the first line.
-                            string s = (siki + "                                                                                                                                                                                                    ");
+                            string s = (stokisim + "                                                                                                                                                                                                    ");
                             string s1 = s.Substring(0, STOKISIMY);
                             string s2 = s.Substring(STOKISIMY, STOKISIMY + STOKISIMY);
                             sayfayaboyluyerlestir(STOKISIMX, KALEMBASLANGIC + kalemsayisi + STOKISIM_TOP,
@@ -509,17 +509,17 @@ namespace LorriNo
 
 				if (MIKTAR)
 					sayfayaayarliyerlestir(MIKTARX, KALEMBASLANGIC + kalemsayisi + MIKTAR_TOP,
-						MIKTARY, sondakisifirlaribosalt(string.Format(miktarformat, Squantty), "   "));
+						MIKTARY, sondakisifirlaribosalt(string.Format(miktarformat, miktar), "   "));
 				if (TEMELMIKTAR)
 					sayfayaayarliyerlestir(TEMELMIKTARX, KALEMBASLANGIC + kalemsayisi + TEMELMIKTAR_TOP,
-						TEMELMIKTARY, mstrgetir(Tprice));
+						TEMELMIKTARY, mstrgetir(temelmiktar));
 
 				if (FIYAT)
 					sayfayaayarliyerlestir(FIYATX, KALEMBASLANGIC + kalemsayisi + FIYAT_TOP,
-						FIYATY, string.Format(BIRIMFIYATFORMAT, deger11));
+						FIYATY, string.Format(BIRIMFIYATFORMAT, birimfiyat));
 				if (TEMELFIYAT)
 					sayfayaayarliyerlestir(TEMELFIYATX, KALEMBASLANGIC + kalemsayisi + TEMELFIYAT_TOP,
-						TEMELFIYATY, string.Format(BRUTBIRIMFIYATFORMAT, deger22));
+						TEMELFIYATY, string.Format(BRUTBIRIMFIYATFORMAT, temelfiyat));
 
 
 				if (KI)
@@ -543,7 +543,7 @@ namespace LorriNo
 
 				if (KDV)
 					sayfayaayarliyerlestir(KDVX, KALEMBASLANGIC + kalemsayisi + KDV_TOP,
-						KDVY, Fval.ToString());
+						KDVY, kdvyuzde.ToString());
 				if (TUTAR)
 					sayfayaayarliyerlestir(TUTARX, KALEMBASLANGIC + kalemsayisi + TUTAR_TOP,
 						TUTARY, string.Format("{0:0.00}", TtTUTAR));
@@ -551,15 +551,15 @@ namespace LorriNo
 
 				// The packaging count and its unit print only when the line has a positive package
 				// quantity.
-				if (KOLIKASAF > 0)
+				if (kolikasa > 0)
 				{
 					if (MAMBALAJ)
 						sayfayaayarliyerlestir(MAMBALAJX, KALEMBASLANGIC + kalemsayisi + MAMBALAJ_TOP,
-						MAMBALAJY, string.Format("{0:0}", KOLIKASAF, 3));
+						MAMBALAJY, string.Format("{0:0}", kolikasa, 3));
 
 					if (BAMBALAJ)
 						sayfayaboyluyerlestir(BAMBALAJX, KALEMBASLANGIC + kalemsayisi + BAMBALAJ_TOP,
-						BAMBALAJY, AmbalajBirimClr);
+						BAMBALAJY, ambalajbirim);
 				}
 
 				// EKNITELIKLERI AYARLA
@@ -642,7 +642,7 @@ namespace LorriNo
 				// The row offset grows by the rows one item takes, which is 1 or 2.
 				kalemsayisi += KALEMDIKEYGENISLIK;
 
-				ssayi++;
+				sayfakalemsayisi++;
 
 				toplam = toplam + TtTUTAR;
 
@@ -650,14 +650,14 @@ namespace LorriNo
 				// total is printed at the top of the next page, and the item counter restarts
 				// there.
 				if (KALEMSAYISI > 0)
-					if (ssayi == KALEMSAYISI)
+					if (sayfakalemsayisi == KALEMSAYISI)
 					{
 						sayfayayerlestir(1, KALEMBASLANGIC + kalemsayisi + 1, "Devami Takip Eden Sayfada");
 
 						// Rows left to the end of the paper are counted from the page start as
 						// KAGITBOYU. For example, paper 66, start 10, 20 items × 2 rows: 66 − (10
 						// + 40 + 2) = 14, plus 1, so 15 rows are skipped.
-						int j = KAGITBOYU - (KALEMBASLANGIC + ssayi * KALEMDIKEYGENISLIK + KALEMDIKEYGENISLIK);
+						int j = KAGITBOYU - (KALEMBASLANGIC + sayfakalemsayisi * KALEMDIKEYGENISLIK + KALEMDIKEYGENISLIK);
 						j++;
 
 						int k;
@@ -669,7 +669,7 @@ namespace LorriNo
 
 						sayfayayerlestir(1, KALEMBASLANGIC + kalemsayisi, "*** Nakli Yekün : " + toplam.ToString("0.00"));
 						kalemsayisi++;
-						ssayi = 0;
+						sayfakalemsayisi = 0;
 					}
 
 
