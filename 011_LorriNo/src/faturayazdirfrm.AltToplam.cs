@@ -30,7 +30,7 @@ namespace LorriNo
             // The footer starts ALTTOPLAMBASLANGIC rows below the last item; everything after this
             // places itself relative to kalemsayisi.
             kalemsayisi += ALTTOPLAMBASLANGIC;
-            string s1, scarifark1, scarifark2, s2,s3;
+            string cariiskonto1metni, scarifark1, scarifark2, cariiskonto2metni,tahsilattipi, sorgu;
             if (MALTOPLAM)
                 if (MALTOPLAMS == "") alttoplamaciklamayaz("Mal Toplam      :", maltoplam,false); else alttoplamaciklamayaz(MALTOPLAMS, maltoplam,false);
             if (KALEMISKONTOTOPLAM)
@@ -43,16 +43,16 @@ namespace LorriNo
                 // The label's padding is picked by the length of the percent text, so the colon
                 // ends up in the same column. Example: "5" gives "Ch.İsk1 (%5)    :". Lengths
                 // above 6 match no branch and leave the label empty.
-                s1 = ciskonto1yuzde.ToString();
+                cariiskonto1metni = ciskonto1yuzde.ToString();
                 if (CARIISKONTO1TOPLAMS == "")
                 {
-                    if (s1.Length == 0) scarifark1 = "Ch.İsk1 (%0)    :";
-                    if (s1.Length == 1) scarifark1 = "Ch.İsk1 (%" + s1 + ")    :";
-                    if (s1.Length == 2) scarifark1 = "Ch.İsk1 (%" + s1 + ")   :";
-                    if (s1.Length == 3) scarifark1 = "Ch.İsk1 (%" + s1 + ")  :";
-                    if (s1.Length == 4) scarifark1 = "Ch.İsk1 (%" + s1 + ") :";
-                    if (s1.Length == 5) scarifark1 = "Ch.İsk1(%" + s1 + ") :";
-                    if (s1.Length == 6) scarifark1 = "Ch.İsk1(%" + s1 + "):";
+                    if (cariiskonto1metni.Length == 0) scarifark1 = "Ch.İsk1 (%0)    :";
+                    if (cariiskonto1metni.Length == 1) scarifark1 = "Ch.İsk1 (%" + cariiskonto1metni + ")    :";
+                    if (cariiskonto1metni.Length == 2) scarifark1 = "Ch.İsk1 (%" + cariiskonto1metni + ")   :";
+                    if (cariiskonto1metni.Length == 3) scarifark1 = "Ch.İsk1 (%" + cariiskonto1metni + ")  :";
+                    if (cariiskonto1metni.Length == 4) scarifark1 = "Ch.İsk1 (%" + cariiskonto1metni + ") :";
+                    if (cariiskonto1metni.Length == 5) scarifark1 = "Ch.İsk1(%" + cariiskonto1metni + ") :";
+                    if (cariiskonto1metni.Length == 6) scarifark1 = "Ch.İsk1(%" + cariiskonto1metni + "):";
                 }
                 else
                 {
@@ -61,14 +61,14 @@ namespace LorriNo
             }
             if (CARIISKONTO2TOPLAM)
             {
-                s2 = ciskonto2yuzde.ToString();
-                if (s2.Length == 0) scarifark2 = "Ch.İsk2 (%0)    :";
-                if (s2.Length == 1) scarifark2 = "Ch.İsk2 (%" + s2 + ")    :";
-                if (s2.Length == 2) scarifark2 = "Ch.İsk2 (%" + s2 + ")   :";
-                if (s2.Length == 3) scarifark2 = "Ch.İsk2 (%" + s2 + ")  :";
-                if (s2.Length == 4) scarifark2 = "Ch.İsk2 (%" + s2 + ") :";
-                if (s2.Length == 5) scarifark2 = "Ch.İsk2(%" + s2 + ") :";
-                if (s2.Length == 6) scarifark2 = "Ch.İsk2(%" + s2 + "):";
+                cariiskonto2metni = ciskonto2yuzde.ToString();
+                if (cariiskonto2metni.Length == 0) scarifark2 = "Ch.İsk2 (%0)    :";
+                if (cariiskonto2metni.Length == 1) scarifark2 = "Ch.İsk2 (%" + cariiskonto2metni + ")    :";
+                if (cariiskonto2metni.Length == 2) scarifark2 = "Ch.İsk2 (%" + cariiskonto2metni + ")   :";
+                if (cariiskonto2metni.Length == 3) scarifark2 = "Ch.İsk2 (%" + cariiskonto2metni + ")  :";
+                if (cariiskonto2metni.Length == 4) scarifark2 = "Ch.İsk2 (%" + cariiskonto2metni + ") :";
+                if (cariiskonto2metni.Length == 5) scarifark2 = "Ch.İsk2(%" + cariiskonto2metni + ") :";
+                if (cariiskonto2metni.Length == 6) scarifark2 = "Ch.İsk2(%" + cariiskonto2metni + "):";
                 if (CARIISKONTO2TOPLAMS != "") scarifark2 = CARIISKONTO2TOPLAMS;
             }
             if (CARIISKONTO1TOPLAM) alttoplamaciklamayaz(scarifark1, ci1t, true);
@@ -111,29 +111,29 @@ namespace LorriNo
 
             if (FATURATAHSILAT)
             {
-                s1 = "select 'N' as TIP,SUM(i.TUTAR) as TUTAR from islem i";
-                s1 += " where i.BAGLIFATURAID=" + faturaid.ToString();
-                s1 += " and i.ISLEMTIPI=0";
-                s1 += " UNION";
-                s1 += " select 'C' as TIP,SUM(i.TUTAR) as TUTAR from islem i";                
-                s1 += " where i.BAGLIFATURAID=" + faturaid.ToString();
-                s1 += " and i.ISLEMTIPI=1";
-                s1 += " UNION";
-                s1 += " select 'S' as TIP,SUM(i.TUTAR) as TUTAR from islem i";
-                s1 += " where i.BAGLIFATURAID=" + faturaid.ToString();
-                s1 += " and i.ISLEMTIPI=2";
-                s1 += " UNION";
-                s1 += " select 'P' as TIP,SUM(i.TUTAR) as TUTAR from islem i";
-                s1 += " where i.BAGLIFATURAID=" + faturaid.ToString();
-                s1 += " and i.ISLEMTIPI=3";
+                sorgu = "select 'N' as TIP,SUM(i.TUTAR) as TUTAR from islem i";
+                sorgu += " where i.BAGLIFATURAID=" + faturaid.ToString();
+                sorgu += " and i.ISLEMTIPI=0";
+                sorgu += " UNION";
+                sorgu += " select 'C' as TIP,SUM(i.TUTAR) as TUTAR from islem i";                
+                sorgu += " where i.BAGLIFATURAID=" + faturaid.ToString();
+                sorgu += " and i.ISLEMTIPI=1";
+                sorgu += " UNION";
+                sorgu += " select 'S' as TIP,SUM(i.TUTAR) as TUTAR from islem i";
+                sorgu += " where i.BAGLIFATURAID=" + faturaid.ToString();
+                sorgu += " and i.ISLEMTIPI=2";
+                sorgu += " UNION";
+                sorgu += " select 'P' as TIP,SUM(i.TUTAR) as TUTAR from islem i";
+                sorgu += " where i.BAGLIFATURAID=" + faturaid.ToString();
+                sorgu += " and i.ISLEMTIPI=3";
                 
                 // Returns at most one row per type; because UNION removes duplicate rows, two rows
                 // that differ only in TIP are still kept.
-                DataTable d = CYREVAN.lib.LTM_sqlsorgugetir(s1);
+                DataTable d = CYREVAN.lib.LTM_sqlsorgugetir(sorgu);
                 
                 for (int j = 0; j < d.Rows.Count; j++)
                 {
-                    s3 = d.Rows[j]["TIP"].ToString();
+                    tahsilattipi = d.Rows[j]["TIP"].ToString();
                     double tutar;
                     try
                     {
@@ -146,22 +146,22 @@ namespace LorriNo
                     // Zero, negative and unreadable sums are skipped, so a collection type with no
                     // rows, whose SUM comes back null, prints nothing.
                     if (tutar <= 0) continue;
-                    if (s3 == "N")
+                    if (tahsilattipi == "N")
                     {
                         sayfayayerlestir(STOKKODX, KALEMBASLANGIC + kalemsayisi + 1, "Nakit Tahsilat      : " + string.Format("{0:0.00}", tutar)); kalemsayisi++;
                     }
 
-                    if (s3 == "C")
+                    if (tahsilattipi == "C")
                     {
                         sayfayayerlestir(STOKKODX, KALEMBASLANGIC + kalemsayisi + 1, "Çek Tahsilat        : " + string.Format("{0:0.00}", tutar)); kalemsayisi++;
                     }
 
-                    if (s3 == "S")
+                    if (tahsilattipi == "S")
                     {
                         sayfayayerlestir(STOKKODX, KALEMBASLANGIC + kalemsayisi + 1, "Senet Tahsilat      : " + string.Format("{0:0.00}", tutar)); kalemsayisi++;
                     }
 
-                    if (s3 == "P")
+                    if (tahsilattipi == "P")
                     {
                         sayfayayerlestir(STOKKODX, KALEMBASLANGIC + kalemsayisi + 1, "Pos Tahsilat        : " + string.Format("{0:0.00}", tutar)); kalemsayisi++;
                     }
@@ -175,32 +175,32 @@ namespace LorriNo
             {
                 if (HARICBAKIYE)
                 {
-                    // dr starts as the raw balance; an "A" side flips it negative, so positive
+                    // sonbakiye starts as the raw balance; an "A" side flips it negative, so positive
                     // means Borc and negative means Alacak in the lines below. Example: bakiye 150
-                    // with "A" gives dr = -150.
-                    double dr=Mainfrm.m.bakiye; if (Mainfrm.m.bakiye > 0 && Mainfrm.m.borcalacak=="B") dr=Mainfrm.m.bakiye;
-                    if (Mainfrm.m.bakiye > 0 && Mainfrm.m.borcalacak == "A") dr = Mainfrm.m.bakiye * (-1);
-                    if (Mainfrm.m.bakiye == 0) dr = 0;
-                    double dr2=0;
-                    // dr is the balance after this document, so the previous balance is recovered
+                    // with "A" gives sonbakiye = -150.
+                    double sonbakiye=Mainfrm.m.bakiye; if (Mainfrm.m.bakiye > 0 && Mainfrm.m.borcalacak=="B") sonbakiye=Mainfrm.m.bakiye;
+                    if (Mainfrm.m.bakiye > 0 && Mainfrm.m.borcalacak == "A") sonbakiye = Mainfrm.m.bakiye * (-1);
+                    if (Mainfrm.m.bakiye == 0) sonbakiye = 0;
+                    double oncekibakiye=0;
+                    // sonbakiye is the balance after this document, so the previous balance is recovered
                     // by undoing the document: types 1, 9 and 11 subtract the total, types 3 and 7
-                    // add it back. For any other type dr2 stays 0 and prints as a zero balance.
-                    if (evraktipi == 1 || evraktipi == 9 || evraktipi==11) dr2 = dr - faturatoplam;
-                    if (evraktipi == 3 || evraktipi == 7) dr2 = dr + faturatoplam;
+                    // add it back. For any other type oncekibakiye stays 0 and prints as a zero balance.
+                    if (evraktipi == 1 || evraktipi == 9 || evraktipi==11) oncekibakiye = sonbakiye - faturatoplam;
+                    if (evraktipi == 3 || evraktipi == 7) oncekibakiye = sonbakiye + faturatoplam;
 
                 	if (HARICBAKIYES!="")
                 	{
-		                if (dr2==0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), HARICBAKIYES+string.Format("{0:0.00}", dr2));
+		                if (oncekibakiye==0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), HARICBAKIYES+string.Format("{0:0.00}", oncekibakiye));
 		                // A negative balance is printed as its absolute value with an "(Alacak)"
 		                // suffix, e.g. -42.5 prints as "42.50 (Alacak)".
-		                if (dr2<0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), HARICBAKIYES+string.Format("{0:0.00}", (dr2*-1)) +" (Alacak)");
-		                if (dr2>0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), HARICBAKIYES+string.Format("{0:0.00}", dr2) +" (Borc)");
+		                if (oncekibakiye<0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), HARICBAKIYES+string.Format("{0:0.00}", (oncekibakiye*-1)) +" (Alacak)");
+		                if (oncekibakiye>0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), HARICBAKIYES+string.Format("{0:0.00}", oncekibakiye) +" (Borc)");
                 	}
                 	else
                 	{
-		                if (dr2==0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), "Önceki Bakiyeniz    : "+string.Format("{0:0.00}", dr2));
-		                if (dr2<0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), "Önceki Bakiyeniz    : "+string.Format("{0:0.00}", (dr2*-1)) +" (Alacak)");
-		                if (dr2>0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), "Önceki Bakiyeniz    : "+string.Format("{0:0.00}", dr2) +" (Borc)");
+		                if (oncekibakiye==0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), "Önceki Bakiyeniz    : "+string.Format("{0:0.00}", oncekibakiye));
+		                if (oncekibakiye<0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), "Önceki Bakiyeniz    : "+string.Format("{0:0.00}", (oncekibakiye*-1)) +" (Alacak)");
+		                if (oncekibakiye>0) sayfayayerlestir(STOKKODX,(KALEMBASLANGIC+kalemsayisi+1), "Önceki Bakiyeniz    : "+string.Format("{0:0.00}", oncekibakiye) +" (Borc)");
                 	}
                 	kalemsayisi++;
                 }
@@ -299,7 +299,7 @@ namespace LorriNo
         {
             string aciklama = "Matrah";
             DataTable dtt;
-            int dt;
+            int i;
             DataView dvv;
             string satir;
             double tutar;
@@ -307,15 +307,15 @@ namespace LorriNo
             dtt = new DataTable();
             dtt.Columns.Add("ORAN", typeof(double));
             dtt.Columns.Add("TUTAR", typeof(double));
-            for (dt = 0; dt < degiskenmatrah_oran.Count; dt++) dtt.Rows.Add(new object[] { degiskenmatrah_oran[dt], degiskenmatrah_tutar[dt] });
+            for (i = 0; i < degiskenmatrah_oran.Count; i++) dtt.Rows.Add(new object[] { degiskenmatrah_oran[i], degiskenmatrah_tutar[i] });
             dvv = dtt.DefaultView;
             // Rates are printed in ascending numeric order no matter what order they were
             // collected in. The oran and tutar lists are read by the same index, so they must be
             // the same length.
             dvv.Sort = "ORAN";
-            for (dt = 0; dt < dvv.Count; dt++)
+            for (i = 0; i < dvv.Count; i++)
             {
-                satir = aciklama + "(" + dvv[dt]["ORAN"].ToString() + ")";
+                satir = aciklama + "(" + dvv[i]["ORAN"].ToString() + ")";
                 // This pads the label with spaces to 16 characters and then adds a colon. If the
                 // label is already longer than 16, the count goes negative, stringofchar adds
                 // nothing, and the colon follows right after.
@@ -323,7 +323,7 @@ namespace LorriNo
                 tutar = 0;
                 try
                 {
-                    tutar = Convert.ToDouble(dvv[dt]["TUTAR"]);
+                    tutar = Convert.ToDouble(dvv[i]["TUTAR"]);
                 }
                 catch
                 {
@@ -334,15 +334,15 @@ namespace LorriNo
         }
         private string stringofchar(string s, int count)
         {
-            string dt2 = "";
-            for (int dt = 0; dt < count; dt++) { dt2 = dt2 + s; }
-            return dt2;
+            string sonuc = "";
+            for (int i = 0; i < count; i++) { sonuc = sonuc + s; }
+            return sonuc;
         }
         private void alttoplamdegiskenkdvyaz()
         {
             string aciklama = "Kdv";
             DataTable dtt;
-            int dt;
+            int i;
             DataView dvv;
             string satir;
             double tutar;
@@ -350,17 +350,17 @@ namespace LorriNo
             dtt = new DataTable();
             dtt.Columns.Add("ORAN", typeof(double));
             dtt.Columns.Add("TUTAR", typeof(double));
-            for (dt = 0; dt < degiskenkdv_oran.Count; dt++) dtt.Rows.Add(new object[] { degiskenkdv_oran[dt], degiskenkdv_tutar[dt] });
+            for (i = 0; i < degiskenkdv_oran.Count; i++) dtt.Rows.Add(new object[] { degiskenkdv_oran[i], degiskenkdv_tutar[i] });
             dvv = dtt.DefaultView;
             dvv.Sort = "ORAN";
-            for (dt = 0; dt < dvv.Count; dt++)
+            for (i = 0; i < dvv.Count; i++)
             {
-                satir = aciklama + "(" + dvv[dt]["ORAN"].ToString() + ")";
+                satir = aciklama + "(" + dvv[i]["ORAN"].ToString() + ")";
                 satir = satir + stringofchar(" ", 16 - satir.Length) + ":";
                 tutar = 0;
                 try
                 {
-                    tutar = Convert.ToDouble(dvv[dt]["TUTAR"]);
+                    tutar = Convert.ToDouble(dvv[i]["TUTAR"]);
                 }
                 catch
                 {
