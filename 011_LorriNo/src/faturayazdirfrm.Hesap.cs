@@ -440,35 +440,35 @@ namespace LorriNo
 			rk100[ 4 ] = "Milyon";
 			rk100[ 5 ] = "Bin";
 			rk100[ 6 ] = "";
-			string[] rk = new string[ 7 ];
-			string[] rr = new string[ 7 ];
+			string[] uclugruplar = new string[ 7 ];
+			string[] grupyazilari = new string[ 7 ];
 			string kontrol = "";
-			string yaz = "";
-			string a1 = "";
-			string a2 = "";
-			string a3 = "";
+			string kurusyazisi = "";
+			string tutarmetni = "";
+			string liraparcasi = "";
+			string kurusparcasi = "";
 			// The decimal separator is forced to a comma so the split below does not depend on the
 			// culture's separator.
-			a1 = stringreplace( string.Format( "{0:0.00}", tutar ),".", "," );
-			if( stringindexof( a1, "," ) == 0 )
+			tutarmetni = stringreplace( string.Format( "{0:0.00}", tutar ),".", "," );
+			if( stringindexof( tutarmetni, "," ) == 0 )
 			{
-				a1 = a1 + ",00";
+				tutarmetni = tutarmetni + ",00";
 			}
-			a2 = a1.Substring( 0, stringindexof( a1, "," ) );
-			a3 = a1.Substring( stringindexof( a1, "," ) + 1, 2 );
+			liraparcasi = tutarmetni.Substring( 0, stringindexof( tutarmetni, "," ) );
+			kurusparcasi = tutarmetni.Substring( stringindexof( tutarmetni, "," ) + 1, 2 );
 			// The integer part is left-padded to 18 characters in six groups of three,
 			// quadrillions down to units. Groups are read as digits, so space0 has to supply digit
 			// characters, and more than 18 integer digits will not fit.
-			a2 = space0.Substring( 0, 18 - a2.Length ) + a2;
-			a3 = a3 + space0.Substring( 0, 2 - a3.Length );
+			liraparcasi = space0.Substring( 0, 18 - liraparcasi.Length ) + liraparcasi;
+			kurusparcasi = kurusparcasi + space0.Substring( 0, 2 - kurusparcasi.Length );
 			int i = 1;
-			/* a2 yi 3er parçalara ayır */
+			/* liraparcasi yi 3er parçalara ayır */
 			while( i < 7 )
 			{
-				rk[ i ] = a2.Substring( 3 * ( i - 1 ),3 );
+				uclugruplar[ i ] = liraparcasi.Substring( 3 * ( i - 1 ),3 );
 				i++;
 			}
-			/* a2 yi 3er parçalara ayır */
+			/* liraparcasi yi 3er parçalara ayır */
 			i = 1;
 			int x;
 			int y;
@@ -476,50 +476,50 @@ namespace LorriNo
 			/* her bir grup 3 haneyi düzelt */
 			while( i < 7 )
 			{
-				rr[ i ] = "";
-				x = int.Parse( rk[ i ].Substring( 0, 1 ) );
+				grupyazilari[ i ] = "";
+				x = int.Parse( uclugruplar[ i ].Substring( 0, 1 ) );
 				if( x != 0 )
 				{
 					// Turkish says "Yüz" and not "BirYüz" for one hundred.
 					if( x != 1 )
-						rr[ i ] = rr[ i ] + rk1[ x ] + "Yüz";
+						grupyazilari[ i ] = grupyazilari[ i ] + rk1[ x ] + "Yüz";
 					else
-						rr[ i ] = rr[ i ] + "Yüz";
+						grupyazilari[ i ] = grupyazilari[ i ] + "Yüz";
 				}
-				y = int.Parse( rk[ i ].Substring( 1, 1 ) );
+				y = int.Parse( uclugruplar[ i ].Substring( 1, 1 ) );
 				if( y != 0 )
-					rr[ i ] = rr[ i ] + rk10[ y ];
-				z = int.Parse( rk[ i ].Substring( 2, 1 ) );
+					grupyazilari[ i ] = grupyazilari[ i ] + rk10[ y ];
+				z = int.Parse( uclugruplar[ i ].Substring( 2, 1 ) );
 				if( z != 0 )
-					rr[ i ] = rr[ i ] + rk1[ z ];
+					grupyazilari[ i ] = grupyazilari[ i ] + rk1[ z ];
 				/* grup boş değilse katrilyon trilyon milyon bin vs. ekle */
-				if( rr[ i ].Length != 0 )
+				if( grupyazilari[ i ].Length != 0 )
 				{
-					rr[ i ] = rr[ i ] + rk100[ i ];
+					grupyazilari[ i ] = grupyazilari[ i ] + rk100[ i ];
 				}
 				i++;
 			}
 			/* birbin varsa Bin yaz */
-			if( rr[ 5 ] == "BirBin" )
-				rr[ 5 ] = "Bin";
+			if( grupyazilari[ 5 ] == "BirBin" )
+				grupyazilari[ 5 ] = "Bin";
 			/* birbin varsa Bin yaz */
 			i = 1;
 			/* tüm diziyi kontrole topla */
 			while( i < 7 )
 			{
-				kontrol = kontrol + rr[ i ];
+				kontrol = kontrol + grupyazilari[ i ];
 				i++;
 			}
 			/* tüm diziyi kontrole topla */
 			/* noktadan sonraki kontrolü yap */
-			if( int.Parse( a3.Substring( 0, 1 ) ) != 0 )
-				yaz = yaz + rk10[ int.Parse( a3.Substring( 0, 1 ) ) ];
-			if( int.Parse( a3.Substring( 1, 1 ) ) != 0 )
-				yaz = yaz + rk1[ int.Parse( a3.Substring( 1, 1 ) ) ];
+			if( int.Parse( kurusparcasi.Substring( 0, 1 ) ) != 0 )
+				kurusyazisi = kurusyazisi + rk10[ int.Parse( kurusparcasi.Substring( 0, 1 ) ) ];
+			if( int.Parse( kurusparcasi.Substring( 1, 1 ) ) != 0 )
+				kurusyazisi = kurusyazisi + rk1[ int.Parse( kurusparcasi.Substring( 1, 1 ) ) ];
 			/* eğer bir şeyler yazıyorsa noktadan sonra KR ifadesi eklenir */
-			if( yaz == "" )
+			if( kurusyazisi == "" )
 				return kontrol + " TL";
-			return kontrol + " TL " + yaz + " KR";
+			return kontrol + " TL " + kurusyazisi + " KR";
 		}
 		
 		/// <summary>
@@ -566,19 +566,19 @@ namespace LorriNo
 		/// </summary>
 		public void gunlukyazdir()
 		{
-			System.Data.DataTable dt1 = CYREVAN.lib.LTM_sqlsorgugetir( "select i.ID,i.CHID,c.CHUNVAN,i.EVRAKNO,i.TUTAR,i.SAAT from islem i,chtanim c where ((i.ISLEMTIPI=4) or (i.ISLEMTIPI=18) or (i.ISLEMTIPI=10))  and (i.CHID=c.ID)" );
+			System.Data.DataTable dtfatura = CYREVAN.lib.LTM_sqlsorgugetir( "select i.ID,i.CHID,c.CHUNVAN,i.EVRAKNO,i.TUTAR,i.SAAT from islem i,chtanim c where ((i.ISLEMTIPI=4) or (i.ISLEMTIPI=18) or (i.ISLEMTIPI=10))  and (i.CHID=c.ID)" );
 			int x;
-			double toplam0 = 0;
-			System.Data.DataTable dt2 = CYREVAN.lib.LTM_sqlsorgugetir( "select i.ID,i.CHID,c.CHUNVAN,i.ISLEMTIPI,i.ISLEMTIPIA,i.TUTAR,i.EVRAKNO,i.SAAT from islem i,chtanim c where ((i.ISLEMTIPI<4) or (i.ISLEMTIPI=14) or (i.ISLEMTIPI=15) or (i.ISLEMTIPI=16) or (i.ISLEMTIPI=17)) and (i.CHID=c.ID) ORDER BY i.ISLEMTIPI ASC,i.ID ASC" );
+			double faturalartoplam = 0;
+			System.Data.DataTable dttahsilat = CYREVAN.lib.LTM_sqlsorgugetir( "select i.ID,i.CHID,c.CHUNVAN,i.ISLEMTIPI,i.ISLEMTIPIA,i.TUTAR,i.EVRAKNO,i.SAAT from islem i,chtanim c where ((i.ISLEMTIPI<4) or (i.ISLEMTIPI=14) or (i.ISLEMTIPI=15) or (i.ISLEMTIPI=16) or (i.ISLEMTIPI=17)) and (i.CHID=c.ID) ORDER BY i.ISLEMTIPI ASC,i.ID ASC" );
 			double toplam = 0;
-			double toplam1=0;
-			double toplam2=0;
-			double toplam3=0;
-			double toplam4=0;
-			double toplam14=0;
-			double toplam15=0;
-			double toplam16=0;
-			double toplam17=0;
+			double nakittoplam=0;
+			double cektoplam=0;
+			double senettoplam=0;
+			double postoplam=0;
+			double nakitsenettoplam=0;
+			double nakitcektoplam=0;
+			double possenettoplam=0;
+			double poscektoplam=0;
 			/* tüm sayfa dizi başlangıç */
 			sayfaayar();
 			sayfabosalt();
@@ -593,22 +593,22 @@ namespace LorriNo
 			sayfayayerlestir( 1, 7, "Faturalar" );
 			sayfayayerlestir( 1, 8, "=========" );
 			int i = 9;	/* satır numarası */
-			for( x = 0; x < dt1.Rows.Count; x += 1 )
+			for( x = 0; x < dtfatura.Rows.Count; x += 1 )
 			{
-				sayfayaboyluyerlestir( 1, i, 21, dt1.Rows[ x ][ "CHUNVAN" ].ToString() );
-				sayfayaboyluyerlestir( 23, i, 8, dt1.Rows[ x ][ "EVRAKNO" ].ToString() );
+				sayfayaboyluyerlestir( 1, i, 21, dtfatura.Rows[ x ][ "CHUNVAN" ].ToString() );
+				sayfayaboyluyerlestir( 23, i, 8, dtfatura.Rows[ x ][ "EVRAKNO" ].ToString() );
 				// Pages narrower than 41 columns print the amount at column 32. Wider pages put
 				// the time at 32 and the amount at 39.
 				if( SAYFABOYUX < 41 )
 				{
-					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dt1.Rows[ x ][ "TUTAR" ] ) ) );
+					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dtfatura.Rows[ x ][ "TUTAR" ] ) ) );
 				}
 				else
 				{
 					string saatstr;
 					try
 					{
-						DateTime dtr = Convert.ToDateTime( dt1.Rows[ x ][ "SAAT" ] );
+						DateTime dtr = Convert.ToDateTime( dtfatura.Rows[ x ][ "SAAT" ] );
 						string s1 = dtr.Hour.ToString();
 						string s2 = dtr.ToString("mm");
 						saatstr = s1 + ":" + s2;
@@ -618,17 +618,17 @@ namespace LorriNo
 						saatstr = "??:??";
 					}
 					sayfayaboyluyerlestir( 32, i, 5, saatstr );
-					sayfayaayarliyerlestir( 39, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dt1.Rows[ x ][ "TUTAR" ] ) ) );
+					sayfayaayarliyerlestir( 39, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dtfatura.Rows[ x ][ "TUTAR" ] ) ) );
 				}
-				toplam0 += Convert.ToDouble( dt1.Rows[ x ][ "TUTAR" ] );
+				faturalartoplam += Convert.ToDouble( dtfatura.Rows[ x ][ "TUTAR" ] );
 				/* sonrakine geç */
 				i += 1;
 			}
-			toplam0 = LorriNo.Mainfrm.bizimround( toplam0, 2 );
+			faturalartoplam = LorriNo.Mainfrm.bizimround( faturalartoplam, 2 );
 			sayfayaayarliyerlestir( 32, i, 7, "================" );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Fatura Toplam :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam0 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", faturalartoplam ) );
 			i += 1;
 			sayfayayerlestir( 1, i, "=======================================" );
 			i += 1;
@@ -636,21 +636,21 @@ namespace LorriNo
 			i += 1;
 			sayfayayerlestir( 1, i, "=========" );
 			i += 1;
-			for( x = 0; x < dt2.Rows.Count; x += 1 )
+			for( x = 0; x < dttahsilat.Rows.Count; x += 1 )
 			{
-				sayfayaboyluyerlestir( 1, i, 14, dt2.Rows[ x ][ "CHUNVAN" ].ToString() );
-				sayfayaboyluyerlestir( 16, i, 7, dt2.Rows[ x ][ "ISLEMTIPIA" ].ToString() );
-				sayfayaboyluyerlestir( 25, i, 6, dt2.Rows[ x ][ "EVRAKNO" ].ToString() );
+				sayfayaboyluyerlestir( 1, i, 14, dttahsilat.Rows[ x ][ "CHUNVAN" ].ToString() );
+				sayfayaboyluyerlestir( 16, i, 7, dttahsilat.Rows[ x ][ "ISLEMTIPIA" ].ToString() );
+				sayfayaboyluyerlestir( 25, i, 6, dttahsilat.Rows[ x ][ "EVRAKNO" ].ToString() );
 				if( SAYFABOYUX < 41 )
 				{
-					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] ) ) );
+					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] ) ) );
 				}
 				else
 				{
 					string saatstr;
 					try
 					{
-						DateTime dtr = Convert.ToDateTime( dt2.Rows[ x ][ "SAAT" ] );
+						DateTime dtr = Convert.ToDateTime( dttahsilat.Rows[ x ][ "SAAT" ] );
 						string s1 = dtr.Hour.ToString();
 						string s2 = dtr.ToString("mm");
 						saatstr = s1 + ":" + s2;
@@ -660,65 +660,65 @@ namespace LorriNo
 						saatstr = "??:??";
 					}
 					sayfayaboyluyerlestir( 32, i, 5, saatstr );
-					sayfayaayarliyerlestir( 39, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] ) ) );
+					sayfayaayarliyerlestir( 39, i, 7, string.Format( "{0:0.00}", Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] ) ) );
 				}
 				// Each collection type has its own subtotal; toplam sums every row returned,
 				// whatever its type.
-				int islemtipi = Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 0 )
-					toplam1 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 1 )
-					toplam2 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 2 )
-					toplam3 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 3 )
-					toplam4 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 14 )
-					toplam14 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 15 )
-					toplam15 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 16 )
-					toplam16 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				if( Convert.ToInt32( dt2.Rows[ x ][ "ISLEMTIPI" ] ) == 17 )
-					toplam17 += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
-				toplam += Convert.ToDouble( dt2.Rows[ x ][ "TUTAR" ] );
+				int islemtipi = Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 0 )
+					nakittoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 1 )
+					cektoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 2 )
+					senettoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 3 )
+					postoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 14 )
+					nakitsenettoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 15 )
+					nakitcektoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 16 )
+					possenettoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				if( Convert.ToInt32( dttahsilat.Rows[ x ][ "ISLEMTIPI" ] ) == 17 )
+					poscektoplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
+				toplam += Convert.ToDouble( dttahsilat.Rows[ x ][ "TUTAR" ] );
 				/* sonrakine geç */
 				i += 1;
 			}
 			toplam = LorriNo.Mainfrm.bizimround( toplam, 2 );
-			toplam1 = LorriNo.Mainfrm.bizimround( toplam1, 2 );
-			toplam2 = LorriNo.Mainfrm.bizimround( toplam2, 2 );
-			toplam3 = LorriNo.Mainfrm.bizimround( toplam3, 2 );
-			toplam4 = LorriNo.Mainfrm.bizimround( toplam4, 2 );
-			toplam14 = LorriNo.Mainfrm.bizimround( toplam14, 2 );
-			toplam15 = LorriNo.Mainfrm.bizimround( toplam15, 2 );
-			toplam16 = LorriNo.Mainfrm.bizimround( toplam16, 2 );
-			toplam17 = LorriNo.Mainfrm.bizimround( toplam17, 2 );
+			nakittoplam = LorriNo.Mainfrm.bizimround( nakittoplam, 2 );
+			cektoplam = LorriNo.Mainfrm.bizimround( cektoplam, 2 );
+			senettoplam = LorriNo.Mainfrm.bizimround( senettoplam, 2 );
+			postoplam = LorriNo.Mainfrm.bizimround( postoplam, 2 );
+			nakitsenettoplam = LorriNo.Mainfrm.bizimround( nakitsenettoplam, 2 );
+			nakitcektoplam = LorriNo.Mainfrm.bizimround( nakitcektoplam, 2 );
+			possenettoplam = LorriNo.Mainfrm.bizimround( possenettoplam, 2 );
+			poscektoplam = LorriNo.Mainfrm.bizimround( poscektoplam, 2 );
 			sayfayaayarliyerlestir( 32, i, 7, "================" );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Nakit Toplam    :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam1 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", nakittoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Cek Toplam      :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam2 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", cektoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Senet Toplam    :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam3 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", senettoplam ) );
 			i += 1;			
 			sayfayaboyluyerlestir( 1, i, 24, "Pos Toplam :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam4 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", postoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Nakit(Snt) Top. :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam14 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", nakitsenettoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Nakit(Cek) Top. :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam15 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", nakitcektoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Pos(Snt) Toplam :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam16 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", possenettoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Pos(Cek) Toplam :" );
-			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam17 ) );
+			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", poscektoplam ) );
 			i += 1;
 			sayfayaboyluyerlestir( 1, i, 24, "Tahsilat Toplam :" );
 			sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0.00}", toplam ) );
@@ -732,20 +732,20 @@ namespace LorriNo
 				// skipped. Lines already placed stay on the page.
 				try
 				{
-					System.Data.DataTable idt1 = CYREVAN.lib.LTM_sqlsorgugetir( "SELECT DEGER from ayar where TANIM='KMDEGER_YENIKM'" );
-					System.Data.DataTable idt2 = CYREVAN.lib.LTM_sqlsorgugetir( "SELECT DEGER from ayar where TANIM='KMDEGER_SONKM'" );
-					int idb1 = CYREVAN.lib.LTMFieldN( idt1.Rows[ 0 ], "DEGER" );
-					int idb2 = CYREVAN.lib.LTMFieldN( idt2.Rows[ 0 ], "DEGER" );
+					System.Data.DataTable dtilkkm = CYREVAN.lib.LTM_sqlsorgugetir( "SELECT DEGER from ayar where TANIM='KMDEGER_YENIKM'" );
+					System.Data.DataTable dtsonkm = CYREVAN.lib.LTM_sqlsorgugetir( "SELECT DEGER from ayar where TANIM='KMDEGER_SONKM'" );
+					int ilkkm = CYREVAN.lib.LTMFieldN( dtilkkm.Rows[ 0 ], "DEGER" );
+					int sonkm = CYREVAN.lib.LTMFieldN( dtsonkm.Rows[ 0 ], "DEGER" );
 					sayfayaboyluyerlestir( 1, i, 24, "Başlangıç Km    :" );
-					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0}", idb1.ToString() ) );
+					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0}", ilkkm.ToString() ) );
 					i += 1;
 					sayfayaboyluyerlestir( 1, i, 24, "Son Km          :" );
-					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0}", idb2.ToString() ) );
+					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0}", sonkm.ToString() ) );
 					i += 1;
 					sayfayaboyluyerlestir( 1, i, 24, "Fark Km         :" );
 					// Distance driven is the last reading minus the starting reading, e.g. 12480 -
 					// 12310 = 170.
-					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0}", ( idb2 - idb1 ).ToString() ) );
+					sayfayaayarliyerlestir( 32, i, 7, string.Format( "{0:0}", ( sonkm - ilkkm ).ToString() ) );
 					i += 1;
 					sayfayayerlestir( 1, i, "=======================================" );
 				}
