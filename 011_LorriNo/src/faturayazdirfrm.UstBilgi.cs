@@ -294,7 +294,7 @@ namespace LorriNo
             // date is today plus Mainfrm.m.muafiyet days.
             if (this.VADETARIH && (this.VADETARIHY >= 0))
             {
-                this.sayfayayerlestir(this.VADETARIHX, this.VADETARIHY, this.VADETARIHS + string.Format("{0:dd.MM.yyyy}", DateTime.Now.AddDays((double)Mainfrm.m.muafiyet)));
+                this.sayfayayerlestir(this.VADETARIHX, this.VADETARIHY, this.VADETARIHS + string.Format("{0:dd.MM.yyyy}", DateTime.Now.AddDays(Mainfrm.m.muafiyet)));
             }
             if (this.ETTN)
             {
