@@ -46,8 +46,8 @@ namespace LorriNo
                         {
                             // A failed permission check (code 31) ends the tap silently. Any
                             // message is left to yetkikontrol.
-                            bool tmpbool19_23 = Mainfrm.m.yetkikontrol(31);
-                            if (tmpbool19_23 == false)
+                            bool yetkili = Mainfrm.m.yetkikontrol(31);
+                            if (yetkili == false)
                             {
                                 return;
                             }
@@ -151,8 +151,8 @@ namespace LorriNo
                     {
                         if (Mainfrm.MIKTARDEGISTIRMEKISITLAMASI > 0)
                         {
-                            bool tmpbool19_23 = Mainfrm.m.yetkikontrol(31);
-                            if (tmpbool19_23 == false)
+                            bool yetkili = Mainfrm.m.yetkikontrol(31);
+                            if (yetkili == false)
                             {
                                 return;
                             }
@@ -242,8 +242,8 @@ namespace LorriNo
                     {
                         if (Mainfrm.YETKIOPSIYON1 == 1)
                         {
-                            bool tmpbool54_23 = Mainfrm.m.yetkikontrol(1);
-                            if (tmpbool54_23 == false)
+                            bool yetkili = Mainfrm.m.yetkikontrol(1);
+                            if (yetkili == false)
                             {
                                 yetkbool = false;
                                 return;
@@ -468,8 +468,8 @@ namespace LorriNo
                     {
                         if (Mainfrm.YETKIOPSIYON3 == 1)
                         {
-                            bool tmpbool90_23 = Mainfrm.m.yetkikontrol(3);
-                            if (tmpbool90_23 == false)
+                            bool yetkili = Mainfrm.m.yetkikontrol(3);
+                            if (yetkili == false)
                             {
                                 yetkbool = false;
                                 return;
@@ -644,8 +644,8 @@ namespace LorriNo
                     {
                         if (Mainfrm.YETKIOPSIYON3 == 1)
                         {
-                            bool tmpbool126_23 = Mainfrm.m.yetkikontrol(3);
-                            if (tmpbool126_23 == false)
+                            bool yetkili = Mainfrm.m.yetkikontrol(3);
+                            if (yetkili == false)
                             {
                                 yetkbool = false;
                                 return;
@@ -816,8 +816,8 @@ namespace LorriNo
                     {
                         if (Mainfrm.YETKIOPSIYON3 == 1)
                         {
-                            bool tmpbool162_23 = Mainfrm.m.yetkikontrol(3);
-                            if (tmpbool162_23 == false)
+                            bool yetkili = Mainfrm.m.yetkikontrol(3);
+                            if (yetkili == false)
                             {
                                 yetkbool = false;
                                 return;
