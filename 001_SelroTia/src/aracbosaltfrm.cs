@@ -817,7 +817,6 @@ namespace SelroTia
             string bbirim = "";
             bool ambalajvar = false;
             string bambalajbirim = "";
-            string bozelbirim = "";
             double okunanmiktar = 0;
             bool b1secili = true;
             int barkodtipi = 0;
@@ -1089,7 +1088,6 @@ namespace SelroTia
             string bbirim = "";
             bool ambalajvar = false;
             string bambalajbirim = "";
-            string bozelbirim = "";
             double okunanmiktar = 0;
             bool b1secili = true;
             int barkodtipi = 0;
