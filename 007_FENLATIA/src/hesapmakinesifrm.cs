@@ -779,7 +779,7 @@ namespace FENLATIA
 		{
 			// Recall only works once M+ or M- has been used since the last clear, since only they
 			// show the label.
-			if (lbl_hafiza.Visible) f1.Text=hafiza.ToString();
+			if (lbl_hafiza.Visible) { f1.Text=hafiza.ToString(); yenisayi=false; }
 		}
 	}
 }

@@ -125,20 +125,21 @@ namespace LorriNo.Tests
             }, null);
         }
 
-        // Keys of hesapmakinesifrm, driven through lib.LTM_hesapmakinesi; '<' is backspace.
+        // Keys of hesapmakinesifrm, driven through lib.LTM_hesapmakinesi; '<' is backspace, 'M' is M+, 'R' is MR.
         [Theory]
         [InlineData("12.5x4=", "", 50)]
         [InlineData("12.5x4=", "tr-TR", 50)]
         [InlineData("1.0+1=", "", 2)]
         [InlineData("0.05x2=", "", 0.1)]
         [InlineData("1.5<.5x2=", "", 3)]
+        [InlineData("5M3+R=", "", 8)]
         public void Hesapmakinesi_hesaplar(string tuslar, string kultur, double beklenen)
         {
             string ekran = null;
             Sur(() => { lib.LTM_hesapmakinesi(); return 0; }, f =>
             {
                 foreach (char k in tuslar)
-                    Tikla(f, k == '.' ? "bn" : k == 'x' ? "butoncarpi" : k == '+' ? "butonarti" : k == '=' ? "butonesit" : k == '<' ? "butonsil" : "b" + k);
+                    Tikla(f, k == '.' ? "bn" : k == 'x' ? "butoncarpi" : k == '+' ? "butonarti" : k == '=' ? "butonesit" : k == '<' ? "butonsil" : k == 'M' ? "butonmarti" : k == 'R' ? "butonmread" : "b" + k);
                 ekran = C(f, "f1").Text;
                 Tikla(f, "bcik");
             }, kultur);
