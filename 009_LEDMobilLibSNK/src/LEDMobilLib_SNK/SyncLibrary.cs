@@ -130,7 +130,7 @@ namespace LEDMobilLib_SNK
             catch (Exception e)
             {
                 sql_error_msg = e.Message;
-                return null;
+                throw;
             }
             sqlda.Dispose();
             return dt;
@@ -893,7 +893,6 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + "and coalesce(i.DURUM,0)<>3 ";
             //--------------------------------------------------
             DataTable dt = new DataTable();
-            dt = db_query(sqlcode);
             //--------------------------------------------------
             try
             {
@@ -2114,8 +2113,12 @@ namespace LEDMobilLib_SNK
             if (cariid > 0)
             {
                 String sqlcode = "select coalesce(FIYATLISTEID,0) as FIYATLISTEID from chtanim where ID=" + cariid.ToString();
-                DataTable dt2 = db_query(sqlcode);
-                if (dt2 == null)
+                DataTable dt2;
+                try
+                {
+                    dt2 = db_query(sqlcode);
+                }
+                catch
                 {
                     return false;
                 }
@@ -2324,7 +2327,6 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + "from yukleme where ((coalesce(ONLINE_DURUM,0)=1) or (coalesce(ONLINE_DURUM,0)=2))";
             //--------------------------------------------------
             DataTable dt = new DataTable();
-            dt = db_query(sqlcode);
             //--------------------------------------------------
             try
             {
@@ -2703,7 +2705,6 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + "from yukleme where ((coalesce(ONLINE_DURUM,1)=1)or(coalesce(ONLINE_DURUM,1)=-1)) and HEDEFDEPOID>0";
             //--------------------------------------------------
             DataTable dt = new DataTable();//1 ARAC YUKLE,//2 ARAC BOSALT
-            dt = db_query(sqlcode);
             //--------------------------------------------------
             try
             {
@@ -2895,7 +2896,6 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + "from yukleme where ((coalesce(ONLINE_DURUM,1)=1)or(coalesce(ONLINE_DURUM,1)=-1)) and coalesce(HEDEFDEPOID,0)<0";
             //--------------------------------------------------
             DataTable dt = new DataTable();//1 ARAC YUKLE,//2 ARAC BOSALT
-            dt = db_query(sqlcode);
             //--------------------------------------------------
             try
             {

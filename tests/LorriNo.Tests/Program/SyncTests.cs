@@ -278,5 +278,23 @@ namespace LorriNo.Tests
                 Assert.Equal(2, satir);
             });
         }
+
+        // A local query that fails stops the send with the SQL error, as the step's own catch reports it.
+        [Fact]
+        public void FailedLocalQuery_StopsTheSendWithTheSqlError()
+        {
+            TestApp.Calistir(() =>
+            {
+                TestApp.Klasor();
+                TestApp.Sql("DROP TABLE chtanim");
+                File.WriteAllBytes("LEDMobil_DB_AY", new byte[0]);     // a vehicle-load file without its tables
+                new frm_status2("").Dispose();
+                Assert.False(SyncLibrary.db_verigonder());
+                Assert.StartsWith("Sql Sorgu Hatası:", SyncLibrary.ERRORMESSAGE);
+                SyncLibrary.ERRORMESSAGE = "";
+                Assert.False(SyncLibrary.dbay_verigonder());
+                Assert.StartsWith("Sql Sorgu Hatası:", SyncLibrary.ERRORMESSAGE);
+            });
+        }
     }
 }
