@@ -459,19 +459,21 @@ namespace LEDM_TCP
             System.Collections.Generic.List<string> ret = new System.Collections.Generic.List<string>();
             Byte[] byteData;
             string value;
+            int alinan;
             try
             {
                 byteData = bytecevir2(komut);
                 mainSocket.Send(byteData, byteData.Length, SocketFlags.None);
                 value = "";
-                // The buffer is reused between receives, so leftover bytes from a longer earlier
-                // record can follow a shorter one up to the first zero byte or '/'.
+                // The buffer is reused between receives; the bytes past what each receive brought
+                // are cleared, so a shorter record does not carry leftovers of a longer earlier one.
                 byteData = new Byte[ALINANTAMPONGENISLIGI];
                 while (true)
                 {
                     // Zero bytes received means the remote side closed the connection, which ends
                     // the record list.
-                    if (mainSocket.Receive(byteData) == 0) break;
+                    if ((alinan = mainSocket.Receive(byteData)) == 0) break;
+                    Array.Clear(byteData, alinan, byteData.Length - alinan);
                     value = stringcevir(byteData);
                     // stringcevir stops after the first '/', so the "//" end marker reads as "/".
                     if ((value == "/") && (byteData[1] == '/')) break;

@@ -102,6 +102,18 @@ namespace LorriNo.Tests
             bitti.Set();
             Assert.Equal(new[] { "1|Ayran/", "2|Sut/" }, kayitlar);
 
+            // Records sent unpadded, each on its own: a shorter one after a longer one comes back without its leftovers.
+            LEDM_TCP.GprsTcpClient.LTM_ayar_port(Sunucu(s =>
+            {
+                Satir(s);
+                foreach (string k in new[] { "1|Ayran|24", "2|Sut", "//" })
+                {
+                    s.Write(Encoding.ASCII.GetBytes(k), 0, k.Length);
+                    Thread.Sleep(300);
+                }
+            }));
+            Assert.Equal(new[] { "1|Ayran|24", "2|Sut" }, LEDM_TCP.GprsTcpClient.LTM_data_al("STOKLAR", false));
+
             var bos = new TcpListener(IPAddress.Loopback, 0);
             bos.Start();
             int kapali = ((IPEndPoint)bos.LocalEndpoint).Port;
