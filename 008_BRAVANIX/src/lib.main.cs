@@ -148,12 +148,13 @@ namespace BRAVANIX
         public static int Platform = -1; //pda:0 smartphone:1
 
         /// <summary>
-        /// Runs whenever any instance is collected. It releases every connection in the shared
-        /// static table, subject to the Platform checks in LTM_GPRSReleaseAll.
+        /// Runs whenever any instance is collected. Only when the program is shutting down does it
+        /// release every connection in the shared static table, subject to the Platform checks in
+        /// LTM_GPRSReleaseAll; an instance collected earlier leaves the connections in use.
         /// </summary>
         ~lib()
         {
-            LTM_GPRSReleaseAll();
+            if (Environment.HasShutdownStarted) LTM_GPRSReleaseAll();
         }
 
         #region ---------------------- Static Methods ----------------------

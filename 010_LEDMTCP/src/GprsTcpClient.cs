@@ -145,12 +145,13 @@ namespace LEDM_TCP
             ht.Clear();
         }
         /// <summary>
-        /// The finalizer releases every cached cellular connection. The table is static, so this
-        /// affects connections opened by any caller.
+        /// When the program is shutting down, the finalizer releases every cached cellular
+        /// connection. The table is static and shared by every caller, so an instance collected
+        /// earlier leaves it alone.
         /// </summary>
         ~GprsTcpClient()
         {
-            LTM_GPRSReleaseAll();
+            if (Environment.HasShutdownStarted) LTM_GPRSReleaseAll();
         }
         public static Image background = null;
         public static SizeF AUTOSCALEDIMENTIONS = new SizeF(96.0F, 96.0F);
