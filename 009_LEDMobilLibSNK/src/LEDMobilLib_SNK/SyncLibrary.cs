@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using LEDMobilLib_ZENNEMEX.LEDMobilWS;
@@ -1794,12 +1795,12 @@ namespace LEDMobilLib_SNK
             {
                 UPDATESTATUS("Müşteri Bakiyeleri Güncelleniyor..(" + (i + 1).ToString() + "/" + dt.Rows.Count + ")");
                 sqlcode = "";
-                sqlcode = sqlcode + "update chtanim set BAKIYE =" + dt.Rows[i]["BAKIYE"].ToString() + ",";
+                sqlcode = sqlcode + "update chtanim set BAKIYE =" + Convert.ToString(dt.Rows[i]["BAKIYE"], CultureInfo.InvariantCulture) + ",";
                 sqlcode = sqlcode + "BORCALACAK =@BORCALACAK,";
-                sqlcode = sqlcode + "CEKBAKIYE =" + dt.Rows[i]["CEKBAKIYE"].ToString() + ",";
-                sqlcode = sqlcode + "SENETBAKIYE =" + dt.Rows[i]["SENETBAKIYE"].ToString() + ",";
-                sqlcode = sqlcode + "KREDILIMIT =" + dt.Rows[i]["KREDILIMIT"].ToString() + ",";
-                sqlcode = sqlcode + "RISKLIMIT =" + dt.Rows[i]["RISKLIMIT"].ToString() + " ";
+                sqlcode = sqlcode + "CEKBAKIYE =" + Convert.ToString(dt.Rows[i]["CEKBAKIYE"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "SENETBAKIYE =" + Convert.ToString(dt.Rows[i]["SENETBAKIYE"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "KREDILIMIT =" + Convert.ToString(dt.Rows[i]["KREDILIMIT"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "RISKLIMIT =" + Convert.ToString(dt.Rows[i]["RISKLIMIT"], CultureInfo.InvariantCulture) + " ";
                 sqlcode = sqlcode + " where ID =" + dt.Rows[i]["ID"].ToString();
                 sonuc2 = db_execute(sqlcode, new SqlCeParameter("@BORCALACAK", dt.Rows[i]["BORCALACAK"].ToString()));
                 if (sonuc2 < 0)
@@ -1872,7 +1873,7 @@ namespace LEDMobilLib_SNK
             {
                 UPDATESTATUS("Stok Bakiyeleri Güncelleniyor..(" + (i + 1).ToString() + "/" + dt.Rows.Count + ")");
                 sqlcode = "";
-                sqlcode = sqlcode + "update stoktanim set MIKTAR =" + dt.Rows[i]["MIKTAR"].ToString();
+                sqlcode = sqlcode + "update stoktanim set MIKTAR =" + Convert.ToString(dt.Rows[i]["MIKTAR"], CultureInfo.InvariantCulture);
                 sqlcode = sqlcode + " where ID =" + dt.Rows[i]["ID"].ToString();
                 sonuc2 = db_execute(sqlcode);
                 if (sonuc2 < 0)
@@ -1945,22 +1946,22 @@ namespace LEDMobilLib_SNK
             {
                 UPDATESTATUS("Stok Fiyatları Güncelleniyor..(" + (i + 1).ToString() + "/" + dt.Rows.Count + ")");
                 sqlcode = "";
-                sqlcode = sqlcode + "update stoktanim set FIYAT1 =" + dt.Rows[i]["FIYAT1"].ToString() + ",";
-                sqlcode = sqlcode + "FIYAT2 =" + dt.Rows[i]["FIYAT2"].ToString() + ",";
-                sqlcode = sqlcode + "FIYAT3 =" + dt.Rows[i]["FIYAT3"].ToString() + ",";
-                sqlcode = sqlcode + "FIYAT4 =" + dt.Rows[i]["FIYAT4"].ToString() + ",";
-                sqlcode = sqlcode + "FIYAT5 =" + dt.Rows[i]["FIYAT5"].ToString() + ",";
-                sqlcode = sqlcode + "ISKONTO1 =" + dt.Rows[i]["ISKONTO1"].ToString() + ",";
-                sqlcode = sqlcode + "ISKONTO2 =" + dt.Rows[i]["ISKONTO2"].ToString() + ",";
-                sqlcode = sqlcode + "ISKONTO3 =" + dt.Rows[i]["ISKONTO3"].ToString() + ",";
-                sqlcode = sqlcode + "FSMINFIYAT =" + dt.Rows[i]["FSMINFIYAT"].ToString() + ",";
-                sqlcode = sqlcode + "FSMINISK1 =" + dt.Rows[i]["FSMINISK1"].ToString() + ",";
-                sqlcode = sqlcode + "FSMINISK2 =" + dt.Rows[i]["FSMINISK2"].ToString() + ",";
-                sqlcode = sqlcode + "FSMINISK3 =" + dt.Rows[i]["FSMINISK3"].ToString() + ",";
-                sqlcode = sqlcode + "FSMAXFIYAT =" + dt.Rows[i]["FSMAXFIYAT"].ToString() + ",";
-                sqlcode = sqlcode + "FSMAXISK1 =" + dt.Rows[i]["FSMAXISK1"].ToString() + ",";
-                sqlcode = sqlcode + "FSMAXISK2 =" + dt.Rows[i]["FSMAXISK2"].ToString() + ",";
-                sqlcode = sqlcode + "FSMAXISK3 =" + dt.Rows[i]["FSMAXISK3"].ToString();
+                sqlcode = sqlcode + "update stoktanim set FIYAT1 =" + Convert.ToString(dt.Rows[i]["FIYAT1"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FIYAT2 =" + Convert.ToString(dt.Rows[i]["FIYAT2"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FIYAT3 =" + Convert.ToString(dt.Rows[i]["FIYAT3"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FIYAT4 =" + Convert.ToString(dt.Rows[i]["FIYAT4"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FIYAT5 =" + Convert.ToString(dt.Rows[i]["FIYAT5"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "ISKONTO1 =" + Convert.ToString(dt.Rows[i]["ISKONTO1"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "ISKONTO2 =" + Convert.ToString(dt.Rows[i]["ISKONTO2"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "ISKONTO3 =" + Convert.ToString(dt.Rows[i]["ISKONTO3"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMINFIYAT =" + Convert.ToString(dt.Rows[i]["FSMINFIYAT"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMINISK1 =" + Convert.ToString(dt.Rows[i]["FSMINISK1"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMINISK2 =" + Convert.ToString(dt.Rows[i]["FSMINISK2"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMINISK3 =" + Convert.ToString(dt.Rows[i]["FSMINISK3"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMAXFIYAT =" + Convert.ToString(dt.Rows[i]["FSMAXFIYAT"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMAXISK1 =" + Convert.ToString(dt.Rows[i]["FSMAXISK1"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMAXISK2 =" + Convert.ToString(dt.Rows[i]["FSMAXISK2"], CultureInfo.InvariantCulture) + ",";
+                sqlcode = sqlcode + "FSMAXISK3 =" + Convert.ToString(dt.Rows[i]["FSMAXISK3"], CultureInfo.InvariantCulture);
                 sqlcode = sqlcode + " where ID =" + dt.Rows[i]["ID"].ToString();
                 sonuc2 = db_execute(sqlcode);
                 if (sonuc2 < 0)
@@ -2045,7 +2046,7 @@ namespace LEDMobilLib_SNK
                 sqlcode = sqlcode + " values(" + dt.Rows[i]["ID"].ToString();
                 sqlcode = sqlcode + "," + dt.Rows[i]["STOKID"].ToString();
                 sqlcode = sqlcode + "," + dt.Rows[i]["CHID"].ToString();
-                sqlcode = sqlcode + "," + dt.Rows[i]["FIYAT"].ToString() + ")";
+                sqlcode = sqlcode + "," + Convert.ToString(dt.Rows[i]["FIYAT"], CultureInfo.InvariantCulture) + ")";
                 sonuc2 = db_execute(sqlcode);
                 if (sonuc2 < 0)
                 {
@@ -2154,10 +2155,10 @@ namespace LEDMobilLib_SNK
                 sqlcode2 = sqlcode2 + " values(" + dt.Rows[j]["ID"].ToString();
                 sqlcode2 = sqlcode2 + "," + dt.Rows[j]["FIYATLISTEID"].ToString();
                 sqlcode2 = sqlcode2 + "," + dt.Rows[j]["STOKID"].ToString();
-                sqlcode2 = sqlcode2 + "," + dt.Rows[j]["FIYAT"].ToString();
-                sqlcode2 = sqlcode2 + "," + dt.Rows[j]["ISKONTO1"].ToString();
-                sqlcode2 = sqlcode2 + "," + dt.Rows[j]["ISKONTO2"].ToString();
-                sqlcode2 = sqlcode2 + "," + dt.Rows[j]["ISKONTO3"].ToString() + ")";
+                sqlcode2 = sqlcode2 + "," + Convert.ToString(dt.Rows[j]["FIYAT"], CultureInfo.InvariantCulture);
+                sqlcode2 = sqlcode2 + "," + Convert.ToString(dt.Rows[j]["ISKONTO1"], CultureInfo.InvariantCulture);
+                sqlcode2 = sqlcode2 + "," + Convert.ToString(dt.Rows[j]["ISKONTO2"], CultureInfo.InvariantCulture);
+                sqlcode2 = sqlcode2 + "," + Convert.ToString(dt.Rows[j]["ISKONTO3"], CultureInfo.InvariantCulture) + ")";
 
                 sonuc2 = db_execute(sqlcode2);
                 if (sonuc2 < 0)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -294,6 +295,37 @@ namespace LorriNo.Tests
                 SyncLibrary.ERRORMESSAGE = "";
                 Assert.False(SyncLibrary.dbay_verigonder());
                 Assert.StartsWith("Sql Sorgu Hatası:", SyncLibrary.ERRORMESSAGE);
+            });
+        }
+
+        // On a device set to Turkish (decimal comma) the downloaded balances, stock and prices keep their decimals.
+        [Fact]
+        public void Downloads_UnderTurkishCulture_KeepTheDecimals()
+        {
+            Calistir(s =>
+            {
+                const string ortak = "INSERT INTO chtanim (ID,CHUNVAN) VALUES (1,'Bakkal A');INSERT INTO stoktanim (ID,STOKISIM) VALUES (5,'Su');";
+                TestApp.Sql(ortak);
+                s.Sql(ortak +
+                    "UPDATE chtanim SET BAKIYE=250.5,CEKBAKIYE=1.25,RISKLIMIT=0.5 WHERE ID=1;" +
+                    "UPDATE stoktanim SET MIKTAR=42.5,FIYAT1=9.5,FSMAXISK3=0.25 WHERE ID=5;" +
+                    "INSERT INTO fiyat (ID,CHID,STOKID,FIYAT) VALUES (11,1,5,8.25);" +
+                    "INSERT INTO fiyatliste (ID,FIYATLISTEID,STOKID,FIYAT,ISKONTO1,ISKONTO2,ISKONTO3) VALUES (21,3,5,7.75,1.5,0,0);");
+                new frm_status2("").Dispose();
+                Arkasi();
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                try
+                {
+                    Assert.True(SyncLibrary.db_caribakiyeguncelle(), SyncLibrary.ERRORMESSAGE);
+                    Assert.True(SyncLibrary.db_stokbakiyeguncelle(), SyncLibrary.ERRORMESSAGE);
+                    Assert.True(SyncLibrary.db_fiyatguncelle(0), SyncLibrary.ERRORMESSAGE);
+                }
+                finally { Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture; }
+
+                Assert.Equal("250.5|1.25|0.5", TestApp.Deger("select BAKIYE||'|'||CEKBAKIYE||'|'||RISKLIMIT from chtanim where ID=1"));
+                Assert.Equal("42.5|9.5|0.25", TestApp.Deger("select MIKTAR||'|'||FIYAT1||'|'||FSMAXISK3 from stoktanim where ID=5"));
+                Assert.Equal("8.25", TestApp.Deger("select group_concat(FIYAT) from fiyat"));
+                Assert.Equal("7.75|1.5", TestApp.Deger("select group_concat(FIYAT||'|'||ISKONTO1) from fiyatliste"));
             });
         }
     }
