@@ -1241,6 +1241,7 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + " from islem i LEFT JOIN ziyaret z on (z.ID=i.ZIYARETID),stokhareket s ";
             sqlcode = sqlcode + " where s.FATURAID = i.ID and ((i.ISLEMTIPI=8)or(i.ISLEMTIPI=9)) ";
             sqlcode = sqlcode + " and coalesce(i.DURUM,0)<> 3 ";
+            sqlcode = sqlcode + " order by i.ID ";
             //--------------------------------------------------
             DataTable dt = new DataTable();
             try

@@ -143,6 +143,25 @@ namespace LorriNo.Tests
         }
 
         [Fact]
+        public void Send_OrderWhoseLinesLieBetweenAnothers_GoesOnce()
+        {
+            Calistir(s =>
+            {
+                const string t = "'2026-12-14 00:00:00'";
+                TestApp.Sql(
+                    "INSERT INTO islem (ID,CHID,ISLEMTIPI,EVRAKNO,TUTAR,TARIH,SAAT,VADETARIH,TESLIMTARIH,DURUM,CIROLU) VALUES " +
+                    "(1,900,8,'S-1',6," + t + ",'10:00:00'," + t + "," + t + ",0,'0'),(2,900,8,'S-2',6," + t + ",'10:05:00'," + t + "," + t + ",0,'0');" +
+                    "INSERT INTO stokhareket (ID,FATURAID,CHID,STOKID,MIKTAR,BIRIM,FIYAT,KDVYUZDE,TARIH,VADETARIH) VALUES " +
+                    "(1,1,900,5,1,'AD',3,18," + t + "," + t + "),(2,2,900,5,2,'AD',3,18," + t + "," + t + "),(3,1,900,6,1,'AD',3,18," + t + "," + t + ");");
+                var f = new frm_status();
+                Arkasi();
+                Assert.True((bool)Cagir(f, typeof(frm_status), "gonder", true, false, false), SyncLibrary.ERRORMESSAGE);
+                f.Dispose();
+                Assert.Equal(2L, Convert.ToInt64(s.Deger("select count(*) from gelen where ISLEM='sp_sipariskaydet'")));
+            });
+        }
+
+        [Fact]
         public void Job2_SendsCustomerVisitOrderInvoiceCollection_AndMarksThemSent()
         {
             Calistir(s =>
