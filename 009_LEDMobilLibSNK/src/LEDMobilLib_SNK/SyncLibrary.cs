@@ -2327,6 +2327,7 @@ namespace LEDMobilLib_SNK
             String sqlcode = "select ID,ISLEMID,DEPOID,coalesce(ONLINE_KAYITEVRAKID,0) as ONLINE_KAYITEVRAKID,EVRAKNO,TARIH,STOKID,MIKTAR,BIRIM,";
             sqlcode = sqlcode + "coalesce(FIYAT,0) as FIYAT,coalesce(MIKTARAMBALAJ,0) as MIKTARAMBALAJ,BIRIMAMBALAJ ";
             sqlcode = sqlcode + "from yukleme where ((coalesce(ONLINE_DURUM,0)=1) or (coalesce(ONLINE_DURUM,0)=2))";
+            sqlcode = sqlcode + " order by ISLEMID";
             //--------------------------------------------------
             DataTable dt = new DataTable();
             //--------------------------------------------------
@@ -2515,6 +2516,7 @@ namespace LEDMobilLib_SNK
             String sqlcode = "select ID,ISLEMID,DEPOID,coalesce(ONLINE_KAYITEVRAKID,0) as ONLINE_KAYITEVRAKID,EVRAKNO,TARIH,STOKID,MIKTAR,BIRIM,";
             sqlcode = sqlcode + "coalesce(FIYAT,0) as FIYAT,coalesce(MIKTARAMBALAJ,0) as MIKTARAMBALAJ,BIRIMAMBALAJ ";
             sqlcode = sqlcode + "from bosaltma where ((coalesce(ONLINE_DURUM,0)=1) or (coalesce(ONLINE_DURUM,0)=2))";
+            sqlcode = sqlcode + " order by ISLEMID";
             //--------------------------------------------------
             DataTable dt = new DataTable();
             try
@@ -2705,6 +2707,7 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + "coalesce(ONLINE_DURUM,0) as ONLINE_DURUM,";
             sqlcode = sqlcode + "coalesce(MIKTAR,0)as MIKTAR,BIRIM,coalesce(FIYAT,0) as FIYAT,coalesce(MIKTARAMBALAJ,0) as MIKTARAMBALAJ,BIRIMAMBALAJ ";
             sqlcode = sqlcode + "from yukleme where ((coalesce(ONLINE_DURUM,1)=1)or(coalesce(ONLINE_DURUM,1)=-1)) and HEDEFDEPOID>0";
+            sqlcode = sqlcode + " order by HID";
             //--------------------------------------------------
             DataTable dt = new DataTable();//1 ARAC YUKLE,//2 ARAC BOSALT
             //--------------------------------------------------
@@ -2896,6 +2899,7 @@ namespace LEDMobilLib_SNK
             sqlcode = sqlcode + "coalesce(ONLINE_DURUM,0) as ONLINE_DURUM,";
             sqlcode = sqlcode + "coalesce(MIKTAR,0)as MIKTAR,BIRIM,coalesce(FIYAT,0) as FIYAT,coalesce(MIKTARAMBALAJ,0) as MIKTARAMBALAJ,BIRIMAMBALAJ ";
             sqlcode = sqlcode + "from yukleme where ((coalesce(ONLINE_DURUM,1)=1)or(coalesce(ONLINE_DURUM,1)=-1)) and coalesce(HEDEFDEPOID,0)<0";
+            sqlcode = sqlcode + " order by HID";
             //--------------------------------------------------
             DataTable dt = new DataTable();//1 ARAC YUKLE,//2 ARAC BOSALT
             //--------------------------------------------------

@@ -161,6 +161,41 @@ namespace LorriNo.Tests
             });
         }
 
+        // A vehicle-load (LEDMobil_DB_AY) or depot-movement (LEDMobil_DB_DHAR) file beside the database, with these rows.
+        static void Dosya(string ad, string sql)
+        {
+            string dosya = Path.Combine(TestApp.Dizin, ad);
+            File.Copy(TestApp.Db, dosya);
+            TestDb.Exec(dosya, sql);
+        }
+
+        [Fact]
+        public void Send_LoadUnloadMoveOrCountWhoseLinesLieBetweenAnothers_GoesOnce()
+        {
+            Calistir(s =>
+            {
+                const string t = "'2026-12-14 00:00:00'";
+                Dosya("LEDMobil_DB_AY",
+                    "INSERT INTO yukleme (ID,ISLEMID,STOKID,DEPOID,EVRAKNO,TARIH,MIKTAR,BIRIM,ONLINE_DURUM) VALUES " +
+                    "(1,1,5,1,'Y-1'," + t + ",1,'AD',1),(2,2,5,1,'Y-2'," + t + ",2,'AD',1),(3,1,6,1,'Y-1'," + t + ",3,'AD',1);" +
+                    "INSERT INTO bosaltma (ID,ISLEMID,STOKID,DEPOID,EVRAKNO,TARIH,MIKTAR,BIRIM,ONLINE_DURUM) VALUES " +
+                    "(1,1,5,1,'B-1'," + t + ",1,'AD',1),(2,2,5,1,'B-2'," + t + ",2,'AD',1),(3,1,6,1,'B-1'," + t + ",3,'AD',1);");
+                Dosya("LEDMobil_DB_DHAR",
+                    "INSERT INTO yukleme (ID,HID,STOKID,KAYNAKDEPOID,HEDEFDEPOID,EVRAKNO,TARIH,MIKTAR,BIRIM,ONLINE_DURUM) VALUES " +
+                    "(1,1,5,1,3,'D-1'," + t + ",1,'AD',1),(2,2,5,1,3,'D-2'," + t + ",2,'AD',1),(3,1,6,1,3,'D-1'," + t + ",3,'AD',1)," +
+                    "(4,3,5,1,-1,'C-1'," + t + ",1,'AD',1),(5,4,5,1,-1,'C-2'," + t + ",2,'AD',1),(6,3,6,1,-1,'C-1'," + t + ",3,'AD',1);");
+                var f = new frm_status();
+                Arkasi();
+                SyncLibrary.aracyuklemevar = true;
+                SyncLibrary.depohareketvar = true;
+                Assert.True((bool)Cagir(f, typeof(frm_status), "gonder", false, true, true), SyncLibrary.ERRORMESSAGE);
+                f.Dispose();
+                foreach (string tur in new[] { "<YUKLEMEIADE>1<", "<YUKLEMEIADE>2<", "<SAYIM>1<" })
+                    Assert.Equal(2L, Convert.ToInt64(s.Deger("select count(*) from gelen where instr(XML,'" + tur + "')>0")));
+                Assert.Equal(2L, Convert.ToInt64(s.Deger("select count(*) from gelen where instr(XML,'<YUKLEMEIADE>0<')>0 and instr(XML,'<SAYIM>1<')=0")));
+            });
+        }
+
         [Fact]
         public void Job2_SendsCustomerVisitOrderInvoiceCollection_AndMarksThemSent()
         {
