@@ -539,15 +539,15 @@ namespace LEDMobilLib_SNK
                 YETKILI = dt.Rows[i]["CHYETKILI"].ToString();
 
                 xml = xml + "\t<MUSTERI>";
-                xml = xml + "\t<CHUNVAN>" + CHUNVAN + "</CHUNVAN>\n";
-                xml = xml + "\t<ADRES>" + ADRES + "</ADRES>\n";
-                xml = xml + "\t<IL>" + IL + "</IL>\n";
-                xml = xml + "\t<ILCE>" + ILCE + "</ILCE>\n";
-                xml = xml + "\t<VERGIDAIRESI>" + VERGIDAIRESI + "</VERGIDAIRESI>\n";
-                xml = xml + "\t<VERGINO>" + VERGINO + "</VERGINO>\n";
-                xml = xml + "\t<TEL1>" + TEL1 + "</TEL1>\n";
-                xml = xml + "\t<TEL2>" + TEL2 + "</TEL2>\n";
-                xml = xml + "\t<YETKILI>" + YETKILI + "</YETKILI>\n";
+                xml = xml + "\t<CHUNVAN>" + System.Security.SecurityElement.Escape(CHUNVAN) + "</CHUNVAN>\n";
+                xml = xml + "\t<ADRES>" + System.Security.SecurityElement.Escape(ADRES) + "</ADRES>\n";
+                xml = xml + "\t<IL>" + System.Security.SecurityElement.Escape(IL) + "</IL>\n";
+                xml = xml + "\t<ILCE>" + System.Security.SecurityElement.Escape(ILCE) + "</ILCE>\n";
+                xml = xml + "\t<VERGIDAIRESI>" + System.Security.SecurityElement.Escape(VERGIDAIRESI) + "</VERGIDAIRESI>\n";
+                xml = xml + "\t<VERGINO>" + System.Security.SecurityElement.Escape(VERGINO) + "</VERGINO>\n";
+                xml = xml + "\t<TEL1>" + System.Security.SecurityElement.Escape(TEL1) + "</TEL1>\n";
+                xml = xml + "\t<TEL2>" + System.Security.SecurityElement.Escape(TEL2) + "</TEL2>\n";
+                xml = xml + "\t<YETKILI>" + System.Security.SecurityElement.Escape(YETKILI) + "</YETKILI>\n";
                 xml = xml + "\t<KDVDAHIL>" + KDVDAHIL.ToString() + "</KDVDAHIL>\n";
 
                 xml = xml + "</MUSTERI>\n";
@@ -806,7 +806,7 @@ namespace LEDMobilLib_SNK
                 xml = xml + "\t<BITTARIHSAAT>" + BITISTARIHSAAT.ToString("MM.dd.yyyy HH:mm") + "</BITTARIHSAAT>\n";
                 xml = xml + "\t<GPSONAY>" + GPSONAY.ToString() + "</GPSONAY>\n";
                 xml = xml + "\t<SONUC>" + SONUC.ToString() + "</SONUC>\n";
-                xml = xml + "\t<SONUCSTR>" + SONUCSTR + "</SONUCSTR>\n";
+                xml = xml + "\t<SONUCSTR>" + System.Security.SecurityElement.Escape(SONUCSTR) + "</SONUCSTR>\n";
 
                 xml = xml + "</ZIYARET>\n";
                 //--------------------------------------------------
@@ -976,7 +976,7 @@ namespace LEDMobilLib_SNK
                 xml = xml + "\t<TARIH>" + TARIH.ToString("MM.dd.yyyy") + "</TARIH>\n";
                 xml = xml + "\t<VADETARIH>" + VADETARIH.ToString("MM.dd.yyyy") + "</VADETARIH>\n";
                 xml = xml + "\t<EVRAKNO>" + EVRAKNO + "</EVRAKNO>\n";
-                xml = xml + "\t<ACIKLAMA>" + ACIKLAMA + "</ACIKLAMA>\n";
+                xml = xml + "\t<ACIKLAMA>" + System.Security.SecurityElement.Escape(ACIKLAMA) + "</ACIKLAMA>\n";
                 xml = xml + "\t<HAROZELKOD>" + HAROZELKOD + "</HAROZELKOD>\n";
                 xml = xml + "\t<ZIYARETID>" + ZIYARETID.ToString() + "</ZIYARETID>\n";
                 xml = xml + "\t<BANKAID>" + BANKAID.ToString() + "</BANKAID>\n";
@@ -1151,7 +1151,7 @@ namespace LEDMobilLib_SNK
                 xml = xml + "\t<TARIH>" + TARIH.ToString("MM.dd.yyyy") + "</TARIH>\n";
                 xml = xml + "\t<VADETARIH>" + VADETARIH.ToString("MM.dd.yyyy") + "</VADETARIH>\n";
                 xml = xml + "\t<EVRAKNO>" + EVRAKNO + "</EVRAKNO>\n";
-                xml = xml + "\t<ACIKLAMA>" + ACIKLAMA + "</ACIKLAMA>\n";
+                xml = xml + "\t<ACIKLAMA>" + System.Security.SecurityElement.Escape(ACIKLAMA) + "</ACIKLAMA>\n";
                 xml = xml + "\t<HAROZELKOD>" + HAROZELKOD + "</HAROZELKOD>\n";
                 xml = xml + "\t<ZIYARETID>" + ZIYARETID.ToString() + "</ZIYARETID>\n";
                 xml = xml + "\t<CEKID>" + CEKID.ToString() + "</CEKID>\n";
@@ -1362,7 +1362,7 @@ namespace LEDMobilLib_SNK
                     xml = xml + "\t<TARIH>" + TARIH.ToString("MM.dd.yyyy") + "</TARIH>\n";
                     xml = xml + "\t<TESLIMTARIH>" + TESLIMTARIH.ToString("MM.dd.yyyy") + "</TESLIMTARIH>\n";
                     xml = xml + "\t<NOT></NOT>\n";
-                    xml = xml + "\t<ACIKLAMA>" + ACIKLAMA + "</ACIKLAMA>\n";
+                    xml = xml + "\t<ACIKLAMA>" + System.Security.SecurityElement.Escape(ACIKLAMA) + "</ACIKLAMA>\n";
                     xml = xml + "\t<EVRAKNO>" + EVRAKNO + "</EVRAKNO>\n";
                     xml = xml + "\t<FATURAOZELKOD>" + FATURAOZELKOD + "</FATURAOZELKOD>\n";
                     xml = xml + "\t<HAROZELKOD>" + HAROZELKOD + "</HAROZELKOD>\n";
@@ -1630,7 +1630,7 @@ namespace LEDMobilLib_SNK
                     xml = xml + "\t<TARIH>" + TARIH.ToString("MM.dd.yyyy") + "</TARIH>\n";
                     xml = xml + "\t<SAAT>" + SAAT + "</SAAT>\n";
                     xml = xml + "\t<VADETARIH>" + VADETARIH.ToString("MM.dd.yyyy") + "</VADETARIH>\n";
-                    xml = xml + "\t<ACIKLAMA>" + ACIKLAMA + "</ACIKLAMA>\n";
+                    xml = xml + "\t<ACIKLAMA>" + System.Security.SecurityElement.Escape(ACIKLAMA) + "</ACIKLAMA>\n";
                     xml = xml + "\t<EVRAKNO>" + EVRAKNO + "</EVRAKNO>\n";
                     xml = xml + "\t<FATURAOZELKOD>" + FATURAOZELKOD + "</FATURAOZELKOD>\n";
                     xml = xml + "\t<HAROZELKOD>" + HAROZELKOD + "</HAROZELKOD>\n";

@@ -142,6 +142,45 @@ namespace LorriNo.Tests
             });
         }
 
+        // The document the server received under op, read as XML (as the head office reads it).
+        static System.Xml.XmlDocument Gelen(Sunucu s, string op)
+        {
+            var d = new System.Xml.XmlDocument();
+            d.LoadXml((string)s.Deger("select XML from gelen where ISLEM='" + op + "'"));
+            return d;
+        }
+
+        [Fact]
+        public void Send_AmpersandOrBracketInCustomerOrNote_ReachesTheServerAsWellFormedXml()
+        {
+            Calistir(s =>
+            {
+                const string t = "2026-12-14 00:00:00";
+                TestApp.Sql(
+                    "INSERT INTO chtanim (ID,CHUNVAN,ADRES,ILI,ONAYLI) VALUES (900,'Ak & Can <Gıda>','Çarşı 1 & 2','İzmir',0);" +
+                    "INSERT INTO ziyaret (ID,CHID,BASLANGICTARIH,BASLANGICSAAT,BASLANGICDAKIKA,BITISTARIH,BITISSAAT,BITISDAKIKA,GPSONAY,ZIYARETNETICE,ZIYARETNETICESTR,KAPANMISZIYARET,DURUM) " +
+                    "VALUES (1,900,'" + t + "',9,30,'" + t + "',10,5,0,1,'Ali & Veli',1,0);" +
+                    "INSERT INTO islem (ID,CHID,ISLEMTIPI,EVRAKNO,TUTAR,TARIH,SAAT,VADETARIH,TESLIMTARIH,ZIYARETID,DURUM,CIROLU,ACIKLAMA) VALUES " +
+                    "(1,900,8,'S-1',6,'" + t + "','10:00:00','" + t + "','" + t + "',1,0,'0','Ali & Veli')," +
+                    "(2,900,4,'F-1',9,'" + t + "','10:01:00','" + t + "','" + t + "',1,0,'0','Ali & Veli')," +
+                    "(3,900,0,'T-1',50,'" + t + "','10:02:00','" + t + "','" + t + "',1,0,'0','Ali & Veli')," +
+                    "(4,900,14,'E-1',20,'" + t + "','10:03:00','" + t + "','" + t + "',1,0,'0','Ali & Veli');" +
+                    "INSERT INTO stokhareket (ID,FATURAID,CHID,STOKID,MIKTAR,BIRIM,FIYAT,KDVYUZDE,TARIH,VADETARIH) VALUES " +
+                    "(1,1,900,5,2,'AD',3,18,'" + t + "','" + t + "'),(2,2,900,5,3,'AD',3,18,'" + t + "','" + t + "');");
+                var f = new frm_status();
+                Arkasi();
+                Assert.True((bool)Cagir(f, typeof(frm_status), "gonder", true, false, false), SyncLibrary.ERRORMESSAGE);
+                f.Dispose();
+
+                System.Xml.XmlDocument musteri = Gelen(s, "sp_musterikaydet");
+                Assert.Equal("Ak & Can <Gıda>", musteri.SelectSingleNode("//CHUNVAN").InnerText);
+                Assert.Equal("Çarşı 1 & 2", musteri.SelectSingleNode("//ADRES").InnerText);
+                Assert.Equal("Ali & Veli", Gelen(s, "sp_ziyaretkaydet").SelectSingleNode("//SONUCSTR").InnerText);
+                foreach (string op in new[] { "sp_sipariskaydet", "sp_faturakaydet", "sp_tahsilatkaydet", "sp_evraktahsilatkaydet" })
+                    Assert.Equal("Ali & Veli", Gelen(s, op).SelectSingleNode("//ACIKLAMA").InnerText);
+            });
+        }
+
         [Fact]
         public void Send_OrderWhoseLinesLieBetweenAnothers_GoesOnce()
         {
