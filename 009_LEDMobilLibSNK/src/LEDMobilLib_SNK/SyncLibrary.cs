@@ -3376,7 +3376,7 @@ namespace LEDMobilLib_SNK
             //------------------------------------------------------
             gonderilen_depohareket = dhar_depohareketkaydet();
             gonderilen_depohareketsayim = dhar_depohareketsayimkaydet();
-            if (gonderilen_depohareket < 0)
+            if ((gonderilen_depohareket < 0) || (gonderilen_depohareketsayim < 0))
             {
                 return false;
             }

@@ -236,6 +236,24 @@ namespace LorriNo.Tests
         }
 
         [Fact]
+        public void Send_CountRefusedByTheServer_IsAFailure()
+        {
+            Calistir(s =>
+            {
+                s.Sql("CREATE TRIGGER sayimred BEFORE INSERT ON gelen WHEN instr(NEW.XML,'<SAYIM>1<')>0 BEGIN SELECT RAISE(ABORT,'Sayım kaydedilemedi'); END;");
+                Dosya("LEDMobil_DB_DHAR",
+                    "INSERT INTO yukleme (ID,HID,STOKID,KAYNAKDEPOID,HEDEFDEPOID,EVRAKNO,TARIH,MIKTAR,BIRIM,ONLINE_DURUM) VALUES " +
+                    "(1,1,5,1,3,'D-1','2026-12-14 00:00:00',1,'AD',1),(2,2,5,1,-1,'C-1','2026-12-14 00:00:00',4,'AD',1);");
+                var f = new frm_status();
+                Arkasi();
+                SyncLibrary.depohareketvar = true;
+                Assert.False((bool)Cagir(f, typeof(frm_status), "gonder", false, false, true));
+                f.Dispose();
+                Assert.Contains("Sayım kaydedilemedi", SyncLibrary.ERRORMESSAGE);
+            });
+        }
+
+        [Fact]
         public void Job2_SendsCustomerVisitOrderInvoiceCollection_AndMarksThemSent()
         {
             Calistir(s =>
