@@ -14,9 +14,9 @@ namespace LorriNo
         /// <summary>
         /// Sends the prepared page grid to the configured printer, one row at a time. It handles
         /// multi-page output by padding to the paper length and reprinting the header rows on each
-        /// new sheet.
+        /// new sheet. Returns false when the printer choice is cancelled and nothing is printed.
         /// </summary>
-        public void yaziciyagonder()
+        public bool yaziciyagonder()
         {
             
             // This printer type is handled entirely by bluebirdPrint. None of the serial or
@@ -24,7 +24,7 @@ namespace LorriNo
             if (Mainfrm.YAZICIOZELAYAR == "PDIONPRINTER")
             {
                 bluebirdPrint();
-                return;
+                return true;
             }
             if (Mainfrm.YAZICIOZELAYAR == "CASIOBLUETOOTH")
             {
@@ -41,9 +41,9 @@ namespace LorriNo
                 LORDAVAN.lib.LTM_casio_IT600_bluetoothlistedoldur(); 
                 // The user picks one of two configured printers. Field 2 of each "/"-separated
                 // setting is what the list shows. A result of 0 means the choice was cancelled,
-                // and the method returns without printing.
+                // and the method returns false without printing.
                 int s = FENLATIA.lib.LTM_idsec(cv, cv2,cv3,1,lang.LANG("Çıktı İçin Yazıcı Seçin"));
-                if (s == 0) return;
+                if (s == 0) return false;
                 string sa = "";
                 // Field 1 of the same setting holds the address to connect to. Field 2 is only the
                 // label shown in the list.
@@ -260,7 +260,7 @@ namespace LorriNo
             }
 
             SDPE.Dispose();
-            
+            return true;
         }
 
         /// <summary>
@@ -333,9 +333,8 @@ namespace LorriNo
             else
                 yazicicomportsecim=0;
             if (odemesiniyapilanvirisyeni) yazicicomportsecim=3; 
-            yaziciyagonder();
-            // yaziciyagonder returns normally when the printer choice is cancelled. In that case
-            // the record is still marked as printed.
+            // A cancelled printer choice leaves the record unmarked.
+            if (yaziciyagonder()==false) return;
             CYREVAN.lib.LTM_sqlsorgucalistir("UPDATE islem SET YAZDIRILDI=1 where ID="+fid.ToString());
         }
 
@@ -346,7 +345,7 @@ namespace LorriNo
             sayfaayar();
             tektahsilatmakbuzdoldur(islemid);
             yazicicomportsecim=1;
-            yaziciyagonder();
+            if (yaziciyagonder()==false) return;
             CYREVAN.lib.LTM_sqlsorgucalistir("UPDATE islem SET YAZDIRILDI=1 where ID="+islemid.ToString());
         }
 
@@ -362,7 +361,7 @@ namespace LorriNo
             sayfaayar();
             tahsilatmakbuzdoldur();
             yazicicomportsecim=1;
-            yaziciyagonder();
+            if (yaziciyagonder()==false) return;
             string sql="UPDATE islem SET YAZDIRILDI=1 ";
             sql+="where (CHID="+Mainfrm.m.chid+") ";
             sql+="and (";

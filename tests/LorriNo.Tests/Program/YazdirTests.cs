@@ -299,6 +299,33 @@ namespace LorriNo.Tests
             });
         }
 
+        // The two-printer Casio choice cancelled: neither the invoice nor the receipts are printed or marked printed.
+        [Fact]
+        public void Casio_yazici_secimi_iptal_edilince_basildi_isaretlenmez()
+        {
+            string dir = null;
+            Calistir(() =>
+            {
+                dir = Ac(1, "1", "INSERT INTO islem (ID,CHID,ISLEMTIPI,TUTAR) VALUES (2,1,0,50);");
+                Mainfrm.m.caribilgilerinidoldur(CYREVAN.lib.LTM_sqlsorgugetir("select * from chtanim where ID=1").Rows[0]);
+                Mainfrm.YAZICIOZELAYAR = "CASIOBLUETOOTH";
+                var a = new faturayazdirfrm();
+                a.faturayazdir(1);
+                a.tektahsilatmakbuzyazdir(2);
+                a.tahsilatmakbuzyazdir();
+                a.Dispose();
+            }, f =>
+            {
+                if (f.Name != "secimfrm") return false;
+                TestApp.Tikla(f, "btn_iptal");
+                return true;
+            });
+
+            Assert.Empty(Satirlar(dir, "BSP1"));
+            Assert.Equal(0, Convert.ToInt32(TestApp.Deger("select YAZDIRILDI from islem where ID=1")));
+            Assert.Equal(0, Convert.ToInt32(TestApp.Deger("select YAZDIRILDI from islem where ID=2")));
+        }
+
         [Fact]
         public void Olmayan_fatura_basilmaz()
         {
