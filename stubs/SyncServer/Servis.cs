@@ -30,15 +30,14 @@ namespace SyncServer
             return int.TryParse((s ?? "").Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out n) ? n : 0;
         }
 
-        // The value of the first <TAG>…</TAG> of an upload; the handheld does not escape the values,
-        // so the text is cut out rather than parsed as XML.
+        // The value of the first <TAG>…</TAG> of an upload, cut out of the text and unescaped (&amp; &lt; &gt; ...).
         static string Etiket(string xml, string etiket)
         {
             int a = xml.IndexOf("<" + etiket + ">", StringComparison.Ordinal);
             if (a < 0) return "";
             a += etiket.Length + 2;
             int b = xml.IndexOf("</" + etiket + ">", a, StringComparison.Ordinal);
-            return b < 0 ? "" : xml.Substring(a, b - a).Trim();
+            return b < 0 ? "" : System.Net.WebUtility.HtmlDecode(xml.Substring(a, b - a).Trim());
         }
 
         // MM.dd.yyyy[ HH:mm] as the handheld sends dates, stored as yyyy-MM-dd HH:mm:ss.
