@@ -1136,13 +1136,14 @@ namespace LorriNo
 			string onkontroloz;
 			onkontroloz="";
 			if (Mainfrm.EVRAKACIKLAMACALISMASEKLI==0)
-				Mainfrm.m.evrakaciklama="";
+				Mainfrm.m.evrakaciklama=textBox2.Text;
 			else							
 			if (Mainfrm.EVRAKACIKLAMACALISMASEKLI==1)
-				Mainfrm.m.evrakaciklama="";		
+				Mainfrm.m.evrakaciklama=textBox2.Text;		
 			else							
 			if (Mainfrm.EVRAKACIKLAMACALISMASEKLI==2)
 			{
+				Mainfrm.m.evrakaciklama=textBox2.Text;
 				onkontroloz=FENLATIA.lib.LTM_klavye("Evrak Açıklaması", Mainfrm.m.evrakaciklama);
 				// "-1" means the keyboard was cancelled, so the previous description is kept.
 				if (onkontroloz!="-1")

@@ -233,6 +233,40 @@ namespace LorriNo.Tests
             Assert.Equal(0, Sayi(dir, "select CEKBAKIYE from chtanim where ID=1"));
         }
 
+        // An open note of 300 for customer 1, and the Evrak Tahsilat button.
+        const string Senet = "UPDATE chtanim SET SENETBAKIYE=300 WHERE ID=1;" +
+            "INSERT INTO ceksenet (ID,CHID,TIP,CEKID,SENETID,CEKSENETNO,VADETARIH,TUTARKALAN) VALUES (1,1,1,0,11,'S-1','2027-01-10 00:00:00',300);";
+        static Adim Senetten(string tutar, string aciklama)
+        {
+            return A("evraktahsilatfrm", f =>
+            {
+                K<ComboBox>(f, "ceksenetcombo").SelectedIndex = 1;
+                K<TextBox>(f, "textBox2").Text = aciklama;
+                Tus(f, tutar);
+                Bas(f, "kaydetbuton");
+            });
+        }
+
+        // The description typed in its box is stored in every EVRAKACIKLAMACALISMASEKLI; 2 asks again with it filled in
+        // (cancel keeps it).
+        [Fact]
+        public void Evrak_tahsilati_aciklama_saklanir()
+        {
+            string dir = null;
+            Calistir(() =>
+            {
+                dir = Ac(Senet, "CEKSENETTAHSILATAYAR=1");
+                for (int i = 0; i < 3; i++) { Mainfrm.EVRAKACIKLAMACALISMASEKLI = i; Tikla("button5"); Tikla("button39"); }
+            },
+                Senetten("10", "Kapıda 0"), Hayir,
+                Senetten("10", "Kapıda 1"), Hayir,
+                Senetten("10", "Kapıda 2"),
+                A("klavyefrm", f => { Assert.Equal("Kapıda 2", K<TextBox>(f, "txt_deger").Text); Bas(f, "btn_iptal"); }),
+                Hayir);
+
+            Assert.Equal("Kapıda 0|Kapıda 1|Kapıda 2", Deger(dir, "select group_concat(ACIKLAMA,'|') from (select ACIKLAMA from islem order by ID)"));
+        }
+
         // A saved collection, opened from the daily list and deleted: the row goes, the balance comes back.
         [Fact]
         public void Tahsilat_silinir_bakiye_geri_gelir()
