@@ -970,7 +970,7 @@ namespace LorriNo
 			}
 			else
 			{
-				ff.Text="0.";
+				ff.Text="0" + Mainfrm.NOKTAAYRACSTR;
 				yenifiyat=false;
 			}
 		}

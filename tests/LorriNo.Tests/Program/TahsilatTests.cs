@@ -267,6 +267,25 @@ namespace LorriNo.Tests
             Assert.Equal("Kapıda 0|Kapıda 1|Kapıda 2", Deger(dir, "select group_concat(ACIKLAMA,'|') from (select ACIKLAMA from islem order by ID)"));
         }
 
+        // On a device whose decimal separator is a comma, the separator pressed first starts "0,": ",25" is 0.25.
+        [Fact]
+        public void Evrak_tahsilati_virgullu_cihazda_ayrac_ile_baslar()
+        {
+            string dir = null;
+            Calistir(() =>
+            {
+                dir = Ac(Senet, "CEKSENETTAHSILATAYAR=1");
+                // as Program.hazirla sets them on a Turkish device
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                Mainfrm.NOKTAAYRACSTR = ",";
+                Tikla("button5"); Tikla("button39");
+            },
+                Senetten(".25", ""), Hayir);
+
+            Assert.Equal(0.25, Sayi(dir, "select TUTAR from islem"));
+            Assert.Equal(299.75, Sayi(dir, "select TUTARKALAN from ceksenet"));
+        }
+
         // A saved collection, opened from the daily list and deleted: the row goes, the balance comes back.
         [Fact]
         public void Tahsilat_silinir_bakiye_geri_gelir()
