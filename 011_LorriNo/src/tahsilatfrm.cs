@@ -843,7 +843,7 @@ namespace LorriNo
 			}
 			else
 			{
-				ff.Text="0.";
+				ff.Text="0" + Mainfrm.NOKTAAYRACSTR;
 				yenifiyat=false;
 			}
 		}

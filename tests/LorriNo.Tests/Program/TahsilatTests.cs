@@ -286,6 +286,24 @@ namespace LorriNo.Tests
             Assert.Equal(299.75, Sayi(dir, "select TUTARKALAN from ceksenet"));
         }
 
+        // The same on the cash collection: ",25" is 0.25.
+        [Fact]
+        public void Nakit_tahsilat_virgullu_cihazda_ayrac_ile_baslar()
+        {
+            string dir = null;
+            Calistir(() =>
+            {
+                dir = Ac("");
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                Mainfrm.NOKTAAYRACSTR = ",";
+                Tikla("button5");
+            },
+                A("tahsilatfrm", f => { Tus(f, ".25"); Bas(f, "kaydetbuton"); }),
+                Evet);
+
+            Assert.Equal(0.25, Sayi(dir, "select TUTAR from islem"));
+        }
+
         // A saved collection, opened from the daily list and deleted: the row goes, the balance comes back.
         [Fact]
         public void Tahsilat_silinir_bakiye_geri_gelir()
